@@ -227,7 +227,7 @@ namespace plcprogram
 		private System.Windows.Forms.Label label3;
 		public System.Windows.Forms.TextBox textBox3;
 		private System.Windows.Forms.Label label4;
-		public MultiLineListBox multiLineListBox1;
+		public MultiLineListBox2 multiLineListBox1;
 		private char pctype;   // 得到是pc的类型
 		private System.ComponentModel.Container components = null;
         ResourceManager manager = new ResourceManager("plcprogram.a", Assembly.GetExecutingAssembly());//资源对象
@@ -264,7 +264,7 @@ namespace plcprogram
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CodComponentDialogBox));
-			this.multiLineListBox1 = new MultiLineListBox();
+			this.multiLineListBox1 = new MultiLineListBox2();
 			this.label1 = new System.Windows.Forms.Label();
 			this.textBox1 = new System.Windows.Forms.TextBox();
 			this.button1 = new System.Windows.Forms.Button();
@@ -879,7 +879,7 @@ private void CodComponentDialogBox_Load(object sender, System.EventArgs e)
 	public class instructout : System.Windows.Forms.Form
 	{
 
-		private MultiLineListBox multiLineListBox1;
+		private MultiLineListBox2 multiLineListBox1;
 		private System.ComponentModel.Container components = null;
 		public instructout()
 		{	
@@ -901,7 +901,7 @@ private void CodComponentDialogBox_Load(object sender, System.EventArgs e)
 		///// Designer支持所需的方法 - 不要使用代码编辑器改变此方法的内容。///
 		private void InitializeComponent()
 		{
-			this.multiLineListBox1 = new MultiLineListBox();
+			this.multiLineListBox1 = new MultiLineListBox2();
 			this.SuspendLayout();
 			// 
 			// multiLineListBox1

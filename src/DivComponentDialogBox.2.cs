@@ -6,8 +6,6 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using DevExpress.XtraBars;
 using System.Globalization;
 using System.Resources;
 using System.Threading;

@@ -180,7 +180,7 @@ namespace plcprogram
                             // address for re-entry. On "Yes" the branch puts back the same letter
                             // it wrote above, and every branch must keep the letter pairs matched.
                             this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                            SameAddrAlarm alarm = new SameAddrAlarm();
+                            MegBox alarm = new MegBox();
                             if (this.ci.ToString() != "zh-CN")
                             {
                                 alarm.label1.Text = this.manager.GetString("120");
@@ -221,7 +221,7 @@ namespace plcprogram
                         if ((this.text.Text.Length > 0) && (this.text.Text.Length < 0x17))
                         {
                             this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                            SameAddrAlarm alarm2 = new SameAddrAlarm();
+                            MegBox alarm2 = new MegBox();
                             if (this.ci.ToString() != "zh-CN")
                             {
                                 alarm2.label1.Text = this.manager.GetString("120");
@@ -255,7 +255,7 @@ namespace plcprogram
                         if ((this.text.Text.Length > 0) && (this.text.Text.Length < 0x17))
                         {
                             this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                            SameAddrAlarm alarm3 = new SameAddrAlarm();
+                            MegBox alarm3 = new MegBox();
                             if (this.ci.ToString() != "zh-CN")
                             {
                                 alarm3.label1.Text = this.manager.GetString("120");
@@ -289,7 +289,7 @@ namespace plcprogram
                         if ((this.text.Text.Length > 0) && (this.text.Text.Length < 0x17))
                         {
                             this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                            SameAddrAlarm alarm4 = new SameAddrAlarm();
+                            MegBox alarm4 = new MegBox();
                             if (this.ci.ToString() != "zh-CN")
                             {
                                 alarm4.label1.Text = this.manager.GetString("120");
@@ -357,7 +357,7 @@ namespace plcprogram
                     if ((this.text.Text.Length > 0) && (this.text.Text.Length < 0x17))
                     {
                         this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                        SameAddrAlarm alarm5 = new SameAddrAlarm();
+                        MegBox alarm5 = new MegBox();
                         if (this.ci.ToString() != "zh-CN")
                         {
                             alarm5.label1.Text = this.manager.GetString("120");
@@ -391,7 +391,7 @@ namespace plcprogram
                     if ((this.text.Text.Length > 0) && (this.text.Text.Length < 0x17))
                     {
                         this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                        SameAddrAlarm alarm6 = new SameAddrAlarm();
+                        MegBox alarm6 = new MegBox();
                         if (this.ci.ToString() != "zh-CN")
                         {
                             alarm6.label1.Text = this.manager.GetString("120");
@@ -425,7 +425,7 @@ namespace plcprogram
                     if ((this.text.Text.Length > 0) && (this.text.Text.Length < 0x17))
                     {
                         this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                        SameAddrAlarm alarm7 = new SameAddrAlarm();
+                        MegBox alarm7 = new MegBox();
                         if (this.ci.ToString() != "zh-CN")
                         {
                             alarm7.label1.Text = this.manager.GetString("120");
@@ -459,7 +459,7 @@ namespace plcprogram
                     if ((this.text.Text.Length > 0) && (this.text.Text.Length < 0x17))
                     {
                         this.textBox1.Text = this.textBox1.Text.Substring(1, 6);
-                        SameAddrAlarm alarm8 = new SameAddrAlarm();
+                        MegBox alarm8 = new MegBox();
                         if (this.ci.ToString() != "zh-CN")
                         {
                             alarm8.label1.Text = this.manager.GetString("120");

@@ -234,7 +234,7 @@ namespace plcprogram
 							// Drops the area letter so the OK path below can add it again without
 							// doubling it.
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							// ci.ToString() is the culture name, so only zh-CN gets the inline
 							// Chinese text. The Chinese message embeds text.Text.
 							if(ci.ToString()!="zh-CN"){
@@ -265,7 +265,7 @@ namespace plcprogram
 						text.Text=textBox1.Text+"0000000000000000";
 						if((text.Text.Length>0)&&(text.Text.Length<23)){
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							if(ci.ToString()!="zh-CN"){
 		                                        d.label1.Text=manager.GetString("120");
 							}else{
@@ -293,7 +293,7 @@ namespace plcprogram
 						text.Text=textBox1.Text+"0000000000000000";
 						if((text.Text.Length>0)&&(text.Text.Length<23)){
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							if(ci.ToString()!="zh-CN"){
 		                                        d.label1.Text=manager.GetString("120");
 							}else{
@@ -321,7 +321,7 @@ namespace plcprogram
 						text.Text=textBox1.Text+"0000000000000000";
 						if((text.Text.Length>0)&&(text.Text.Length<23)){
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							if(ci.ToString()!="zh-CN"){
 		                                        d.label1.Text=manager.GetString("120");
 							}else{
@@ -380,7 +380,7 @@ namespace plcprogram
 						text.Text=textBox1.Text+"0000000000000000";
 						if((text.Text.Length>0)&&(text.Text.Length<23)){
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							if(ci.ToString()!="zh-CN"){
 		                                        d.label1.Text=manager.GetString("120");
 							}else{
@@ -407,7 +407,7 @@ namespace plcprogram
 						text.Text=textBox1.Text+"0000000000000000";
 						if((text.Text.Length>0)&&(text.Text.Length<23)){
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							if(ci.ToString()!="zh-CN"){
 		                                        d.label1.Text=manager.GetString("120");
 							}else{
@@ -435,7 +435,7 @@ namespace plcprogram
 						text.Text=textBox1.Text+"0000000000000000";
 						if((text.Text.Length>0)&&(text.Text.Length<23)){
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							if(ci.ToString()!="zh-CN"){
 		                                        d.label1.Text=manager.GetString("120");
 							}else{
@@ -463,7 +463,7 @@ namespace plcprogram
 						text.Text=textBox1.Text+"0000000000000000";
 						if((text.Text.Length>0)&&(text.Text.Length<23)){
 							textBox1.Text=textBox1.Text.Substring(1,6);
-							SameAddrAlarm d=new SameAddrAlarm();
+							MegBox d=new MegBox();
 							if(ci.ToString()!="zh-CN"){
 		                                        d.label1.Text=manager.GetString("120");
 							}else{
