@@ -7,10 +7,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
-// Forms built on two test threads at once crash Mono's font lookup (fontconfig), so the
-// test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace plcprogram.Tests
 {
 	public class StringTableTests
