@@ -16,7 +16,7 @@ namespace plcprogram
 	public class Rom_A
 	{
 		const int ROM_SIZE = 0x10000;
-		const int CODE_START = 0x9000;
+		private int CODE_START = 0x9000;
 		const int CODE_MAX = 0x2000;
 		private TextBox RtextBox;
 		private string RfileName;
@@ -29,7 +29,16 @@ namespace plcprogram
 		/// the program ties it to a byte of the image, so the image does not hold it.
 		/// </summary>
 		public Rom_A(TextBox CtextBox, string CfileName, int CSysSelect)
+			: this(CtextBox, CfileName, CSysSelect, 0x9000)
 		{
+		}
+
+		/// <summary>
+		/// Family 'B' builders (Rom_B, Rom_B58) place the code at their own start address.
+		/// </summary>
+		protected Rom_A(TextBox CtextBox, string CfileName, int CSysSelect, int CcodeStart)
+		{
+			CODE_START = CcodeStart;
 			if (CultureInfo.CurrentCulture.Name != "zh-CN")
 			{
 				ci = CultureInfo.GetCultureInfo("en-US");
