@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using DevExpress.XtraBars;
 using Microsoft.Win32;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 
 namespace plcprogram
 {

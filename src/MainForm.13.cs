@@ -13,7 +13,6 @@ namespace plcprogram
 	using Microsoft.Win32;
 	using DevExpress.XtraBars;
 	using DevExpress.XtraEditors;
-	using DevExpress.LookAndFeel;
 
 	/// <summary>
 	/// Description of MainForm.

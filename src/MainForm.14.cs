@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Text;
 using System.Resources;
 using DevExpress.XtraBars;
-using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 
 namespace plcprogram

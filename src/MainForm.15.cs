@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using System.IO;
 using System.Resources;
 using DevExpress.XtraBars;
-using DevExpress.LookAndFeel;
 
 namespace plcprogram  {
     public partial class MainForm : System.Windows.Forms.Form

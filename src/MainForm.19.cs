@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Resources;
 using DevExpress.XtraBars;
-using DevExpress.Utils;
 using DevExpress.XtraBars.Docking;
 using Microsoft.Win32;
 

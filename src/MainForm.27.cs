@@ -4,7 +4,6 @@ namespace plcprogram
     using System.Drawing.Printing;
     using System.Text;
     using System.Windows.Forms;
-    using DevExpress.Utils;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
 

@@ -13,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.Utils;
 namespace plcprogram
 {
 	/// <summary>

@@ -8,7 +8,6 @@ namespace plcprogram
 	using System.IO;
 	using DevExpress.XtraEditors;
     using DevExpress.XtraBars;
-    using DevExpress.LookAndFeel;
 
 	public partial class MainForm : System.Windows.Forms.Form
 	{

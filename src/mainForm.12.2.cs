@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
 using DevExpress.XtraEditors;
-using DevExpress.Utils;
 
 namespace plcprogram
 {	
