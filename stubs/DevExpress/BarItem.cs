@@ -56,7 +56,8 @@ namespace DevExpress.XtraBars
 		/// <summary>
 		/// How the entry joins the parent's menu when the form is an MDI child, as Windows Forms
 		/// merges menu strips by caption: MergeItems joins the parent's entry of the same caption,
-		/// Remove takes that entry away, Add appends.
+		/// Remove leaves the entry out of the parent's menu (the parent's own entry of that caption
+		/// stays, and the entry stays on the child's strip), Add appends.
 		/// </summary>
 		public BarMenuMerge MergeType
 		{
@@ -125,8 +126,7 @@ namespace DevExpress.XtraBars
 			entry.Enabled = enabled;
 			entry.Available = visibility == BarItemVisibility.Always;
 			entry.ShortcutKeys = itemShortcut == null ? Keys.None : itemShortcut.Key;
-			entry.MergeAction = mergeType == BarMenuMerge.MergeItems ? MergeAction.MatchOnly
-				: mergeType == BarMenuMerge.Remove ? MergeAction.Remove : MergeAction.Append;
+			entry.MergeAction = mergeType == BarMenuMerge.Add ? MergeAction.Append : MergeAction.MatchOnly;
 		}
 	}
 
