@@ -33,9 +33,12 @@ namespace plcprogram  {
             if(openFileDialog1.ShowDialog() == DialogResult.OK) 
             { 
                 myList.Clear();
+                funList.Clear();
                 System.IO.FileStream fs = new System.IO.FileStream(openFileDialog1.FileName,System.IO.FileMode.Open,System.IO.FileAccess.Read);
                 BinaryReader sr = new BinaryReader(fs);
                 try{
+                    ctype_M = sr.ReadString();
+                    cver_M = sr.ReadString();
                     Row = sr.ReadInt32();
                     Col = sr.ReadInt32();
                     RowCount = sr.ReadInt32();
@@ -52,10 +55,11 @@ namespace plcprogram  {
                     scrollstart = sr.ReadInt32();	
                     scrollstart = sr.ReadInt32();
                     scrollstart = sr.ReadInt32();
+                    scrollstart = sr.ReadInt32();
                     // Each row record holds type, Row and Col as Int32, then addr as a
                     // length-prefixed string in the form BinaryWriter.Write(string) produces, then
-                    // node and color as Int32. Rows are read until the next char is '#', and at
-                    // least one row is always read.
+                    // node as Int32. Rows are read until the next char is '#', and at least one
+                    // row is always read.
                     do{
                         // The elements are filled field by field without new, so myData is a value
                         // type and each new row starts zeroed.
@@ -67,7 +71,6 @@ namespace plcprogram  {
                             myx[i].Col = sr.ReadInt32();
                             myx[i].addr=sr.ReadString();
                             myx[i].node = sr.ReadInt32();
-                            myx[i].color = sr.ReadInt32();
                         }
                         myList.Add(myx);
                         }while(sr.PeekChar() != '#');
