@@ -1,0 +1,128 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Xunit;
+
+namespace plcprogram.Tests
+{
+	/// <summary>
+	/// The ladder editor as its window shows it and as File > Open reads it. Each test writes an
+	/// .ldd file in the layout that Savefun writes and MainForm_Load reads.
+	/// </summary>
+	public class MainFormTests
+	{
+		// Writes an .ldd file: the header, rows of eight cells (type, addr, node) and the regions
+		// (type, start row and column, end row and column).
+		static string WriteLdd(string name, int row, object[][] rows, int[][] regions)
+		{
+			string path = Path.Combine(Path.GetTempPath(), name);
+			using (var w = new BinaryWriter(File.Create(path)))
+			{
+				w.Write("MODEL-B");
+				w.Write("V1");
+				w.Write(row);
+				w.Write(0);
+				w.Write(rows.Length);
+				w.Write(640);
+				for (int i = 0; i < 11; i++)
+					w.Write(-560);
+				for (int r = 0; r < rows.Length; r++)
+					for (int c = 0; c < 8; c++)
+					{
+						object[] cell = c * 3 < rows[r].Length ? rows[r].Skip(c * 3).Take(3).ToArray() : new object[] { 0, "", 0 };
+						w.Write((int)cell[0]);
+						w.Write(r);
+						w.Write(c);
+						w.Write((string)cell[1]);
+						w.Write((int)cell[2]);
+					}
+				w.Write('#');
+				if (regions.Length == 0)
+					w.Write(0);
+				foreach (int[] region in regions)
+					foreach (int v in region)
+						w.Write(v);
+				w.Write('.');
+			}
+			return path;
+		}
+
+		static MainForm Show(string path)
+		{
+			var form = new MainForm(new TextBox(), path, 0, new BarButtonItem(), new DevExpress.XtraBars.Docking.DockPanel(),
+				new TextBox(), "MODEL-B", "V1", new BarButtonItem(), new BarButtonItem(), false, new BarButtonItem());
+			form.StartPosition = FormStartPosition.Manual;
+			form.WindowState = FormWindowState.Normal;
+			form.Bounds = new Rectangle(0, 0, 800, 400);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		// A contact in column 1, a timer block on rows 1-2 and, from MainForm_Load, the cursor
+		// cell (row 0, column 0) highlighted.
+		[Fact]
+		public void PaintDrawsTheCellsTheBlocksAndTheHighlightedCell()
+		{
+			string path = WriteLdd("paint.ldd", 0, new[] {
+				new object[] { 0, "", 0, 2, "X0000.0", 0 },
+				new object[] { 1, "", 0, 1, "", 0, 1, "", 0, 1, "", 0, 15, "0001", 0 },
+				new object[0], new object[0] }, new[] { new[] { 15, 1, 3, 2, 6 } });
+			using (MainForm form = Show(path))
+			using (var shot = new Bitmap(400, 200))
+			{
+				form.Refresh();
+				Thread.Sleep(200);
+				Application.DoEvents();
+				using (Graphics g = Graphics.FromImage(shot))
+					g.CopyFromScreen(form.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+				Assert.Equal(SystemColors.Highlight.ToArgb(), shot.GetPixel(130, 35).ToArgb());
+				Assert.Equal(form.ForeColor.ToArgb(), shot.GetPixel(185, 50).ToArgb());
+				Assert.Equal(form.ForeColor.ToArgb(), shot.GetPixel(350, 110).ToArgb());
+			}
+		}
+
+		// A diagram saved by one window and opened through File > Open in another window, which
+		// holds a diagram with a block of its own, is saved back unchanged.
+		[Fact]
+		public void OpenReadsWhatSaveWrites()
+		{
+			string saved = WriteLdd("open.ldd", 1, new[] {
+				new object[] { 2, "X0000.0", 1, 3, "X0000.1", 0, 1, "", 0, 1, "", 0, 1, "", 0, 1, "", 0, 1, "", 0, 4, "Y0000.0lamp", 0 },
+				new object[] { 2, "X0001.0", 0, 1, "", 0 },
+				new object[0] }, new int[0][]);
+			string other = WriteLdd("other.ldd", 0, new[] {
+				new object[] { 1, "", 0, 1, "", 0, 1, "", 0, 1, "", 0, 15, "0001", 0 }, new object[0], new object[0] },
+				new[] { new[] { 15, 0, 3, 1, 6 } });
+			byte[] before;
+			using (MainForm first = Show(saved))
+			{
+				first.Savefun();
+				before = File.ReadAllBytes(saved);
+			}
+			using (MainForm second = Show(other))
+			{
+				var picker = new System.Windows.Forms.Timer { Interval = 100 };
+				picker.Tick += (s, e) =>
+				{
+					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+					if (dialog == null)
+						return;
+					picker.Stop();
+					// The file name box is the dialog's one editable combo box.
+					dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = saved;
+					((Button)dialog.AcceptButton).PerformClick();
+				};
+				picker.Start();
+				second.Openfile();
+				picker.Dispose();
+				second.Savefun();
+			}
+			Assert.Equal(before, File.ReadAllBytes(saved));
+		}
+	}
+}
