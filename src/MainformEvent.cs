@@ -566,9 +566,9 @@ namespace plcprogram
 				StreamReader sr = new StreamReader(fileName.Remove(fileName.Length-4,4)+".DGN");
 				try
 				{
-					for(int i=0; i<9516; i++)
+					for(int i=0; i<9546; i++)
 					{
-						// The DGN file must have at least 9516 lines. The first six characters of
+						// The DGN file must have at least 9546 lines, one per note. The first six characters of
 						// each line are dropped.
 						mNote[i] = sr.ReadLine().Remove(0,6);
 					}

@@ -49,13 +49,16 @@ namespace DevExpress.XtraBars
 				dockControl.Visible = false;
 			if (Form == null)
 				return;
-			foreach (Bar bar in Bars)
+			// The first bar goes on top: a control sent to the back docks first.
+			for (int i = Bars.Count - 1; i >= 0; i--)
 			{
+				Bar bar = Bars[i];
 				MenuStrip strip = new MenuStrip();
 				if (bar.OptionsBar.MultiLine)
 					strip.LayoutStyle = ToolStripLayoutStyle.Flow;
 				BarItem.AddLinks(strip.Items, bar.LinksPersistInfo, this);
 				Form.Controls.Add(strip);
+				strip.SendToBack();
 				if (bar == MainMenu && Form is Form)
 					((Form)Form).MainMenuStrip = strip;
 			}
