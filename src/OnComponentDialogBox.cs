@@ -13,7 +13,8 @@ namespace plcprogram
 	/// <summary>
 	/// Dialog for the address of a normally open contact (cell type 2). The user types the byte
 	/// and bit, for example "12.3"; on OK textBox1 holds the area letter and the padded address,
-	/// for example "Y0012.3", which the caller stores as the cell's addr.
+	/// for example "Y0012.3", which the caller stores as the cell's addr. OffComponentDialogBox,
+	/// for a normally closed contact, is the same dialog under its own caption.
 	/// </summary>
 	public class OnComponentDialogBox : System.Windows.Forms.Form
 	{
@@ -57,7 +58,7 @@ namespace plcprogram
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			ComponentResourceManager resources = new ComponentResourceManager(typeof(OnComponentDialogBox));
+			ComponentResourceManager resources = new ComponentResourceManager(this.GetType());
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.textBox1 = new System.Windows.Forms.TextBox();
 			this.button1 = new System.Windows.Forms.Button();
@@ -100,7 +101,7 @@ namespace plcprogram
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "OnComponentDialogBox";
+			this.Name = this.GetType().Name;
 			this.ShowInTaskbar = false;
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
@@ -118,10 +119,10 @@ namespace plcprogram
 		}
 
 		/// <summary>
-		/// Prefixes textBox1 with the area letter of byte a. It is called only after button1_Click
-		/// has refused every byte outside the ranges below.
+		/// Prefixes textBox1 with the area letter of byte a. It is called only after InArea has
+		/// refused every byte outside the ranges below.
 		/// </summary>
-		private void intext(int a)
+		private static void intext(TextBox textBox1, char pctype, int a)
 		{
 			if(pctype=='A')
 			{
@@ -180,6 +181,46 @@ namespace plcprogram
 		}
 
 		/// <summary>
+		/// Refuses, with a message, a byte i outside the areas of this pctype; otherwise prefixes
+		/// textBox1 with the byte's area letter. ParComponentDialogBox checks its address the same way.
+		/// </summary>
+		internal static bool InArea(TextBox textBox1, char pctype, int i, ResourceManager manager, CultureInfo ci)
+		{
+			if(pctype=='A')
+			{
+				if((i>15&&i<32)||(i>55&&i<64)||(i>81&&i<96)||(i>127&&i<200)||(i>232&&i<240)||(i>241&&i<596)||(i>639))
+				{
+					if(ci.ToString()!="zh-CN")
+					{
+						MessageBox.Show(manager.GetString("114")+"\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
+					}
+					else
+					{
+						MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
+					}
+					return false;
+				}
+			}
+			else
+			{
+				if((i>15&&i<32)||(i>55&&i<64)||(i>127&&i<200)||(i>295&&i<560)||(i>735))
+				{
+					if(ci.ToString()!="zh-CN")
+					{
+						MessageBox.Show(manager.GetString("114")+"\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
+					}
+					else
+					{
+						MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
+					}
+					return false;
+				}
+			}
+			intext(textBox1, pctype, i);
+			return true;
+		}
+
+		/// <summary>
 		/// A contact may read every area. A refusal shows a message and sets DialogResult to None,
 		/// which keeps the dialog open; only a valid address sets OK.
 		/// </summary>
@@ -191,39 +232,11 @@ namespace plcprogram
 				// "12.3" becomes "0012.3", so the first four characters are the byte number.
 				textBox1.Text=textBox1.Text.PadLeft(6,'0');
 				i=int.Parse(textBox1.Text.Substring(0,4));
-				if(pctype=='A')
+				if(!InArea(textBox1, pctype, i, manager, ci))
 				{
-					if((i>15&&i<32)||(i>55&&i<64)||(i>81&&i<96)||(i>127&&i<200)||(i>232&&i<240)||(i>241&&i<596)||(i>639))
-					{
-						if(ci.ToString()!="zh-CN")
-						{
-							MessageBox.Show(manager.GetString("114")+"\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
-						}
-						else
-						{
-							MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
-						}
-						DialogResult = DialogResult.None;
-						return;
-					}
+					DialogResult = DialogResult.None;
+					return;
 				}
-				else
-				{
-					if((i>15&&i<32)||(i>55&&i<64)||(i>127&&i<200)||(i>295&&i<560)||(i>735))
-					{
-						if(ci.ToString()!="zh-CN")
-						{
-							MessageBox.Show(manager.GetString("114")+"\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
-						}
-						else
-						{
-							MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
-						}
-						DialogResult = DialogResult.None;
-						return;
-					}
-				}
-				intext(i);
 				DialogResult = DialogResult.OK;
 			}
 			else

@@ -115,68 +115,6 @@ namespace plcprogram
 		}
 
 		/// <summary>
-		/// Prefixes textBox1 with the area letter of byte a. It is called only after button1_Click
-		/// has refused every byte outside the ranges below.
-		/// </summary>
-		private void intext(int a)
-		{
-			if(pctype=='A')
-			{
-				if(a<=15)
-				{
-					textBox1.Text="Y"+textBox1.Text;
-				}
-				else if(a>=32&&a<=55)
-				{
-					textBox1.Text="X"+textBox1.Text;
-				}
-				else if(a>=64&&a<=81)
-				{
-					textBox1.Text="F"+textBox1.Text;
-				}
-				else if(a>=96&&a<=127)
-				{
-					textBox1.Text="G"+textBox1.Text;
-				}
-				else if(a>=200&&a<=232)
-				{
-					textBox1.Text="R"+textBox1.Text;
-				}
-				else if((a>=240&&a<=241)||(a>=596&&a<=639))
-				{
-					textBox1.Text="K"+textBox1.Text;
-				}
-			}
-			else
-			{
-				if(a<=15)
-				{
-					textBox1.Text="Y"+textBox1.Text;
-				}
-				else if(a>=32&&a<=55)
-				{
-					textBox1.Text="X"+textBox1.Text;
-				}
-				else if(a>=64&&a<=95)
-				{
-					textBox1.Text="F"+textBox1.Text;
-				}
-				else if(a>=96&&a<=127)
-				{
-					textBox1.Text="G"+textBox1.Text;
-				}
-				else if(a>=200&&a<=295)
-				{
-					textBox1.Text="R"+textBox1.Text;
-				}
-				else if(a>=560&&a<=735)
-				{
-					textBox1.Text="K"+textBox1.Text;
-				}
-			}
-		}
-
-		/// <summary>
 		/// The checked data may lie in any area. A refusal shows a message and sets DialogResult to
 		/// None, which keeps the dialog open; only a valid address sets OK.
 		/// </summary>
@@ -188,39 +126,11 @@ namespace plcprogram
 				// "45" becomes "0045".
 				textBox1.Text=textBox1.Text.PadLeft(4,'0');
 				i=int.Parse(textBox1.Text.Substring(0,4));
-				if(pctype=='A')
+				if(!OnComponentDialogBox.InArea(textBox1, pctype, i, manager, ci))
 				{
-					if((i>15&&i<32)||(i>55&&i<64)||(i>81&&i<96)||(i>127&&i<200)||(i>232&&i<240)||(i>241&&i<596)||(i>639))
-					{
-						if(ci.ToString()!="zh-CN")
-						{
-							MessageBox.Show(manager.GetString("114")+"\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
-						}
-						else
-						{
-							MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
-						}
-						DialogResult = DialogResult.None;
-						return;
-					}
+					DialogResult = DialogResult.None;
+					return;
 				}
-				else
-				{
-					if((i>15&&i<32)||(i>55&&i<64)||(i>127&&i<200)||(i>295&&i<560)||(i>735))
-					{
-						if(ci.ToString()!="zh-CN")
-						{
-							MessageBox.Show(manager.GetString("114")+"\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
-						}
-						else
-						{
-							MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
-						}
-						DialogResult = DialogResult.None;
-						return;
-					}
-				}
-				intext(i);
 				DialogResult = DialogResult.OK;
 			}
 			else
