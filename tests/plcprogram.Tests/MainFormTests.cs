@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -10,14 +11,15 @@ using Xunit;
 namespace plcprogram.Tests
 {
 	/// <summary>
-	/// The ladder editor as its window shows it and as File > Open reads it. Each test writes an
-	/// .ldd file in the layout that Savefun writes and MainForm_Load reads.
+	/// The ladder editor as its window shows it, as File > Open reads it and as its menu handlers
+	/// and keys edit it. Files are written in the layout that Savefun writes and MainForm_Load
+	/// reads.
 	/// </summary>
 	public class MainFormTests
 	{
 		// Writes an .ldd file: the header, rows of eight cells (type, addr, node) and the regions
 		// (type, start row and column, end row and column).
-		static string WriteLdd(string name, int row, object[][] rows, int[][] regions)
+		internal static string WriteLdd(string name, int row, object[][] rows, int[][] regions)
 		{
 			string path = Path.Combine(Path.GetTempPath(), name);
 			using (var w = new BinaryWriter(File.Create(path)))
@@ -123,6 +125,74 @@ namespace plcprogram.Tests
 				second.Savefun();
 			}
 			Assert.Equal(before, File.ReadAllBytes(saved));
+		}
+
+		// A new diagram window as the main window makes it: the contact goes on the cursor cell and
+		// the cursor steps right; END is refused on a row that holds an element; the coil fills
+		// the row with lines up to column 7 and the cursor goes to the next row; END takes that
+		// row and the one below, and the cursor goes under them.
+		[Fact]
+		public void MenuHandlersPlaceAContactACoilAndAnEndRow()
+		{
+			using (MainWindow window = User.Start())
+			{
+				MainForm form = window.OpenDiagram(Path.Combine(Path.GetTempPath(), "place-new.ldd"), "MODEL-B", "MODEL-B", false);
+				User.Answering(form.ClickOnComponentMenu, User.Type("32.0"));
+				Assert.Equal("2 X0032.0", Cell(form, 0, 0));
+				Assert.Equal("0,1", Highlighted(form));
+				User.Answering(form.Clickmenuend1, User.Press(DialogResult.OK));
+				Assert.Equal("0 ", Cell(form, 1, 0));
+				User.Answering(form.ClickOut, User.Type("0.1"));
+				Assert.Equal(new[] { "2 X0032.0", "1 ", "1 ", "1 ", "1 ", "1 ", "1 ", "4 Y0000.1" }, Enumerable.Range(0, 8).Select(c => Cell(form, 0, c)));
+				Assert.Equal("1,0", Highlighted(form));
+				form.Clickmenuend1();
+				Assert.Equal("13 ", Cell(form, 1, 0));
+				Assert.Equal("0 ", Cell(form, 2, 0));
+				Assert.Equal("3,0", Highlighted(form));
+			}
+		}
+
+		// The arrow keys move the highlighted cell; an END row is highlighted with the row below
+		// it, and the cursor leaves it downwards from the second row.
+		[Fact]
+		public void ArrowKeysMoveTheHighlightedCell()
+		{
+			string path = WriteLdd("keys.ldd", 0, new[] {
+				new object[] { 2, "X0032.0", 0 }, new object[] { 13, "", 0 }, new object[0], new object[0] },
+				new[] { new[] { 13, 1, 0, 2, 7 } });
+			string endRows = string.Join(";", Enumerable.Range(8, 16).Select(i => i / 8 + "," + i % 8));
+			using (MainWindow window = User.Start())
+			{
+				MainForm form = window.OpenDiagram(path, "MODEL-B", "V1", false);
+				Press(form, Keys.Right);
+				Assert.Equal("0,1", Highlighted(form));
+				Press(form, Keys.Down);
+				Assert.Equal(endRows, Highlighted(form));
+				Press(form, Keys.Down);
+				Assert.Equal("3,1", Highlighted(form));
+				Press(form, Keys.Left);
+				Assert.Equal("3,0", Highlighted(form));
+				Press(form, Keys.Up);
+				Assert.Equal(endRows, Highlighted(form));
+			}
+		}
+
+		// The key as the form sees it (KeyPreview passes it from the focused box).
+		internal static void Press(MainForm form, Keys key)
+		{
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(key) });
+		}
+
+		static string Cell(MainForm form, int row, int col)
+		{
+			myData cell = User.Rows(form)[row][col];
+			return cell.type + " " + cell.addr;
+		}
+
+		// The highlighted cells, "row,column" in order.
+		static string Highlighted(MainForm form)
+		{
+			return string.Join(";", User.Rows(form).SelectMany((r, i) => r.Select((c, j) => c.color == 1 ? i + "," + j : null)).Where(c => c != null));
 		}
 	}
 }
