@@ -299,6 +299,10 @@ namespace plcprogram
 			// PrintRowCount is shared paging state, so each preview or print starts from the first
 			// row.
 			PrintRowCount = 0;
+			// The print dialog and the preview each leave a controller of theirs on the document,
+			// and the next job would go through it (the preview to the printer, the print into
+			// the last preview): each job starts from the standard controller.
+			printDocument1.PrintController = new StandardPrintController();
 			printPreviewDialog1.Document = printDocument1;
 			try
 			{
@@ -322,6 +326,7 @@ namespace plcprogram
 		private void Print_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			PrintRowCount = 0;
+			printDocument1.PrintController = new StandardPrintController();
 			printDialog1.Document = printDocument1;
 			if(printDialog1.ShowDialog()==DialogResult.OK)
 			{
