@@ -275,6 +275,13 @@ namespace plcprogram
 
 		private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{         
+			// Mono's GDI+ places the text it draws for a printer in points, while lines stay in
+			// hundredths of an inch: in points scaled to hundredths of an inch both agree.
+			if(Type.GetType("Mono.Runtime") != null && !printDocument1.PrintController.IsPreview)
+			{
+				e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Point;
+				e.Graphics.ScaleTransform(0.72f, 0.72f);
+			}
 			// Mode 0 prints the ladder and mode 1 the signal tables. pctype 'A' selects the first
 			// controller layout.
 			if(PrintSelectMode == 0)
