@@ -8,9 +8,10 @@ using Xunit;
 
 namespace plcprogram.Tests
 {
-	public class FormLayoutTests2
+	public class FormLayoutTests
 	{
-		// Each form built with the arguments MainForm passes it.
+		// Each form built with the arguments MainForm passes it: the instruction dialogs with the
+		// model type where they take one.
 		static Form Open(string kind)
 		{
 			switch (kind)
@@ -26,6 +27,13 @@ namespace plcprogram.Tests
 				case "Dispb": return new DispbComponentDialogBox(new string[16], new string[4, 16], false);
 				case "Dispb1": return new DispbComponentDialogBox1(new DispMessage[64]);
 				case "MegBox": return new MegBox();
+			}
+			if (!kind.StartsWith("AddressTable"))
+			{
+				Type type = typeof(MegBox).Assembly.GetType("plcprogram." + kind + "ComponentDialogBox");
+				return type.GetConstructor(new[] { typeof(char) }) != null
+					? (Form)Activator.CreateInstance(type, 'A')
+					: (Form)Activator.CreateInstance(type);
 			}
 			ArrayList adList = new ArrayList();
 			for (int i = 0; i < 1000; i++)
@@ -52,6 +60,19 @@ namespace plcprogram.Tests
 		[InlineData("MegBox", "")]
 		[InlineData("AddressTable", "")]
 		[InlineData("AddressTableB", "")]
+		[InlineData("Add", "comboBox1=Address|Constant")]
+		[InlineData("Sub", "comboBox1=Address|Constant")]
+		[InlineData("Mul", "comboBox1=Address|Constant")]
+		[InlineData("Div", "comboBox1=Address|Constant")]
+		[InlineData("Comp", "comboBox1=Address|Constant")]
+		[InlineData("Coin", "comboBox1=Address|Constant")]
+		[InlineData("Dsch", "")]
+		[InlineData("Xmov", "")]
+		[InlineData("Rot", "")]
+		[InlineData("Dcnv", "")]
+		[InlineData("Dec", "")]
+		[InlineData("Jmp", "")]
+		[InlineData("Disp", "")]
 		public void FormShowsEveryControlInsideItsClientArea(string kind, string combos)
 		{
 			using (Form form = Open(kind))
