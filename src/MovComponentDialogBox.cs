@@ -156,140 +156,11 @@ namespace plcprogram
 		#endregion
 
 		/// <summary>
-		/// One to four digits only, so 0 to 9999; empty text fails. IsValidOutAdress uses the same
-		/// pattern.
+		/// One to four digits only, so 0 to 9999; empty text fails. Every box takes this form.
 		/// </summary>
 		private bool IsValidOnAdress(string strIn)
 		{
 			return Regex.IsMatch(strIn, @"^[0-9]{1,4}$");
-		}
-
-		private bool IsValidOutAdress(string strIn)
-		{
-			return Regex.IsMatch(strIn, @"^[0-9]{1,4}$");
-		}
-
-		/// <summary>
-		/// Prefixes textBox4 with the area letter of k. It is called only after button1_Click has
-		/// refused every value outside the ranges below.
-		/// </summary>
-		private void outtext(int a)
-		{
-			if(pctype=='A')
-			{
-				if(a<=15)
-				{
-					textBox4.Text="Y"+textBox4.Text;
-				}
-				else if(a>=32&&a<=55)
-				{
-					textBox4.Text="X"+textBox4.Text;
-				}
-				else if(a>=64&&a<=81)
-				{
-					textBox4.Text="F"+textBox4.Text;
-				}
-				else if(a>=96&&a<=127)
-				{
-					textBox4.Text="G"+textBox4.Text;
-				}
-				else if(a>=200&&a<=232)
-				{
-					textBox4.Text="R"+textBox4.Text;
-				}
-				else if((a>=240&&a<=241)||(a>=596&&a<=639))
-				{
-					textBox4.Text="K"+textBox4.Text;
-				}
-			}
-			else
-			{
-				if(a<=15)
-				{
-					textBox4.Text="Y"+textBox4.Text;
-				}
-				else if(a>=32&&a<=55)
-				{
-					textBox4.Text="X"+textBox4.Text;
-				}
-				else if(a>=64&&a<=95)
-				{
-					textBox4.Text="F"+textBox4.Text;
-				}
-				else if(a>=96&&a<=127)
-				{
-					textBox4.Text="G"+textBox4.Text;
-				}
-				else if(a>=200&&a<=295)
-				{
-					textBox4.Text="R"+textBox4.Text;
-				}
-				else if(a>=560&&a<=735)
-				{
-					textBox4.Text="K"+textBox4.Text;
-				}
-			}
-		}
-
-		/// <summary>
-		/// Same mapping as outtext, applied to textBox3 with the value d.
-		/// </summary>
-		private void intext(int a)
-		{
-			if(pctype=='A')
-			{
-				if(a<=15)
-				{
-					textBox3.Text="Y"+textBox3.Text;
-				}
-				else if(a>=32&&a<=55)
-				{
-					textBox3.Text="X"+textBox3.Text;
-				}
-				else if(a>=64&&a<=81)
-				{
-					textBox3.Text="F"+textBox3.Text;
-				}
-				else if(a>=96&&a<=127)
-				{
-					textBox3.Text="G"+textBox3.Text;
-				}
-				else if(a>=200&&a<=232)
-				{
-					textBox3.Text="R"+textBox3.Text;
-				}
-				else if((a>=240&&a<=241)||(a>=596&&a<=639))
-				{
-					textBox3.Text="K"+textBox3.Text;
-				}
-			}
-			else
-			{
-				if(a<=15)
-				{
-					textBox3.Text="Y"+textBox3.Text;
-				}
-				else if(a>=32&&a<=55)
-				{
-					textBox3.Text="X"+textBox3.Text;
-				}
-				else if(a>=64&&a<=95)
-				{
-					textBox3.Text="F"+textBox3.Text;
-				}
-				else if(a>=96&&a<=127)
-				{
-					textBox3.Text="G"+textBox3.Text;
-				}
-				else if(a>=200&&a<=295)
-				{
-					textBox3.Text="R"+textBox3.Text;
-				}
-				else if(a>=560&&a<=735)
-				{
-					textBox3.Text="K"+textBox3.Text;
-				}
-			}
 		}
 
 		/// <summary>
@@ -328,7 +199,7 @@ namespace plcprogram
 			// If a later check fails, the padded text stays in the box and still passes the
 			// pattern on the next click.
 			textBox3.Text=textBox3.Text.PadLeft(4,'0');
-			if(!IsValidOutAdress(textBox4.Text))
+			if(!IsValidOnAdress(textBox4.Text))
 			{
 				if(ci.ToString()!="zh-CN")
 				{
@@ -402,8 +273,9 @@ namespace plcprogram
 					return;
 				}
 			}
-			intext(d);
-			outtext(k);
+			// Both addresses get their area letter only once both have passed.
+			OnComponentDialogBox.intext(textBox3, pctype, d);
+			OnComponentDialogBox.intext(textBox4, pctype, k);
 			DialogResult = DialogResult.OK;
 		}
 	}

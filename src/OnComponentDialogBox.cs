@@ -119,10 +119,10 @@ namespace plcprogram
 		}
 
 		/// <summary>
-		/// Prefixes textBox1 with the area letter of byte a. It is called only after InArea has
-		/// refused every byte outside the ranges below.
+		/// Prefixes textBox1 with the area letter of byte a. It is called only after InArea (or
+		/// MovComponentDialogBox's own check) has refused every byte outside the ranges below.
 		/// </summary>
-		private static void intext(TextBox textBox1, char pctype, int a)
+		internal static void intext(TextBox textBox1, char pctype, int a)
 		{
 			if(pctype=='A')
 			{
