@@ -19,12 +19,12 @@ namespace plcprogram.Tests
 	{
 		// Writes an .ldd file: the header, rows of eight cells (type, addr, node) and the regions
 		// (type, start row and column, end row and column).
-		internal static string WriteLdd(string name, int row, object[][] rows, int[][] regions)
+		internal static string WriteLdd(string name, int row, object[][] rows, int[][] regions, string model = "MODEL-B")
 		{
 			string path = Path.Combine(Path.GetTempPath(), name);
 			using (var w = new BinaryWriter(File.Create(path)))
 			{
-				w.Write("MODEL-B");
+				w.Write(model);
 				w.Write("V1");
 				w.Write(row);
 				w.Write(0);

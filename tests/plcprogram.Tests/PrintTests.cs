@@ -23,31 +23,11 @@ namespace plcprogram.Tests
 		// symbol table (.DEF) with the names of bits 0 and 1 of address 32.
 		static MainForm Open(string model, int rows)
 		{
-			string path = Path.Combine(Path.GetTempPath(), "print" + model + rows + ".ldd");
-			using (var w = new BinaryWriter(File.Create(path)))
-			{
-				w.Write(model);
-				w.Write(model);
-				w.Write(0);
-				w.Write(0);
-				w.Write(rows);
-				w.Write(640);
-				for (int i = 0; i < 11; i++)
-					w.Write(-560);
-				for (int r = 0; r < rows; r++)
-					for (int c = 0; c < 8; c++)
-					{
-						bool contact = r == 0 && c == 0;
-						w.Write(contact ? 2 : 0);
-						w.Write(r);
-						w.Write(c);
-						w.Write(contact ? "X0032.1" : "");
-						w.Write(0);
-					}
-				w.Write('#');
-				w.Write(0);
-				w.Write('.');
-			}
+			object[][] cells = new object[rows][];
+			cells[0] = new object[] { 2, "X0032.1", 0 };
+			for (int r = 1; r < rows; r++)
+				cells[r] = new object[0];
+			string path = MainFormTests.WriteLdd("print" + model + rows + ".ldd", 0, cells, new int[0][], model);
 			using (var w = new BinaryWriter(File.Create(Path.ChangeExtension(path, ".DEF"))))
 			{
 				for (int i = 0; i < 1000; i++)
@@ -100,28 +80,11 @@ namespace plcprogram.Tests
 			}
 		}
 
-		// Runs a File menu handler and, once its dialog is up, acts on the dialog. A message box
-		// after it (a print error) is closed, so that the test fails rather than waits.
+		// Runs a File menu handler while its dialog is answered by act; a further dialog (a print
+		// error) fails the test rather than waits.
 		static void Click(MainForm form, string handler, Action<Form> act)
 		{
-			bool acted = false;
-			var timer = new System.Windows.Forms.Timer { Interval = 200 };
-			timer.Tick += (s, e) =>
-			{
-				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-				if (dialog == null)
-					return;
-				if (acted)
-				{
-					dialog.Close();
-					return;
-				}
-				acted = true;
-				act(dialog);
-			};
-			timer.Start();
-			typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
-			timer.Dispose();
+			User.Answering(() => typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null }), act);
 		}
 
 		// Whether the preview shows a page: a white pixel down the middle of its grey area.
