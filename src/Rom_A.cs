@@ -16,7 +16,7 @@ namespace plcprogram
 	public class Rom_A
 	{
 		const int ROM_SIZE = 0x10000;
-		private int CODE_START = 0x9000;
+		private readonly int CODE_START;
 		const int CODE_MAX = 0x2000;
 		private TextBox RtextBox;
 		private string RfileName;
