@@ -23,6 +23,7 @@ namespace plcprogram
 		private DevExpress.XtraBars.BarButtonItem menuNew;
 		private DevExpress.XtraBars.BarButtonItem menuOpen;
 		private DevExpress.XtraBars.BarButtonItem menuUpdate;
+		private DevExpress.XtraBars.BarSubItem menufun;
 		public DevExpress.XtraBars.BarButtonItem tbpaste;
 		public DevExpress.XtraBars.BarButtonItem popdisp;
 		public DevExpress.XtraBars.BarButtonItem popdispb;
@@ -35,6 +36,21 @@ namespace plcprogram
 		/// </summary>
 		public System.Windows.Forms.TextBox text;
 		private CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
+		/// <summary>
+		/// The Function menu: the entry's name (its caption's key) and the wrapper of MainForm
+		/// that it calls on the active diagram, in the order of MainForm's own, hidden menufun.
+		/// DISP and DISPB have their buttons.
+		/// </summary>
+		private static readonly string[] functionNames = { "menuend1", "menuend2", "menutmr", "menudec",
+			"menuctr", "menurot", "menucod", "menumove", "menucom", "menujmp", "menupari", "menumwrt",
+			"menudcnv", "menucomp", "menucoin", "menudsch", "menuxmov", "menuadd", "menusub", "menumul",
+			"menudiv", "menunume" };
+		private static readonly Action<MainForm>[] functionClicks = { f => f.Clickmenuend1(), f => f.Clickmenuend2(),
+			f => f.Clickmenutmr(), f => f.Clickmenudec(), f => f.Clickmenuctr(), f => f.Clickmenurot(),
+			f => f.Clickmenucod(), f => f.Clickmenumove(), f => f.Clickmenucom(), f => f.Clickmenujmp(),
+			f => f.Clickmenupari(), f => f.Clickmenumwrt(), f => f.Clickmenudcnv(), f => f.Clickmenucomp(),
+			f => f.Clickmenucoin(), f => f.Clickmenudsch(), f => f.Clickmenuxmov(), f => f.Clickmenuadd(),
+			f => f.Clickmenusub(), f => f.Clickmenumul(), f => f.Clickmenudiv(), f => f.Clickmenunume() };
 
 		public MainWindow()
 		{
@@ -55,6 +71,7 @@ namespace plcprogram
 			this.menuNew = new DevExpress.XtraBars.BarButtonItem();
 			this.menuOpen = new DevExpress.XtraBars.BarButtonItem();
 			this.menuUpdate = new DevExpress.XtraBars.BarButtonItem();
+			this.menufun = new DevExpress.XtraBars.BarSubItem();
 			this.tbpaste = new DevExpress.XtraBars.BarButtonItem();
 			this.popdisp = new DevExpress.XtraBars.BarButtonItem();
 			this.popdispb = new DevExpress.XtraBars.BarButtonItem();
@@ -72,13 +89,14 @@ namespace plcprogram
 			this.barManager1.Form = this;
 			this.barManager1.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
 			this.menuFile, this.menuNew, this.menuOpen, this.menuUpdate,
-			this.tbpaste, this.popdisp, this.popdispb, this.alarmButton});
+			this.tbpaste, this.popdisp, this.popdispb, this.alarmButton, this.menufun});
 			this.barManager1.MainMenu = this.bar1;
 			// 
 			// bar1: the main menu, into which the active diagram's menu merges
 			// 
 			this.bar1.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-			new DevExpress.XtraBars.LinkPersistInfo(this.menuFile)});
+			new DevExpress.XtraBars.LinkPersistInfo(this.menuFile),
+			new DevExpress.XtraBars.LinkPersistInfo(this.menufun)});
 			this.menuFile.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
 			new DevExpress.XtraBars.LinkPersistInfo(this.menuNew),
 			new DevExpress.XtraBars.LinkPersistInfo(this.menuOpen),
@@ -93,6 +111,21 @@ namespace plcprogram
 			this.menuOpen.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.menuOpen_ItemClick);
 			resources.ApplyResources(this.menuUpdate, "menuUpdate", ci);
 			this.menuUpdate.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.menuUpdate_ItemClick);
+			resources.ApplyResources(this.menufun, "menufun", ci);
+			for (int i = 0; i < functionNames.Length; i++)
+			{
+				DevExpress.XtraBars.BarButtonItem item = new DevExpress.XtraBars.BarButtonItem();
+				Action<MainForm> click = functionClicks[i];
+				resources.ApplyResources(item, functionNames[i], ci);
+				item.Name = functionNames[i];
+				item.ItemClick += delegate
+				{
+					MainForm form = this.ActiveMdiChild as MainForm;
+					if (form != null) click(form);
+				};
+				this.barManager1.Items.Add(item);
+				this.menufun.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(item));
+			}
 			// 
 			// bar2: the buttons handed to each diagram window
 			// 

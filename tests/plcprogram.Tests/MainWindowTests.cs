@@ -22,8 +22,8 @@ namespace plcprogram.Tests
 			return dir;
 		}
 
-		// File > New names the diagram and its model; the menu handlers place a contact, a coil
-		// and the END rows; Save names the file; File > Open reads the same cells back into a
+		// File > New names the diagram and its model; the menu handlers place a contact and a
+		// coil, the main window's Function menu the END rows; Save names the file; File > Open reads the same cells back into a
 		// second window, whose translation writes the code, listing and ROM files (a MODEL-C ROM
 		// is packed into the .LDR) and tells so in the output box.
 		[Theory]
@@ -45,8 +45,8 @@ namespace plcprogram.Tests
 				var edited = (MainForm)window.ActiveMdiChild;
 				User.Answering(edited.ClickOnComponentMenu, User.Type("32.0"));
 				User.Answering(edited.ClickOut, User.Type("0.1"));
-				edited.Clickmenuend1();
-				edited.Clickmenuend2();
+				User.Click(window, "END1 (End of First Level)");
+				User.Click(window, "END2 (End of Second Level)");
 				User.Answering(edited.ClickBarSave, User.Pick(path));
 				User.Answering(() => User.Click(window, "Open..."), User.Pick(path));
 				var reopened = (MainForm)window.ActiveMdiChild;
@@ -56,6 +56,20 @@ namespace plcprogram.Tests
 				string stem = path.Substring(0, path.Length - 4);
 				Assert.True(File.Exists(stem + ".PMC") && File.Exists(stem + ".txt") && File.Exists(stem + rom));
 				Assert.Equal("Compiled. ROM file: " + stem + ".ROM", window.textBox1.Text);
+			}
+		}
+
+		// An instruction with a dialog, chosen from the main window's Function menu, lands in the
+		// active diagram's cells: the timer block at column 4, fed by a line from the rail.
+		[Fact]
+		public void FunctionMenuPlacesAnInstructionInTheActiveDiagram()
+		{
+			using (MainWindow window = User.Start())
+			{
+				window.OpenDiagram(Path.Combine(TempDir("function"), "other.ldd"), "MODEL-B", "MODEL-B", false);
+				MainForm form = window.OpenDiagram(Path.Combine(TempDir("function"), "tmr.ldd"), "MODEL-B", "MODEL-B", false);
+				User.Answering(() => User.Click(window, "TMR (Timer)"), User.Type("7"));
+				Assert.Equal("1  0 | 1  0 | 1  0 | 1  0 | 15 0007 0 | 0  0 | 0  0 | 0  0", User.Cells(form)[0]);
 			}
 		}
 
