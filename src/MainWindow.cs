@@ -37,20 +37,22 @@ namespace plcprogram
 		public System.Windows.Forms.TextBox text;
 		private CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 		/// <summary>
-		/// The Function menu: the entry's name (its caption's key) and the wrapper of MainForm
+		/// The Function menu: each entry's name (its caption's key) and the wrapper of MainForm
 		/// that it calls on the active diagram, in the order of MainForm's own, hidden menufun.
 		/// DISP and DISPB have their buttons.
 		/// </summary>
-		private static readonly string[] functionNames = { "menuend1", "menuend2", "menutmr", "menudec",
-			"menuctr", "menurot", "menucod", "menumove", "menucom", "menujmp", "menupari", "menumwrt",
-			"menudcnv", "menucomp", "menucoin", "menudsch", "menuxmov", "menuadd", "menusub", "menumul",
-			"menudiv", "menunume" };
-		private static readonly Action<MainForm>[] functionClicks = { f => f.Clickmenuend1(), f => f.Clickmenuend2(),
-			f => f.Clickmenutmr(), f => f.Clickmenudec(), f => f.Clickmenuctr(), f => f.Clickmenurot(),
-			f => f.Clickmenucod(), f => f.Clickmenumove(), f => f.Clickmenucom(), f => f.Clickmenujmp(),
-			f => f.Clickmenupari(), f => f.Clickmenumwrt(), f => f.Clickmenudcnv(), f => f.Clickmenucomp(),
-			f => f.Clickmenucoin(), f => f.Clickmenudsch(), f => f.Clickmenuxmov(), f => f.Clickmenuadd(),
-			f => f.Clickmenusub(), f => f.Clickmenumul(), f => f.Clickmenudiv(), f => f.Clickmenunume() };
+		private static readonly (string name, Action<MainForm> click)[] functions = {
+			("menuend1", f => f.Clickmenuend1()), ("menuend2", f => f.Clickmenuend2()),
+			("menutmr", f => f.Clickmenutmr()), ("menudec", f => f.Clickmenudec()),
+			("menuctr", f => f.Clickmenuctr()), ("menurot", f => f.Clickmenurot()),
+			("menucod", f => f.Clickmenucod()), ("menumove", f => f.Clickmenumove()),
+			("menucom", f => f.Clickmenucom()), ("menujmp", f => f.Clickmenujmp()),
+			("menupari", f => f.Clickmenupari()), ("menumwrt", f => f.Clickmenumwrt()),
+			("menudcnv", f => f.Clickmenudcnv()), ("menucomp", f => f.Clickmenucomp()),
+			("menucoin", f => f.Clickmenucoin()), ("menudsch", f => f.Clickmenudsch()),
+			("menuxmov", f => f.Clickmenuxmov()), ("menuadd", f => f.Clickmenuadd()),
+			("menusub", f => f.Clickmenusub()), ("menumul", f => f.Clickmenumul()),
+			("menudiv", f => f.Clickmenudiv()), ("menunume", f => f.Clickmenunume()) };
 
 		public MainWindow()
 		{
@@ -112,16 +114,15 @@ namespace plcprogram
 			resources.ApplyResources(this.menuUpdate, "menuUpdate", ci);
 			this.menuUpdate.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.menuUpdate_ItemClick);
 			resources.ApplyResources(this.menufun, "menufun", ci);
-			for (int i = 0; i < functionNames.Length; i++)
+			foreach (var function in functions)
 			{
 				DevExpress.XtraBars.BarButtonItem item = new DevExpress.XtraBars.BarButtonItem();
-				Action<MainForm> click = functionClicks[i];
-				resources.ApplyResources(item, functionNames[i], ci);
-				item.Name = functionNames[i];
+				resources.ApplyResources(item, function.name, ci);
+				item.Name = function.name;
 				item.ItemClick += delegate
 				{
 					MainForm form = this.ActiveMdiChild as MainForm;
-					if (form != null) click(form);
+					if (form != null) function.click(form);
 				};
 				this.barManager1.Items.Add(item);
 				this.menufun.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(item));
