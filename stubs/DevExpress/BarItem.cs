@@ -2,7 +2,8 @@
 // serves; written from how MainForm and the main window call them, with only the members they use.
 // Each link of an item is a ToolStripMenuItem that shows the item's Caption, Enabled, Visibility,
 // ItemShortcut and (for a check item) Checked, now and after every later change; clicking a button
-// or check item's entry, or pressing its shortcut, raises ItemClick with the item.
+// or check item's entry, or pressing its shortcut while the entry's form is active, raises
+// ItemClick with the item.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -90,13 +91,34 @@ namespace DevExpress.XtraBars
 
 		private ToolStripMenuItem CreateEntry(BarManager manager)
 		{
-			ToolStripMenuItem entry = new ToolStripMenuItem();
+			ToolStripMenuItem entry = new Entry(manager.Form as Form);
 			if (manager.Images != null && ImageIndex >= 0 && ImageIndex < manager.Images.Images.Count)
 				entry.Image = manager.Images.Images[ImageIndex];
 			Fill(entry, manager);
 			entries.Add(entry);
 			Show(entry);
 			return entry;
+		}
+
+		/// <summary>
+		/// A menu entry whose key acts only while its form is active: an MDI child's entry only
+		/// while the child is its parent's active one (Mono gives a key to the first entry in the
+		/// process that has it, whichever child holds it).
+		/// </summary>
+		private class Entry : ToolStripMenuItem
+		{
+			private readonly Form form;
+
+			public Entry(Form form)
+			{
+				this.form = form;
+			}
+
+			protected override bool ProcessCmdKey(ref Message m, Keys keyData)
+			{
+				return (form == null || form.MdiParent == null || form.MdiParent.ActiveMdiChild == form)
+					&& base.ProcessCmdKey(ref m, keyData);
+			}
 		}
 
 		/// <summary>

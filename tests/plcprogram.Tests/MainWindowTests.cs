@@ -119,6 +119,29 @@ namespace plcprogram.Tests
 			}
 		}
 
+		// A key of a diagram's menus, pressed in the active diagram, acts on that diagram and not
+		// on the one opened first.
+		[Fact]
+		public void KeysActOnTheActiveDiagram()
+		{
+			using (MainWindow window = User.Start())
+			{
+				MainForm first = window.OpenDiagram(Path.Combine(TempDir("keys"), "b.ldd"), "MODEL-B", "MODEL-B", false);
+				MainForm active = window.OpenDiagram(Path.Combine(TempDir("keys"), "c.ldd"), "MODEL-C", "MODEL-C", false);
+				var before = User.Cells(first);
+				User.Answering(() => Press(active, Keys.F2), User.Type("1.1"));
+				Assert.Equal("Y0001.1", User.Rows(active)[0][0].addr);
+				Assert.Equal(before, User.Cells(first));
+			}
+		}
+
+		// The key as Windows Forms passes it through a window's key processing.
+		static void Press(Form form, Keys key)
+		{
+			Message down = Message.Create(form.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+			form.PreProcessMessage(ref down);
+		}
+
 		// A copy offers Paste, which pastes into the active diagram and stays offered; another
 		// diagram's activation leaves it, and a closing diagram withdraws it.
 		[Fact]
