@@ -33,6 +33,7 @@ namespace plcprogram
 		internal void ClickHline() { Hline_Click(null, null); }
 		internal void Clicktranslate() { translate_Click(null, null); }
 		internal void ClickAlarmessage() { AlarmessItem_ItemClick(null, null); }
+		internal void ClickActivated() { MainForm_Activated(null, null); }
 		internal void Clickldouttabel() { }
 		internal void ClickOut() { Out_Click(null, null); }
 		internal void ClickOut1() { Out1_Click(null, null); }

@@ -37,6 +37,10 @@ namespace plcprogram
 		public System.Windows.Forms.TextBox text;
 		private CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 		/// <summary>
+		/// The diagram whose activation MdiChildActivate told last.
+		/// </summary>
+		private Form activeChild;
+		/// <summary>
 		/// The Function menu: each entry's name (its caption's key) and the wrapper of MainForm
 		/// that it calls on the active diagram, in the order of MainForm's own, hidden menufun.
 		/// DISP and DISPB have their buttons.
@@ -169,6 +173,9 @@ namespace plcprogram
 			this.Controls.Add(this.dockPanel1);
 			this.Controls.Add(this.text);
 			this.IsMdiContainer = true;
+			this.MdiChildActivate += new System.EventHandler(this.MainWindow_MdiChildActivate);
+			foreach (Control control in this.Controls)
+				if (control is MdiClient) control.Layout += new LayoutEventHandler(this.mdiClient_Layout);
 			this.Name = "MainWindow";
 			((System.ComponentModel.ISupportInitialize)(this.barManager1)).EndInit();
 			this.dockPanel1.ResumeLayout(false);
@@ -256,6 +263,26 @@ namespace plcprogram
 			}
 			openFileDialog1.Dispose();
 			return fileName;
+		}
+
+		/// <summary>
+		/// Under Mono a diagram window raises Activated, and the main window MdiChildActivate,
+		/// only when the diagram is shown or clicked; after Ctrl+Tab or when another diagram
+		/// closes, the MDI area only lays out again. The change is told then.
+		/// </summary>
+		private void mdiClient_Layout(object sender, LayoutEventArgs e)
+		{
+			if (this.ActiveMdiChild != activeChild) OnMdiChildActivate(EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The newly active diagram sets the DISP, DISPB and alarm buttons and the state box.
+		/// </summary>
+		private void MainWindow_MdiChildActivate(object sender, EventArgs e)
+		{
+			activeChild = this.ActiveMdiChild;
+			MainForm form = activeChild as MainForm;
+			if (form != null) form.ClickActivated();
 		}
 
 		private void tbpaste_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -135,6 +135,28 @@ namespace plcprogram.Tests
 			}
 		}
 
+		// DISP and the alarm button follow the MODEL-B diagram when it becomes active again, by
+		// Ctrl+Tab or when the MODEL-C diagram closes.
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void ButtonsFollowTheDiagramThatBecomesActive(bool close)
+		{
+			using (MainWindow window = User.Start())
+			{
+				MainForm modelB = window.OpenDiagram(Path.Combine(TempDir("active"), "b.ldd"), "MODEL-B", "MODEL-B", false);
+				MainForm other = window.OpenDiagram(Path.Combine(TempDir("active"), "c.ldd"), "MODEL-C", "MODEL-C", false);
+				Assert.True(window.alarmButton.Enabled);
+				if (close)
+					other.Close();
+				else
+					Press(other, Keys.Control | Keys.Tab);
+				Application.DoEvents();
+				Assert.Same(modelB, window.ActiveMdiChild);
+				Assert.Equal("True False", window.popdisp.Enabled + " " + window.alarmButton.Enabled);
+			}
+		}
+
 		// The key as Windows Forms passes it through a window's key processing.
 		static void Press(Form form, Keys key)
 		{
