@@ -504,9 +504,9 @@ namespace plcprogram
 			if (IsValidNumAdress(this.textBox1.Text))// 判断是数字
 			{
 
-				int a=Convert.ToInt32(this.textBox1.Text);
+				int a;
 
-				a=Int32.Parse(this.textBox1.Text);
+				if(!Int32.TryParse(this.textBox1.Text, out a)) a=100;
 
 				// A count from 0 to 99 fills the list with that many rows. Anything larger is
 				// rejected and the box is reset.
