@@ -170,7 +170,10 @@ namespace plcprogram
 
         private void lbox_cncType_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-   
+            if (this.lbox_cncType.SelectedIndex != -1)
+            {
+                this.tbox_cncName.Text = this.lbox_cncType.SelectedItem.ToString();
+            }
         }
         private void lbox_cncType_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
@@ -196,8 +199,8 @@ namespace plcprogram
         {            
             IniReadValue("cncType", 0.ToString(), (AppDomain.CurrentDomain.BaseDirectory + "NcVer.INI"));
             GetIniData("cncType", 0, AppDomain.CurrentDomain.BaseDirectory + "NcVer.INI");
-            // Needs at least one entry from the INI, or SetSelected(0) throws. Selecting in code
-            // does not fire MouseDown, so tbox_cncName stays empty until an item is clicked.
+            // Needs at least one entry from the INI, or SetSelected(0) throws. SelectedIndexChanged
+            // fills tbox_cncName from the selection.
             this.lbox_cncType.SetSelected(0, true);
         }
         private void GetIniData(string section, int TypeCount, string filePath)
