@@ -263,8 +263,11 @@ namespace plcprogram
 		{
 			if (IsValidNumAdress(textBox1.Text) == true)
 			{
-				int total_ints = System.Convert.ToInt32(textBox1.Text);
-				total_ints = int.Parse(textBox1.Text);
+				int total_ints;
+				if (!int.TryParse(textBox1.Text, out total_ints))
+				{
+					total_ints = int.MaxValue;
+				}
 				// Zero is accepted and leaves the list empty.
 				if (total_ints>= 0 && total_ints <=200)
 				{
