@@ -171,7 +171,7 @@ namespace plcprogram
         private bool IsValidNumAdress(string strIn)
         {
             // Digits only, so no sign, space or empty text reaches the parse.
-            return Regex.IsMatch(strIn, @"^\d+$");
+            return Regex.IsMatch(strIn, "^[0-9]+$");
         }
 
         private bool IsValidOnAdress(string strIn)
@@ -227,8 +227,11 @@ namespace plcprogram
         {
             if (this.IsValidNumAdress(this.textBox1.Text))
             {
-                int num = Convert.ToInt32(this.textBox1.Text);
-                num = int.Parse(this.textBox1.Text);
+                int num;
+                if (!int.TryParse(this.textBox1.Text, out num))
+                {
+                    num = int.MaxValue;
+                }
                 if ((num <= 200) && (num >= 0))
                 {
                     string[] items = new string[201];
