@@ -106,7 +106,7 @@ namespace plcprogram
             // 
             // DispbComponentDialogBox1
             // 
-            this.AcceptButton = this.button2;
+            this.AcceptButton = this.button1;
             this.AccessibleDescription = null;
             this.AccessibleName = null;
             resources.ApplyResources(this, "$this", ci);
