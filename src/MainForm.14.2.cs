@@ -835,7 +835,7 @@ namespace plcprogram
 					else
 						if((myData1[3].type!=0)||(myData1[4].type!=0)||(myData1[5].type!=0)||(myData1[6].type!=0)
 							||(myData1[7].type!=0)||(myData1[0].type>12)||(myData1[4].node!=0)||(myData1[5].node!=0)
-							||(myData1[6].node!=0))
+							||(myData1[6].node!=0)||(myData1[3].node!=0)||(myData1[7].node!=0))
 					{
 						a=1;
 						b=0;
