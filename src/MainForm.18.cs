@@ -31,9 +31,9 @@ namespace plcprogram
 				// MarginBounds.Height is an int, so the division truncates before the float
 				// assignment: a margin height of 1000 gives 25 rows, and 1030 also gives 25.
 				fontHeight = e.MarginBounds.Height/40;
-				// A page is drawn only while PrintRowCount is below myList.Count-1. Otherwise the
+				// A page is drawn only while PrintRowCount is below myList.Count. Otherwise the
 				// else branch closes the job.
-				if(PrintRowCount<(myList.Count-1))
+				if(PrintRowCount<myList.Count)
 				{					
 					// answerFont prints the addresses under contacts and coils. answerFont1 prints
 					// the blue signal comment above them. The form's own Font is used for row
@@ -896,12 +896,15 @@ namespace plcprogram
 						}
 						
 					}
-					// More pages are requested while the number of rows drawn on this page is
-					// below myList.Count.
-					if(Count<myList.Count)
+					// More pages are requested while rows of myList remain to be printed. The
+					// last page rewinds PrintRowCount for the next print.
+					if(PrintRowCount<myList.Count)
 						e.HasMorePages =true;
 					else
+					{
 						e.HasMorePages = false;
+						PrintRowCount=0;
+					}
 				}
 				else
 				{
@@ -917,6 +920,7 @@ namespace plcprogram
 				// HasMorePages then keeps its default of false, and the job stops after this
 				// message. The title comes from resource "91", except under zh-CN, where a fixed
 				// Chinese title is used.
+				PrintRowCount=0;
 				if (ci.ToString()!="zh-CN")
 					MessageBox.Show(ep.Message, manager.GetString("91"),MessageBoxButtons.OK,MessageBoxIcon.Hand);
 				else

@@ -44,26 +44,31 @@ namespace plcprogram.Tests
 
 		// Prints the form's document on A4 with the default margins of 100, so MarginBounds is
 		// 969 high: 24 ladder rows a page.
-		static int Pages(MainForm form)
+		static PreviewPageInfo[] Pages(MainForm form)
 		{
 			var doc = (PrintDocument)typeof(MainForm).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 			doc.DefaultPageSettings.PaperSize = new PaperSize("A4", 827, 1169);
 			var preview = new PreviewPrintController();
 			doc.PrintController = preview;
 			doc.Print();
-			return preview.GetPreviewPageInfo().Length;
+			return preview.GetPreviewPageInfo();
 		}
 
-		// The ladder: PrintRowCount carries on from page to page, 24 rows each; a page is drawn
-		// while a row before the last is left, and a page short of all rows asks for another.
+		// The ladder: PrintRowCount carries on from page to page, 24 rows each, and the job ends
+		// on the page that draws the last row: its rails cross the middle of the page.
 		[Theory]
 		[InlineData(2, 1)]   // all rows on one page
-		[InlineData(25, 2)]  // 24 rows; the last row left, then the end
-		[InlineData(30, 3)]  // 24 rows, 6 rows, then the end
+		[InlineData(25, 2)]  // 24 rows, then the last row
+		[InlineData(30, 2)]  // 24 rows, then 6 rows
 		public void LadderPrintsItsRowsPageByPage(int rows, int pages)
 		{
 			using (MainForm form = Open("MODEL-B", rows))
-				Assert.Equal(pages, Pages(form));
+			{
+				PreviewPageInfo[] printed = Pages(form);
+				Assert.Equal(pages, printed.Length);
+				var last = (Bitmap)printed[pages - 1].Image;
+				Assert.Contains(Enumerable.Range(0, last.Width), x => last.GetPixel(x, 500).ToArgb() != Color.White.ToArgb());
+			}
 		}
 
 		// The symbol table, chosen under Print What: family 'A' prints its bands on 5 pages,
@@ -76,7 +81,7 @@ namespace plcprogram.Tests
 			using (MainForm form = Open(model, 2))
 			{
 				typeof(MainForm).GetMethod("Printdef_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
-				Assert.Equal(pages, Pages(form));
+				Assert.Equal(pages, Pages(form).Length);
 			}
 		}
 
