@@ -2975,11 +2975,11 @@ namespace plcprogram
 							myData[] mydata11 = (myData[])myList[i];
 							for (int j = 0; j < 8; j++)
 							{
-								if (textBox1.Text.Substring(19, 1) == "4" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
+								if (textBox1.Text.Substring(19, 1) == "4" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
 									ova_all = ova_all + 1;
 								}
-								if (textBox1.Text.Substring(19, 1) == "5" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
+								if (textBox1.Text.Substring(19, 1) == "5" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
 									ova_all = ova_all + 1;
 								}
@@ -3004,13 +3004,13 @@ namespace plcprogram
 									myData[] mydata11 = (myData[])myList[i];
 									for (int j = 0; j < 8; j++)
 									{
-										if (textBox1.Text.Substring(19, 1) == "4" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
+										if (textBox1.Text.Substring(19, 1) == "4" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 										{
 											mydata11[j].type = 5;
 											mydata11[j].addr = textBox1.Text.Substring(7, 7);
 											Change[0] = true;
 										}
-										if (textBox1.Text.Substring(19, 1) == "5" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
+										if (textBox1.Text.Substring(19, 1) == "5" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 										{
 											mydata11[j].type = 5;
 											mydata11[j].addr = textBox1.Text.Substring(7, 7);
