@@ -45,6 +45,9 @@ namespace plcprogram
 					
 				try
 				{
+					ctype_M = openarray.ReadString ();
+
+					cver_M = openarray.ReadString ();
 					
 					Row = openarray.ReadInt32 ();						
 						
@@ -54,8 +57,10 @@ namespace plcprogram
 
 					InitialSize = openarray.ReadInt32 ();						
 						
-					// Ten ints follow the layout values, and each overwrites scrollstart, so only
+					// Eleven ints follow the layout values, and each overwrites scrollstart, so only
 					// the last one is kept.
+					scrollstart = openarray.ReadInt32 ();
+
 					scrollstart = openarray.ReadInt32 ();
 						
 					scrollstart = openarray.ReadInt32 ();
@@ -90,7 +95,7 @@ namespace plcprogram
 							item[a].Col = openarray.ReadInt32();
 							item[a].addr = openarray.ReadString();
 							item[a].node = openarray.ReadInt32();
-							item[a].color = openarray.ReadInt32();
+							item[a].color = 0;
 						}
 						myList.Add(item);
 
@@ -1211,7 +1216,7 @@ namespace plcprogram
 						DetectRegion p = (DetectRegion)funList[a];
 						// Regions starting in the removed rows are dropped, and a-- rechecks the
 						// entry that moved into index a.
-						if(p.Start.RowRegion >= begRow && p.Start.RowRegion <endRow)
+						if(p.Start.RowRegion >= begRow && p.Start.RowRegion <=endRow)
 						{
 							funList.RemoveAt(a);
 							a--;
