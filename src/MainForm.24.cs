@@ -35,11 +35,11 @@ namespace plcprogram
 			    cy = e.MarginBounds.Height/40;
 
 
-			    // This is the stop branch. It runs once PrintRowCount has reached the last index.
+			    // This is the stop branch. It runs once PrintRowCount has passed the last index.
 			    // It prints nothing, clears HasMorePages and rewinds PrintRowCount to 0, so the
 			    // next print job starts again at the first row. With an empty list, Count - 1 is
 			    // -1, so this branch is taken on the first call.
-			    if (PrintRowCount >= myList.Count - 1) //stop
+			    if (PrintRowCount > myList.Count - 1) //stop
 			    {
 				    e.HasMorePages = false;
 				    PrintRowCount = 0;
@@ -1600,11 +1600,10 @@ namespace plcprogram
 				    if(PrintRowCount > myList.Count - 1)
 					    break;
 			    }
-			    // More pages are requested while this page's row count is below the total. The
-			    // next call then prints more rows or takes the stop branch at the top. For
-			    // example, 30 rows at 25 per page: call 1 prints rows 0–24 (i = 25 < 30), call 2
-			    // prints rows 25–29 (i = 5 < 30), and call 3 stops and resets.
-			    if (i < myList.Count) //print more pages
+			    // More pages are requested while rows of myList remain to be printed. For
+			    // example, 30 rows at 25 per page: call 1 prints rows 0–24 and call 2 prints
+			    // rows 25–29, ends the job and rewinds PrintRowCount for the next print.
+			    if (PrintRowCount < myList.Count) //print more pages
 			    {
 				    e.HasMorePages = true;
 				    return;
@@ -1612,6 +1611,7 @@ namespace plcprogram
 			    else //print over
 			    {
 				    e.HasMorePages = false;
+				    PrintRowCount = 0;
 				    return;
 			    }
             }
@@ -1619,7 +1619,8 @@ namespace plcprogram
             {
                 // On error, a message box shows the exception text. The caption comes from
                 // resource "91" outside zh-CN and is fixed Chinese text in zh-CN. HasMorePages is
-                // not set on this path.
+                // not set on this path, and PrintRowCount is rewound for the next print.
+                PrintRowCount = 0;
                 if (ci.ToString() != "zh-CN")
                 {
                     MessageBox.Show(ex.Message, manager.GetString("91"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
