@@ -326,7 +326,7 @@ namespace plcprogram
 				}
 				if (this.Row > 0)
 				{
-					if (addr != 4 || addr != 5)
+					if (addr != 4 && addr != 5)
 					{
 						do
 						{
@@ -334,7 +334,7 @@ namespace plcprogram
 							for (int i = 7; i >= 0; i--)
 							{
 								myData[] dat12 = (myData[])this.myList[this.Row];
-								if (dat12[i].type == addr && dat12[i].addr == sch.textBox1.Text.Substring(0, 7))
+								if (dat12[i].type == addr && dat12[i].addr.Substring(0, 7) == sch.textBox1.Text.Substring(0, 7))
 								{
 									this.Col = i;
 									dat12[i].color = 1;
@@ -576,7 +576,7 @@ namespace plcprogram
 			// Each accepted command string is listed here in full. Its mnemonic part is then
 			// mapped to a type code below, so a new block kind needs an entry in this list and in
 			// the mapping.
-			if (this.textBox1.Text == "END18" || this.textBox1.Text == "END28" || this.textBox1.Text == "TMR8" || this.textBox1.Text == "DEC8" || this.textBox1.Text == "CTR8" || this.textBox1.Text == "ROT8" || this.textBox1.Text == "COD8" || this.textBox1.Text == "MOVE8" || this.textBox1.Text == "COM8" || this.textBox1.Text == "JMP8" || this.textBox1.Text == "PARI8" || this.textBox1.Text == "MWRT8" || this.textBox1.Text == "DCNV8" || this.textBox1.Text == "COMP8" || this.textBox1.Text == "COIN8" || this.textBox1.Text == "DSCH8" || this.textBox1.Text == "XMOVE8" || this.textBox1.Text == "ADD8" || this.textBox1.Text == "SUB8" || this.textBox1.Text == "MUL8" || this.textBox1.Text == "DIV8" || this.textBox1.Text == "NUME8" || this.textBox1.Text == "DISP8")
+			if (this.textBox1.Text == "END18" || this.textBox1.Text == "END28" || this.textBox1.Text == "TMR8" || this.textBox1.Text == "DEC8" || this.textBox1.Text == "CTR8" || this.textBox1.Text == "ROT8" || this.textBox1.Text == "COD8" || this.textBox1.Text == "MOVE8" || this.textBox1.Text == "COM8" || this.textBox1.Text == "JMP8" || this.textBox1.Text == "PARI8" || this.textBox1.Text == "MWRT8" || this.textBox1.Text == "DCNV8" || this.textBox1.Text == "COMP8" || this.textBox1.Text == "COIN8" || this.textBox1.Text == "DSCH8" || this.textBox1.Text == "XMOV8" || this.textBox1.Text == "ADD8" || this.textBox1.Text == "SUB8" || this.textBox1.Text == "MUL8" || this.textBox1.Text == "DIV8" || this.textBox1.Text == "NUME8" || this.textBox1.Text == "DISP8" || this.textBox1.Text == "DISPB8")
 			{
 				if (this.textBox1.Text.Substring(this.textBox1.Text.Length - 1, 1) == "8")
 				{
@@ -794,7 +794,7 @@ namespace plcprogram
 					return;
 				}
 			}
-			if (this.textBox1.Text == "END16" || this.textBox1.Text == "END26" || this.textBox1.Text == "TMR6" || this.textBox1.Text == "DEC6" || this.textBox1.Text == "CTR6" || this.textBox1.Text == "ROT6" || this.textBox1.Text == "COD6" || this.textBox1.Text == "MOVE6" || this.textBox1.Text == "COM6" || this.textBox1.Text == "JMP6" || this.textBox1.Text == "PARI6" || this.textBox1.Text == "MWRT6" || this.textBox1.Text == "DCNV6" || this.textBox1.Text == "COMP6" || this.textBox1.Text == "COIN6" || this.textBox1.Text == "DSCH6" || this.textBox1.Text == "XMOVE6" || this.textBox1.Text == "ADD6" || this.textBox1.Text == "SUB6" || this.textBox1.Text == "MUL6" || this.textBox1.Text == "DIV6" || this.textBox1.Text == "NUME6" || this.textBox1.Text == "DISP6")
+			if (this.textBox1.Text == "END16" || this.textBox1.Text == "END26" || this.textBox1.Text == "TMR6" || this.textBox1.Text == "DEC6" || this.textBox1.Text == "CTR6" || this.textBox1.Text == "ROT6" || this.textBox1.Text == "COD6" || this.textBox1.Text == "MOVE6" || this.textBox1.Text == "COM6" || this.textBox1.Text == "JMP6" || this.textBox1.Text == "PARI6" || this.textBox1.Text == "MWRT6" || this.textBox1.Text == "DCNV6" || this.textBox1.Text == "COMP6" || this.textBox1.Text == "COIN6" || this.textBox1.Text == "DSCH6" || this.textBox1.Text == "XMOV6" || this.textBox1.Text == "ADD6" || this.textBox1.Text == "SUB6" || this.textBox1.Text == "MUL6" || this.textBox1.Text == "DIV6" || this.textBox1.Text == "NUME6" || this.textBox1.Text == "DISP6" || this.textBox1.Text == "DISPB6")
 			{
 				if (this.textBox1.Text.Substring(this.textBox1.Text.Length - 1, 1) == "6")
 				{
@@ -1218,7 +1218,7 @@ namespace plcprogram
 					}
 				}
 			}
-			if (this.textBox1.Text == "END17" || this.textBox1.Text == "END27" || this.textBox1.Text == "TMR7" || this.textBox1.Text == "DEC7" || this.textBox1.Text == "CTR7" || this.textBox1.Text == "ROT7" || this.textBox1.Text == "COD7" || this.textBox1.Text == "MOVE7" || this.textBox1.Text == "COM7" || this.textBox1.Text == "JMP7" || this.textBox1.Text == "PARI7" || this.textBox1.Text == "MWRT7" || this.textBox1.Text == "DCNV7" || this.textBox1.Text == "COMP7" || this.textBox1.Text == "COIN7" || this.textBox1.Text == "DSCH7" || this.textBox1.Text == "XMOVE7" || this.textBox1.Text == "ADD7" || this.textBox1.Text == "SUB7" || this.textBox1.Text == "MUL7" || this.textBox1.Text == "DIV7" || this.textBox1.Text == "NUME7" || this.textBox1.Text == "DISP7")
+			if (this.textBox1.Text == "END17" || this.textBox1.Text == "END27" || this.textBox1.Text == "TMR7" || this.textBox1.Text == "DEC7" || this.textBox1.Text == "CTR7" || this.textBox1.Text == "ROT7" || this.textBox1.Text == "COD7" || this.textBox1.Text == "MOVE7" || this.textBox1.Text == "COM7" || this.textBox1.Text == "JMP7" || this.textBox1.Text == "PARI7" || this.textBox1.Text == "MWRT7" || this.textBox1.Text == "DCNV7" || this.textBox1.Text == "COMP7" || this.textBox1.Text == "COIN7" || this.textBox1.Text == "DSCH7" || this.textBox1.Text == "XMOV7" || this.textBox1.Text == "ADD7" || this.textBox1.Text == "SUB7" || this.textBox1.Text == "MUL7" || this.textBox1.Text == "DIV7" || this.textBox1.Text == "NUME7" || this.textBox1.Text == "DISP7" || this.textBox1.Text == "DISPB7")
 			{
 				if (this.textBox1.Text.Substring(this.textBox1.Text.Length - 1, 1) == "7")
 				{
@@ -2875,11 +2875,11 @@ namespace plcprogram
 							myData[] dat168 = (myData[])this.myList[u];
 							for (int l = 0; l < 8; l++)
 							{
-								if (this.textBox1.Text.Substring(19, 1) == "4" && this.textBox1.Text.Substring(20, 1) == "8" && dat168[l].type == 4 && dat168[l].addr == this.textBox1.Text.Substring(0, 7))
+								if (this.textBox1.Text.Substring(19, 1) == "4" && this.textBox1.Text.Substring(20, 1) == "8" && dat168[l].type == 4 && dat168[l].addr.Substring(0, 7) == this.textBox1.Text.Substring(0, 7))
 								{
 									num8++;
 								}
-								if (this.textBox1.Text.Substring(19, 1) == "5" && this.textBox1.Text.Substring(20, 1) == "8" && dat168[l].type == 5 && dat168[l].addr == this.textBox1.Text.Substring(0, 7))
+								if (this.textBox1.Text.Substring(19, 1) == "5" && this.textBox1.Text.Substring(20, 1) == "8" && dat168[l].type == 5 && dat168[l].addr.Substring(0, 7) == this.textBox1.Text.Substring(0, 7))
 								{
 									num8++;
 								}
@@ -2904,13 +2904,13 @@ namespace plcprogram
 									myData[] dat169 = (myData[])this.myList[j];
 									for (int k = 0; k < 8; k++)
 									{
-										if (this.textBox1.Text.Substring(19, 1) == "4" && this.textBox1.Text.Substring(20, 1) == "8" && dat169[k].type == 4 && dat169[k].addr == this.textBox1.Text.Substring(0, 7))
+										if (this.textBox1.Text.Substring(19, 1) == "4" && this.textBox1.Text.Substring(20, 1) == "8" && dat169[k].type == 4 && dat169[k].addr.Substring(0, 7) == this.textBox1.Text.Substring(0, 7))
 										{
 											dat169[k].type = 5;
 											dat169[k].addr = this.textBox1.Text.Substring(7, 7);
 											this.Change[0] = true;
 										}
-										if (this.textBox1.Text.Substring(19, 1) == "5" && this.textBox1.Text.Substring(20, 1) == "8" && dat169[k].type == 5 && dat169[k].addr == this.textBox1.Text.Substring(0, 7))
+										if (this.textBox1.Text.Substring(19, 1) == "5" && this.textBox1.Text.Substring(20, 1) == "8" && dat169[k].type == 5 && dat169[k].addr.Substring(0, 7) == this.textBox1.Text.Substring(0, 7))
 										{
 											dat169[k].type = 5;
 											dat169[k].addr = this.textBox1.Text.Substring(7, 7);
