@@ -68,7 +68,7 @@ namespace plcprogram
                 // Clicks == 2. The first press has already moved Row and Col to the clicked cell
                 // at the end of the left-button branch, so the dialogs below work on Row and Col
                 // rather than on d and e.
-                if (mea.Clicks == 2 && mea.X < 580 && mea.X > 100) //双击
+                if (mea.Clicks == 2 && mea.X - this.AutoScrollPosition.X < 580 && mea.X - this.AutoScrollPosition.X > 100) //双击
                 {
                     Retractcopy();
                     // Row must index an existing rung, because myList can hold fewer rows than
@@ -79,8 +79,8 @@ namespace plcprogram
                         // click lands inside the column of the selected cell.
                         for (int k = 0; k < this.myList.Count; k++)
                         {
-                            if (k == Row && mea.X > 100 + Col * 60 &&
-                                mea.X < 100 + (Col + 1) * 60)
+                            if (k == Row && mea.X - this.AutoScrollPosition.X > 100 + Col * 60 &&
+                                mea.X - this.AutoScrollPosition.X < 100 + (Col + 1) * 60)
                             {
                                 myData[] mydata = (myData[])this.myList[k];
                                 for (int i = 0; i < mydata.Length; i++)
@@ -638,6 +638,7 @@ namespace plcprogram
                                                         // disnumF / disnum throws DivideByZeroException.
                                                         disnumF = int.Parse(regionData[4].addr.Substring(0, 4));
                                                         disnum = int.Parse(regionData[4].addr.Substring(4, 4));
+                                                        uscod = new byte[Math.Max(50, disnum * 2)];
                                                         // Each field takes five characters (four digits and
                                                         // a space), so one line takes disnum * 5 characters.
                                                         // Example: disnum = 27 gives 135 characters per
@@ -702,8 +703,8 @@ namespace plcprogram
                                                                             }
                                                                         }
                                                                     }
-                                                                    // uscod holds 50 bytes, so one line may decode to at
-                                                                    // most 50 bytes. The bytes are read as GB2312, the
+                                                                    // uscod holds two bytes per field, so one line always
+                                                                    // fits. The bytes are read as GB2312, the
                                                                     // same encoding the write-back uses. nd is reset for
                                                                     // the next line.
                                                                     sm[nu] = ust + System.Text.Encoding.GetEncoding("GB2312").GetString(uscod, 0, nd);
@@ -1131,7 +1132,8 @@ namespace plcprogram
             // row under the pointer.
             if (mea.Clicks == 2 && mea.X > 580)//双击
             {
-                if (mea.Y < 30 + RowCount * 40 + this.AutoScrollPosition.Y && mea.Y > 30)
+                if (mea.Y < 30 + RowCount * 40 + this.AutoScrollPosition.Y && mea.Y > 30 &&
+                    (mea.Y - 30 - this.AutoScrollPosition.Y) / 40 < this.myList.Count)
                 {
                     enter = false;//退出文本框变黑状态
                     if (block && block1)
@@ -1221,7 +1223,7 @@ namespace plcprogram
                     //第八列单击标志时其他变白
                     Col = 7;
                     // Example: Y = 155 with no scroll gives Row 3. myList must contain this row,
-                    // so a double-click below the last stored rung but within RowCount throws.
+                    // so a double-click below the last stored rung is ignored by the test above.
                     Row = (mea.Y - 30 - this.AutoScrollPosition.Y) / 40;//标记行不相同
                     myData[] imagedata = (myData[])this.myList[Row];
                     imagedata[7].color = 1;//标签变黑色
