@@ -75,7 +75,7 @@ namespace plcprogram
 				//e为s除以60
 				e=s/60;
 				//如果鼠标点击规范（右）画板次数为双击并且鼠标点击位置的x轴在580至100之间
-				if(mea.Clicks==2&&mea.X<580&&mea.X>100)
+				if(mea.Clicks==2&&mea.X-this.AutoScrollPosition.X<580&&mea.X-this.AutoScrollPosition.X>100)
 				{
 					//调用外部方法Retractcopy()
 					Retractcopy();
@@ -86,7 +86,7 @@ namespace plcprogram
 						for(int r=0;r<myList.Count;r++)
 						{
 							//如果行索引为r并且鼠标点击位置的x轴处于100+Col*60与100+(Col+1)*60之间
-							if(r==Row&&mea.X>100+Col*60&&mea.X<100+(Col+1)*60)
+							if(r==Row&&mea.X-this.AutoScrollPosition.X>100+Col*60&&mea.X-this.AutoScrollPosition.X<100+(Col+1)*60)
 							{
 								//定义临时变量myDatas类型为myData数组类型，内容为myList[r]
 								myData[] myDatas=(myData[])myList[r];
@@ -726,8 +726,8 @@ namespace plcprogram
 														string comboTexts = temp1[4].addr.Substring(9, 4);
 														string Texts = "";
 
-														// Bts holds 50 bytes and each text word adds at most
-														// two, so one line can decode at most 25 text words.
+														// Each text word adds at most two bytes, so Bts is
+														// resized below to two bytes per word of a line.
 														Byte[] Bts = new Byte[50];
 														int MEND = 0;
 														int wordCount = 0;
@@ -745,6 +745,7 @@ namespace plcprogram
 														// lines of table 284.
 														MEND = Int32.Parse(temp1[4].addr.Substring(0, 4));
 														wordCount = Int32.Parse(temp1[4].addr.Substring(4, 4));
+														Bts = new Byte[Math.Max(50, wordCount * 2)];
 														temp2 = wordCount * 5;
 														for (int h = 0; h < 16; h++)
 														{
