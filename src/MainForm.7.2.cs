@@ -495,9 +495,9 @@ namespace plcprogram
 													
 													string figure=functionarr[4].addr.Substring(9,4);
 													string dispname="";
-													// A single line may decode to at most 50 bytes; more
-													// throws IndexOutOfRangeException.
-													byte[] namebytes=new byte[50];
+													// A single line decodes to at most one byte per addr
+													// character.
+													byte[] namebytes=new byte[functionarr[4].addr.Length];
 													int dispnum=0;
 													int displen=0;
 													int linelength=0;
@@ -759,7 +759,7 @@ namespace plcprogram
 																{
 																	functionarr[4].addr="00"+dispb+"00"+xxi+"R0"+bl.comboBox1.Text+dataend;
 																}
-																if(dispb>=100 && dispb<=160)
+																if(dispb>=100)
 																{
 																	functionarr[4].addr="0"+dispb+"00"+xxi+"R0"+bl.comboBox1.Text+dataend;
 																}
