@@ -508,7 +508,7 @@ namespace plcprogram
 														// Characters 9-12 hold the register, e.g. "0280".
 														string ss = md4[4].addr.Substring(9, 4);
 														string drsrsc = "";
-														byte[] showByte = new byte[50];
+														byte[] showByte = new byte[md4[4].addr.Length];
 														int numclass = 0;
 														int num1class = 0;
 														int num2class = 0;
@@ -600,7 +600,7 @@ namespace plcprogram
 																		}
 																	}//最里层
 																	// Decoded bytes are read as GB2312 text. showByte
-																	// holds 50 bytes, and each entry yields at most two.
+																	// holds one byte per addr character, and each entry yields at most two.
 																	sm[i3] = drsrsc + Encoding.GetEncoding("GB2312").GetString(showByte, 0, showindex);
 																	showindex = 0;
 																	drsrsc = "";
@@ -762,8 +762,7 @@ namespace plcprogram
 																// With three lines and count2 = 27 this gives "0081"
 																// "0027" "R0280" followed by the data. The reader
 																// takes characters 9-12 as the register and the data
-																// from 13. If num1 is above 160, none of the
-																// branches below assign addr.
+																// from 13.
 																int num1 = count1 * count2;
 																for (int j = 3; j <= 6; j++) //从某个已存在的行开始
 																{
@@ -804,7 +803,7 @@ namespace plcprogram
 																				  count2 + "R0" +
 																				  dspbcdb.comboBox1.Text + dsprsc;
 																		}
-																		if (num1 >= 100 && num1 <= 160)
+																		if (num1 >= 100)
 																		{
 																			md4[4].addr = "0" + num1 + "00" +
 																				  count2 + "R0" +
