@@ -451,6 +451,7 @@ namespace plcprogram
 
         private void ReadFileCOM(string Ext)
         {
+            fileSize = -1;
             try
             {
                 // A missing file is skipped quietly by the outer catch, so the .LDR is simply
@@ -516,6 +517,10 @@ namespace plcprogram
         private void WriteFileKey(int fSize)
         {
             int pFileSize;
+            if (fSize < 0)
+            {
+                return;
+            }
             // fileSize holds the index of the last byte read, which is the file length minus one,
             // so Count - (fSize + 1) is where that file's bytes begin in Combina.
             pFileSize = Combina.Count - (fSize + 1);
