@@ -647,7 +647,7 @@ namespace plcprogram
                                 int DispNo = 16;
                                 // Maps the register name to a row of dismess; any other text
                                 // leaves row 0.
-                                switch (dialog.comboBox1.Text.ToString())
+                                switch ("R0" + dialog.comboBox1.Text.ToString())
                                 {
                                     case "R0280":
                                         Dispfalg = 0;
