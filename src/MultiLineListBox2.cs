@@ -95,7 +95,7 @@ namespace plcprogram
 			 Rectangle r=this.GetItemRectangle(index);
 			 tbox.Location = new System.Drawing.Point(r.X, r.Y);
 			 tbox.Size = new System.Drawing.Size(r.Width, r.Height);
-			 tbox.Text = s;
+			 tbox.Text = s.Remove(0,4);
 			 tbox.index = index;
 			 tbox.SelectAll();      
 		   	 tbox.Show();
@@ -142,7 +142,7 @@ namespace plcprogram
 			   	MessageBox.Show("Cannot enter NULL string as item!", "Fatal error!",MessageBoxButtons.OK, 
 				 	  	MessageBoxIcon.Hand);  
 			 }
-			 else 
+			 else if(IsValidNumAdress(this.Text))
 			 {  errshown=false;
 				mllb.Items[index]=(index+1).ToString().PadLeft(3,'0')+" "+this.Text.PadLeft(4,'0');    
 				this.Hide();
@@ -150,7 +150,7 @@ namespace plcprogram
 			}
 			// Escape hides the editor and leaves the row unchanged.
 			if(e.KeyChar==27) 
-			{ this.Text=this.mllb.Items[index].ToString();
+			{ this.Text=this.mllb.Items[index].ToString().Remove(0,4);
 			  this.Hide();
 			   mllb.SelectedIndex=index;
 
