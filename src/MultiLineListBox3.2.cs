@@ -147,11 +147,11 @@ namespace plcprogram
 				{
 					string s= this.Items[index].ToString();
 					Rectangle r=GetItemRectangle(index);
-					// F2 covers the whole row and loads the full item text, prefix included,
-					// unlike the double-click editor.
+					// F2 covers the whole row, unlike the double-click editor, and loads the
+					// item text without its prefix.
 					tbox.Location = new Point(r.X, r.Y);
 					tbox.Size = new Size(r.Width, r.Height);
-					tbox.Text= s;
+					tbox.Text= s.Remove(0,6);
 					tbox.index=index;			
 					tbox.SelectAll(); 	
 					tbox.Show();
@@ -197,13 +197,13 @@ namespace plcprogram
 
 					
 					errshown=false;   
-					// Enter pads to four digits, so index 3 with "12" gives "3 0012".
-					mllb.Items[index]=index+" "+this.Text.PadLeft(4,'0');
+					// Enter pads to four digits and keeps the row's prefix.
+					mllb.Items[index]=mllb.Items[index].ToString().Substring(0,5)+" "+this.Text.PadLeft(4,'0');
 					this.Hide();
 				}
 				if (e.KeyChar==27)
 				{	
-					this.Text=mllb.Items[index].ToString();
+					this.Text=mllb.Items[index].ToString().Remove(0,6);
 					this.Hide();
 					mllb.SelectedIndex = index;			
 				}
