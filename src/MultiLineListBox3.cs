@@ -126,7 +126,7 @@ namespace plcprogram
 				Rectangle r=this.GetItemRectangle(index);
 				tbox.Location = new System.Drawing.Point(r.X, r.Y);
 				tbox.Size = new System.Drawing.Size(r.Width, r.Height);
-				tbox.Text = s;
+				tbox.Text = s.Remove(0,6);
 				tbox.index = index;
 				tbox.SelectAll();      
 				tbox.Show();
@@ -167,14 +167,14 @@ namespace plcprogram
 				}
 				 else 
 				 {errshown=false;
-					// The prefix here is the zero-based index, unpadded. For example, index 4 with
-					// "12" becomes "4 0012".
-					mllb.Items[index]=index.ToString()+" "+this.Text.PadLeft(4,'0');  
+					// The row keeps its first five characters, and the text is padded to four
+					// digits. For example, "12" becomes "0012" after the prefix.
+					mllb.Items[index]=mllb.Items[index].ToString().Substring(0,5)+" "+this.Text.PadLeft(4,'0');  
 					this.Hide();
 				 }
 				}
 				if(e.KeyChar==27) 
-				{ this.Text=this.mllb.Items[index].ToString();
+				{ this.Text=this.mllb.Items[index].ToString().Remove(0,6);
 					this.Hide();
 					mllb.SelectedIndex=index;
 
