@@ -637,13 +637,13 @@ namespace plcprogram
 				return ( err_data[0] ) ;
 			}
 
-			// Unlike the other checks, this one sets the error but does not return, so later
-			// checks can overwrite err_data[0].
+			// More than one END1 row is an error, and the check returns it at once.
 			if ( flag1 > 1 ) 
 			{
 				err_data[0] = -14 ;
 				err_data[1] =  i + 1 ;		
 				err_data[3] = -1054 ;		
+				return ( err_data[0] ) ;
 			}
 
 			if ( flag2 == 0 ) 
