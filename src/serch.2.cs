@@ -507,6 +507,7 @@ namespace plcprogram
                             {
                                 MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
                             }
+							return;
 						}
 
 						if (textBox1.Text =="")
@@ -557,6 +558,7 @@ namespace plcprogram
                         {
                             MessageBox.Show("请输入正确的元件地址");
                         }
+						return;
 					}
 				}
 			
@@ -698,7 +700,7 @@ namespace plcprogram
                             {
                                 MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
                             }
-							
+							return;
 						}
 
 						if (textBox1.Text =="")
@@ -746,6 +748,7 @@ namespace plcprogram
                         {
                             MessageBox.Show("请输入正确的元件地址");
                         }
+						return;
 					}
 				}
 
@@ -855,6 +858,7 @@ namespace plcprogram
                             {
                                 MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
                             }
+							return;
 						}
 
 						// Search command = prefixed address + element type digit (items 0-3 give
@@ -1129,6 +1133,7 @@ namespace plcprogram
                             {
                                 MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
                             }
+							return;
 						}
 
 						if (comboBox1.Text == comboBox1.Items[0].ToString())
