@@ -485,6 +485,7 @@ namespace plcprogram
 							{
 								MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
 							}
+							return;
 						}
 						}
 						else
@@ -539,6 +540,7 @@ namespace plcprogram
 							{
 								System.Windows.Forms.MessageBox.Show("请输入正确的元件地址");
 							}
+							return;
 						}
 						// The find kind digit 2 to 5 (comboBox1 items 0 to 3) follows the
 						// addresses, and the radio button digit 6, 7 or 8 comes last.
@@ -652,6 +654,7 @@ namespace plcprogram
 									{
 										MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
 									}
+									return;
 								}
 							}
 							else
@@ -697,6 +700,7 @@ namespace plcprogram
 							{
 								System.Windows.Forms.MessageBox.Show("请输入正确的元件地址");
 							}
+							return;
 						}
 						if(comboBox1.Text==comboBox1.Items[0].ToString())
 						{
@@ -734,7 +738,8 @@ namespace plcprogram
 		/// <summary>
 		/// Builds the search text and writes it into the caller's text box. Enter runs this button
 		/// because it is the AcceptButton. Its DialogResult is OK, so a dialog shown with
-		/// ShowDialog closes after the handler whether or not text was written.
+		/// ShowDialog closes after the handler whether or not text was written, except when an
+		/// address in no area keeps it open.
 		/// </summary>
 		private void button3_Click(object sender, System.EventArgs e)
 		{
@@ -787,6 +792,8 @@ namespace plcprogram
 								{
 									MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
 								}
+								this.DialogResult=System.Windows.Forms.DialogResult.None;
+								return;
 							}
 						}
 						else
@@ -1021,6 +1028,8 @@ namespace plcprogram
 								{
 									MessageBox.Show("地址范围\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
 								}
+								this.DialogResult=System.Windows.Forms.DialogResult.None;
+								return;
 							}
 						}
 						else
