@@ -276,8 +276,8 @@ namespace plcprogram
 			//多行ListBox
 			if(IsValidNumAdress(textBox1.Text))
 			{
-				int m=System.Convert.ToInt32(textBox1.Text);
-				m   =   System.Int32.Parse(textBox1.Text);
+				int m;
+				if(!System.Int32.TryParse(textBox1.Text, out m)) m=100;
                			
 				// The table size is 0-99. Text that is not all digits is ignored and leaves the
 				// list as it was.

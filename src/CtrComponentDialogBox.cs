@@ -120,7 +120,7 @@ namespace plcprogram
 			int m;
 			if(IsValidNumAdress(textBox1.Text))
 			{
-				m=int.Parse(textBox1.Text);
+				if(!int.TryParse(textBox1.Text, out m)) m=0;
 				if(pctype=='A')
 				{
 					if(m<=18&&m>0)

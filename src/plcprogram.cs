@@ -189,8 +189,8 @@ namespace plcprogram
 				if(IsValidNumAdress(textBox1.Text))
 				{
 					textBox1.Text = textBox1.Text;
-					int m=System.Convert.ToInt32(textBox1.Text);
-					m   =   System.Int32.Parse(textBox1.Text);
+					int m;
+					if(!System.Int32.TryParse(textBox1.Text, out m)) m=0;
                			
 					// Timer numbers are 1-18 on the small board. Assigning DialogResult.OK closes
 					// the modal dialog, while None keeps it open for another try, because button1
@@ -230,8 +230,8 @@ namespace plcprogram
 				if(IsValidNumAdress(textBox1.Text))
 				{
 					textBox1.Text = textBox1.Text;
-					int m=System.Convert.ToInt32(textBox1.Text);
-					m   =   System.Int32.Parse(textBox1.Text);
+					int m;
+					if(!System.Int32.TryParse(textBox1.Text, out m)) m=0;
                			
 					// The large board allows timer numbers 1-40.
 					if(m<=40&&m>0)
