@@ -580,6 +580,7 @@ namespace plcprogram
 				err_data[0] = -14;
 				err_data[1] = i + 1;
 				err_data[3] = -1054;
+				return err_data[0];
 			}
 			if (i1 == 0)
 			{
