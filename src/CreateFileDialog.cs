@@ -167,6 +167,10 @@ namespace plcprogram
 		
 		private void lbox_cncType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if(lbox_cncType.SelectedIndex != -1)
+			{
+				tbox_cncName.Text = lbox_cncType.SelectedItem.ToString();
+			}
 		}
 		/// <summary>
 		/// 点击机床型号，将其名称显示到文本框
@@ -201,8 +205,8 @@ namespace plcprogram
 		{
 			string test = IniReadValue("cncType",0.ToString(),AppDomain.CurrentDomain.BaseDirectory + "NcVer.INI");   
 			GetIniData("cncType",0,AppDomain.CurrentDomain.BaseDirectory + "NcVer.INI"); 
-			// This throws if the settings file gave no items. Only a mouse click fills
-			// tbox_cncName, so this selection alone leaves it unchanged.
+			// This throws if the settings file gave no items. SelectedIndexChanged fills
+			// tbox_cncName from the selection.
 			lbox_cncType.SetSelected(0,true);
 		}
 
