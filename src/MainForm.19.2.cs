@@ -996,7 +996,7 @@ namespace plcprogram
 								int[] e1 = new int[2];
 								int l = 16;
 
-								switch (m.comboBox1.Text.ToString())
+								switch ("R0" + m.comboBox1.Text.ToString())
 								{
 									case "R0280":
 										u1 = 0;
