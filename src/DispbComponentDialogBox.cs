@@ -147,7 +147,6 @@ namespace plcprogram
 			// 
 			// DispbComponentDialogBox
 			// 
-			this.AcceptButton = this.button2;
 			this.AccessibleDescription = null;
 			this.AccessibleName = null;
 			resources.ApplyResources(this, "$this", ci);
