@@ -669,7 +669,7 @@ namespace plcprogram
                                 nRCol = 0;
                             }
                         }
-                        else if (myDataArray1[3].type != 0 || myDataArray1[4].type != 0 || myDataArray1[5].type != 0 || myDataArray1[6].type != 0 || myDataArray1[7].type != 0 || myDataArray1[0].type > 12 || myDataArray1[4].node != 0 || myDataArray1[5].node != 0 || myDataArray1[6].node != 0)
+                        else if (myDataArray1[3].type != 0 || myDataArray1[4].type != 0 || myDataArray1[5].type != 0 || myDataArray1[6].type != 0 || myDataArray1[7].type != 0 || myDataArray1[0].type > 12 || myDataArray1[4].node != 0 || myDataArray1[5].node != 0 || myDataArray1[6].node != 0 || myDataArray1[3].node != 0 || myDataArray1[7].node != 0)
                         {
                             nHRow = 1;
                             nRCol = 0;
