@@ -824,7 +824,7 @@ namespace plcprogram  {
 			if(funList.Count > 0){
 				for(int i = 0; i <funList.Count; i ++){
 					DetectRegion temp = (DetectRegion)funList[i];
-					if(temp.Start.RowRegion >= begRow &&temp.Start.RowRegion< endRow){
+					if(temp.Start.RowRegion >= begRow &&temp.Start.RowRegion<= endRow){
 						// i-- rechecks the slot that the next region slides into after the
 						// removal.
 						funList.RemoveAt(i);i--;
