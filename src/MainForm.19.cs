@@ -333,7 +333,7 @@ namespace plcprogram
 						return;
 					}
 				}
-				if(Row > 0 && (adr != 4 || adr != 5))
+				if(Row > 0 && (adr != 4 && adr != 5))
 				{
 					do
 					{
@@ -341,7 +341,7 @@ namespace plcprogram
 						for(int j = 7; j >= 0; j--)
 						{
 						myData[] mydata11 = (myData[])myList[Row];
-						if(mydata11[j].type == adr && mydata11[j].addr == sch.textBox1.Text.Substring(0,7))
+						if(mydata11[j].type == adr && mydata11[j].addr.Substring(0,7) == sch.textBox1.Text.Substring(0,7))
 						{
 							Col = j;
 							mydata11[j].color = 1;
@@ -355,7 +355,7 @@ namespace plcprogram
 				}
 				else
 				{
-					if(Row > 0 && (adr != 4 && adr != 5))
+					if(Row > 0 && (adr == 4 || adr == 5))
 					{
 						do
 						{
