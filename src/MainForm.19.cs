@@ -601,7 +601,7 @@ namespace plcprogram
 					textBox1.Text == "PARI8" || textBox1.Text == "MWRT8" ||
 					textBox1.Text == "DCNV8" || textBox1.Text == "COMP8" ||
 					textBox1.Text == "COIN8" || textBox1.Text == "DSCH8" ||
-					textBox1.Text == "XMOVE8" || textBox1.Text == "ADD8" ||
+					textBox1.Text == "XMOV8" || textBox1.Text == "ADD8" ||
 					textBox1.Text == "SUB8" || textBox1.Text == "MUL8" ||
 					textBox1.Text == "DIV8" || textBox1.Text == "NUME8" ||
 					textBox1.Text == "DISP8" || textBox1.Text == "DISPB8")
@@ -610,7 +610,7 @@ namespace plcprogram
 				int ova_all = 0;
 				// Dropping the last character leaves the name, which maps to a type code from 13
 				// to 36. For example, "MOVE8" gives "MOVE" and adr 20. The comparisons are exact,
-				// so "MOVE" and "XMOVE", or "DISP" and "DISPB", never collide.
+				// so "MOVE" and "XMOV", or "DISP" and "DISPB", never collide.
 				if (textBox1.Text.Substring(0, textBox1.Text.Length - 1) == "END1")
 				{
 					adr = 13;
@@ -675,7 +675,7 @@ namespace plcprogram
 				{
 					adr = 28;
 				}
-				if (textBox1.Text.Substring(0, textBox1.Text.Length - 1) == "XMOVE")
+				if (textBox1.Text.Substring(0, textBox1.Text.Length - 1) == "XMOV")
 				{
 					adr = 29;
 				}
@@ -833,7 +833,7 @@ namespace plcprogram
 				textBox1.Text == "PARI6" || textBox1.Text == "MWRT6" ||
 				textBox1.Text == "DCNV6" || textBox1.Text == "COMP6" ||
 				textBox1.Text == "COIN6" || textBox1.Text == "DSCH6" ||
-				textBox1.Text == "XMOVE6" || textBox1.Text == "ADD6" ||
+				textBox1.Text == "XMOV6" || textBox1.Text == "ADD6" ||
 				textBox1.Text == "SUB6" || textBox1.Text == "MUL6" ||
 				textBox1.Text == "DIV6" || textBox1.Text == "NUME6" ||
 				textBox1.Text == "DISP6" || textBox1.Text == "DISPB6")
@@ -903,7 +903,7 @@ namespace plcprogram
 				{
 					adr = 28;
 				}
-				if (textBox1.Text.Substring(0, textBox1.Text.Length - 1) == "XMOVE")
+				if (textBox1.Text.Substring(0, textBox1.Text.Length - 1) == "XMOV")
 				{
 					adr = 29;
 				}
@@ -1272,7 +1272,7 @@ namespace plcprogram
 				textBox1.Text == "PARI7" || textBox1.Text == "MWRT7" ||
 				textBox1.Text == "DCNV7" || textBox1.Text == "COMP7" ||
 				textBox1.Text == "COIN7" || textBox1.Text == "DSCH7" ||
-				textBox1.Text == "XMOVE7" || textBox1.Text == "ADD7" ||
+				textBox1.Text == "XMOV7" || textBox1.Text == "ADD7" ||
 				textBox1.Text == "SUB7" || textBox1.Text == "MUL7" ||
 				textBox1.Text == "DIV7" || textBox1.Text == "NUME7" ||
 				textBox1.Text == "DISP7" || textBox1.Text == "DISPB7")
@@ -1424,7 +1424,7 @@ namespace plcprogram
 				{
 					adr = 28;
 				}
-				if (textBox1.Text.Substring(0, textBox1.Text.Length - 1) == "XMOVE")
+				if (textBox1.Text.Substring(0, textBox1.Text.Length - 1) == "XMOV")
 				{
 					adr = 29;
 				}
