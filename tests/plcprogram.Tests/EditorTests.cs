@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,6 +36,25 @@ namespace plcprogram.Tests
 			TabControl tabs = (TabControl)form.Controls[0];
 			tabs.SelectedIndex = tab;
 			return (DataGrid)tabs.TabPages[tab].Controls[0];
+		}
+
+		// The DISPB dialog's message rows: F2 edits a row's message without its "280.0 " label,
+		// and leaving the editor stores the message back under the same label.
+		[Fact]
+		public void DispbRowEditorKeepsTheRowsLabel()
+		{
+			using (var dialog = new DispbComponentDialogBox(new string[16], new string[4, 16], false))
+			{
+				dialog.Show();
+				MultiLineListBox3 list = dialog.multiLineListBox1;
+				list.Items.Add("280.0 1500Pump");
+				list.SelectedIndex = 0;
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.F2) });
+				TextBox editor = list.Controls.OfType<TextBox>().Single();
+				Assert.Equal("1500Pump", editor.Text);
+				typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { EventArgs.Empty });
+				Assert.Equal("280.0 1500Pump", list.Items[0]);
+			}
 		}
 
 		[Fact]

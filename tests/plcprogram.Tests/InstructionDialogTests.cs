@@ -77,6 +77,7 @@ namespace plcprogram.Tests
 		[InlineData('B', "40", true)]
 		[InlineData('B', "41", false)]
 		[InlineData('B', "0", false)]
+		[InlineData('B', "99999999999", false)]
 		[InlineData('A', "1a", false)]
 		[InlineData('A', "", false)]
 		public void CounterNumberMustLieInTheBoardsRange(char pctype, string typed, bool accepted)

@@ -177,6 +177,62 @@ namespace plcprogram.Tests
 			}
 		}
 
+		// Edit > Search's replace of X0040.5 with a replacement address in no area (150 on a 'B'
+		// board): the range message, and no command reaches the diagram, so the contact stays.
+		[Fact]
+		public void ReplaceWithAnAddressInNoAreaLeavesTheContact()
+		{
+			string path = WriteLdd("replace.ldd", 0, new[] { new object[] { 2, "X0040.5", 0 }, new object[0], new object[0] }, new int[0][]);
+			using (MainForm form = Show(path))
+			{
+				typeof(MainForm).GetMethod("menuItem2_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+				serch dialog = Application.OpenForms.OfType<serch>().Last();
+				dialog.textBox1.Text = "X0040.5";
+				dialog.button4.PerformClick();
+				dialog.comboBox2.Text = dialog.comboBox2.Items[1].ToString();
+				dialog.textBox2.Text = "150.3";
+				User.Answering(dialog.button1.PerformClick, User.Press(DialogResult.OK));
+				dialog.Close();
+				Assert.Equal("2 X0040.5", Cell(form, 0, 0));
+			}
+		}
+
+		// The search dialog names the extended move XMOV: counting it over the program reports the
+		// count in a message.
+		[Fact]
+		public void CountingXmovBlocksReportsTheCount()
+		{
+			string path = WriteLdd("xmov.ldd", 0, new[] { new object[0], new object[0] }, new int[0][]);
+			using (MainForm form = Show(path))
+			{
+				var box = (TextBox)typeof(MainForm).GetField("textBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				User.Answering(() => box.Text = "XMOV8", User.Press(DialogResult.OK));
+			}
+		}
+
+		// Enter on a DISPB block opens its message dialog; six filled lines of 27 words each give
+		// the block 162 words, and OK stores them in the cell.
+		[Fact]
+		public void DispbBlockStoresSixMessageLines()
+		{
+			string line = "1000 6566 " + string.Concat(Enumerable.Repeat("0000 ", 25));
+			string path = WriteLdd("dispb.ldd", 0, new[] {
+				new object[] { 1, "", 0, 1, "", 0, 1, "", 0, 1, "", 0, 36, "00270027R0280" + line, 0 },
+				new object[0], new object[0], new object[0], new object[0] }, new[] { new[] { 36, 0, 3, 3, 6 } });
+			using (MainForm form = Show(path))
+			{
+				typeof(MainForm).GetField("Col", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 4);
+				User.Answering(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyPressEventArgs('\r') }), dialog =>
+				{
+					var list = (ListBox)dialog.Controls.Find("multiLineListBox1", true)[0];
+					for (int i = 0; i < 6; i++)
+						list.Items[i] = "280." + i + " 1000AB";
+					((Button)dialog.Controls.Find("button1", true)[0]).PerformClick();
+				});
+				Assert.Equal("01620027R0280" + string.Concat(Enumerable.Repeat(line, 6)), User.Rows(form)[0][4].addr);
+			}
+		}
+
 		// The key as the form sees it (KeyPreview passes it from the focused box).
 		internal static void Press(MainForm form, Keys key)
 		{

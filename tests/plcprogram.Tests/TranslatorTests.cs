@@ -53,7 +53,8 @@ namespace plcprogram.Tests
 		}
 
 		// Two rungs, the second after END1 (type 13 in column 0, with its spare row), then END2 and
-		// the editor's empty last row. "open" leaves a gap in the first rung; "noEnd2" drops END2.
+		// the editor's empty last row. "open" leaves a gap in the first rung; "noEnd2" drops END2;
+		// "twoEnd1" puts a second END1 on the spare row.
 		internal static ArrayList Ladder(string broken = "")
 		{
 			ArrayList list = new ArrayList();
@@ -64,7 +65,10 @@ namespace plcprogram.Tests
 			myData[] end1 = Row(1);
 			end1[0].type = 13;
 			list.Add(end1);
-			list.Add(Row(2));
+			myData[] spare = Row(2);
+			if (broken == "twoEnd1")
+				spare[0].type = 13;
+			list.Add(spare);
 			list.Add(Rung(3, "Y0003.0", "R0040.1"));
 			myData[] end2 = Row(4);
 			if (broken != "noEnd2")
@@ -118,7 +122,7 @@ namespace plcprogram.Tests
 		}
 
 		// The codes translatefun's message switch reads: -1 open circuit at 1-based row and column,
-		// -11 no END2; no code file is written.
+		// -11 no END2, -14 more than one END1; no code file is written.
 		[Theory]
 		[InlineData("A", "open", -1, 1, 5, -1009)]
 		[InlineData("B", "open", -1, 1, 5, -1009)]
@@ -126,6 +130,9 @@ namespace plcprogram.Tests
 		[InlineData("A", "noEnd2", -11, 0, 0, -1051)]
 		[InlineData("B", "noEnd2", -11, 0, 0, -1051)]
 		[InlineData("B58", "noEnd2", -11, 0, 0, -1051)]
+		[InlineData("A", "twoEnd1", -14, 7, 0, -1054)]
+		[InlineData("B", "twoEnd1", -14, 7, 0, -1054)]
+		[InlineData("B58", "twoEnd1", -14, 7, 0, -1054)]
 		public void BrokenLadderGivesErrorCode(string family, string broken, int code, int row, int col, int check)
 		{
 			int[] error = Translate(family, fileName, Ladder(broken));
