@@ -378,12 +378,9 @@ resources.GetString("comboBox1.Items1", ci)});
 							// format check and gets a leading space instead of a letter.
 							if(comboBox1.Text == comboBox1.Items[0].ToString())
 							{
-								int i = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								i = int.Parse(textBox1.Text.Substring(0,4));
-								int j = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								j = int.Parse(textBox2.Text.Substring(0,4));
-								int k = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								k = int.Parse(textBox3.Text.Substring(0,4));
+								int i = int.Parse(textBox1.Text.Substring(0,4));
+								int j = int.Parse(textBox2.Text.Substring(0,4));
+								int k = int.Parse(textBox3.Text.Substring(0,4));
 								// The gaps rejected here are exactly the complement of 0-15,
 								// 32-55, 64-81, 96-127, 200-232, 240-241 and 596-639. So every
 								// value that passes all three checks matches one prefix branch
@@ -489,12 +486,9 @@ resources.GetString("comboBox1.Items1", ci)});
 							{
 								// Second combo item: the second operand's range check is skipped,
 								// so only the first operand and the result are validated here.
-								int i = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								i = int.Parse(textBox1.Text.Substring(0,4));
-								int j = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								j = int.Parse(textBox2.Text.Substring(0,4));
-								int k = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								k = int.Parse(textBox3.Text.Substring(0,4));
+								int i = int.Parse(textBox1.Text.Substring(0,4));
+								int j = int.Parse(textBox2.Text.Substring(0,4));
+								int k = int.Parse(textBox3.Text.Substring(0,4));
 								if ((i >15 && i <32)||(i >55 && i <64)||(i >81 && i <96)||(i >127 && i <200)||(i >232 && i <240)||(i >241 && i <596)||(i >639))
 								{
 									if(ci.ToString()!="zh-CN")
@@ -630,12 +624,9 @@ resources.GetString("comboBox1.Items1", ci)});
 							textBox3.Text = textBox3.Text.PadLeft(4,char.Parse("0"));
 							if(comboBox1.Text == comboBox1.Items[0].ToString())
 							{
-								int i = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								i = int.Parse(textBox1.Text.Substring(0,4));
-								int j = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								j = int.Parse(textBox2.Text.Substring(0,4));
-								int k = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								k = int.Parse(textBox3.Text.Substring(0,4));
+								int i = int.Parse(textBox1.Text.Substring(0,4));
+								int j = int.Parse(textBox2.Text.Substring(0,4));
+								int k = int.Parse(textBox3.Text.Substring(0,4));
 								// The other model has no gap between 64 and 127, because F covers
 								// 64-95 and G covers 96-127. R covers 200-295 and K covers
 								// 560-735. Any value above 735 is rejected.
@@ -732,12 +723,9 @@ resources.GetString("comboBox1.Items1", ci)});
 							}
 							else
 							{
-								int i = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								i = int.Parse(textBox1.Text.Substring(0,4));
-								int j = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								j = int.Parse(textBox2.Text.Substring(0,4));
-								int k = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								k = int.Parse(textBox3.Text.Substring(0,4));
+								int i = int.Parse(textBox1.Text.Substring(0,4));
+								int j = int.Parse(textBox2.Text.Substring(0,4));
+								int k = int.Parse(textBox3.Text.Substring(0,4));
 								if ((i >15 && i <32)||(i >55 && i <64)||(i >127 && i <200)||(i >295 && i <560)||(i >735))
 								{
 									if(ci.ToString()!="zh-CN")

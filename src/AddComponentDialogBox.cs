@@ -391,11 +391,8 @@ namespace plcprogram
 							// The padding above guarantees length 4 and digits only, so
 							// Substring(0,4) and the parses cannot throw. Values are 0-9999 and
 							// never negative.
-							n = Convert.ToInt32(textBox1.Text.Substring(0,4));
 							n = System.Int32.Parse(textBox1.Text.Substring(0,4));
-							m = Convert.ToInt32(textBox2.Text.Substring(0,4));
 							m = System.Int32.Parse(textBox2.Text.Substring(0,4));
-							s = Convert.ToInt32(textBox3.Text.Substring(0,4));
 							s = System.Int32.Parse(textBox3.Text.Substring(0,4));
 
 							// Model 'A' allows 0-15, 32-55, 64-81, 96-127, 200-232, 240-241 and
@@ -496,11 +493,8 @@ namespace plcprogram
 							}
 							else
 							{
-								n = Convert.ToInt32(textBox1.Text.Substring(0,4));
 								n = System.Int32.Parse(textBox1.Text.Substring(0,4));
-								m = Convert.ToInt32(textBox2.Text.Substring(0,4));
 								m = System.Int32.Parse(textBox2.Text.Substring(0,4));
-								s = Convert.ToInt32(textBox3.Text.Substring(0,4));
 								s = System.Int32.Parse(textBox3.Text.Substring(0,4));
 
 								// There is no 81-96 gap here, because for these models F covers
@@ -590,11 +584,8 @@ namespace plcprogram
 							else
 							{
 								int n, m, s;
-								n = Convert.ToInt32(textBox1.Text.Substring(0,4));
 								n = System.Int32.Parse(textBox1.Text.Substring(0,4));
-								m = Convert.ToInt32(textBox2.Text.Substring(0,4));
 								m = System.Int32.Parse(textBox2.Text.Substring(0,4));
-								s = Convert.ToInt32(textBox3.Text.Substring(0,4));
 								s = System.Int32.Parse(textBox3.Text.Substring(0,4));
 
 								if (pctype == 'A')
@@ -674,11 +665,8 @@ namespace plcprogram
 								}
 								else
 								{
-									n = Convert.ToInt32(textBox1.Text.Substring(0,4));
 									n = System.Int32.Parse(textBox1.Text.Substring(0,4));
-									m = Convert.ToInt32(textBox2.Text.Substring(0,4));
 									m = System.Int32.Parse(textBox2.Text.Substring(0,4));
-									s = Convert.ToInt32(textBox3.Text.Substring(0,4));
 									s = System.Int32.Parse(textBox3.Text.Substring(0,4));
 
 									if ((n > 15 && n < 32) || (n > 55 && n < 64) || (n > 127 && n < 200) || (n > 295 && n < 560) || n > 735)

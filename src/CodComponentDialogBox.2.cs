@@ -344,10 +344,8 @@ namespace plcprogram
 						// ^[0-9]{1,4}$, so pressing OK again works.
 						if(IsValidOutAdress(textBox3.Text))
 						{   textBox3.Text = textBox3.Text.PadLeft(4,'0');
-							int m=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-							m   =   System.Int32.Parse(textBox2.Text.Substring(0,4));
-							int n=System.Convert.ToInt32(textBox3.Text.Substring(0,4));
-							n   =   System.Int32.Parse(textBox3.Text.Substring(0,4));
+							int m   =   System.Int32.Parse(textBox2.Text.Substring(0,4));
+							int n   =   System.Int32.Parse(textBox3.Text.Substring(0,4));
 
 							// Board A accepts only 0-15, 32-55, 64-81, 96-127, 200-232, 240-241
 							// and 596-639. Each range must match one prefix branch below and in
@@ -449,10 +447,8 @@ namespace plcprogram
 							textBox2.Text = textBox2.Text.PadLeft(4,'0');
 						if(IsValidOutAdress(textBox3.Text))
 						{   textBox3.Text = textBox3.Text.PadLeft(4,'0');
-							int m=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-							m   =   System.Int32.Parse(textBox2.Text.Substring(0,4));
-							int n=System.Convert.ToInt32(textBox3.Text.Substring(0,4));
-							n   =   System.Int32.Parse(textBox3.Text.Substring(0,4));
+							int m   =   System.Int32.Parse(textBox2.Text.Substring(0,4));
+							int n   =   System.Int32.Parse(textBox3.Text.Substring(0,4));
 
 							// On the large board, F 64-95 and G 96-127 touch each other, so no gap
 							// is tested between 63 and 128. This list must stay in step with the

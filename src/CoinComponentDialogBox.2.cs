@@ -292,10 +292,8 @@ namespace plcprogram
 						textBox2.Text = textBox2.Text.PadLeft(4,'0');
 						if (comboBox1.Text == comboBox1.Items[0].ToString ())
 						{
-							int num1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-							num1 = Int32.Parse(textBox1.Text.Substring(0,4));
-							int num2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-							num2 = Int32.Parse(textBox2.Text.Substring(0,4));
+							int num1 = Int32.Parse(textBox1.Text.Substring(0,4));
+							int num2 = Int32.Parse(textBox2.Text.Substring(0,4));
 							// This rejects every number that falls between the allowed ranges. A
 							// number that passes always matches one branch below, so an accepted
 							// address always gets a letter.
@@ -392,10 +390,8 @@ namespace plcprogram
 						
 							// In constant mode only num2 is range-checked. Any four-digit
 							// reference is accepted.
-							int num1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-							num1 = Int32.Parse(textBox1.Text.Substring(0,4));
-							int num2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-							num2 = Int32.Parse(textBox2.Text.Substring(0,4));
+							int num1 = Int32.Parse(textBox1.Text.Substring(0,4));
+							int num2 = Int32.Parse(textBox2.Text.Substring(0,4));
 
 							if ((num2 > 15 && num2 < 32) || (num2 > 55 && num2 < 64)
 								|| (num2 > 81 && num2 < 96) || (num2 > 127 && num2 < 200)
@@ -483,10 +479,8 @@ namespace plcprogram
 					textBox2.Text = textBox2.Text.PadLeft(4,'0');
 					if (comboBox1.Text == comboBox1.Items[0].ToString ())
 					{
-						int num1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-						num1 = Int32.Parse(textBox1.Text.Substring(0,4));
-						int num2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-						num2 = Int32.Parse(textBox2.Text.Substring(0,4));
+						int num1 = Int32.Parse(textBox1.Text.Substring(0,4));
+						int num2 = Int32.Parse(textBox2.Text.Substring(0,4));
 
 						// In this table 64-127 has no gap, so F and G ranges adjoin.
 						if ((num1 > 15 && num1 < 32) || (num1 > 55 && num1 < 64)
@@ -569,10 +563,8 @@ namespace plcprogram
 					else
 					{
 						
-						int num1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-						num1 = Int32.Parse(textBox1.Text.Substring(0,4));
-						int num2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-						num2 = Int32.Parse(textBox2.Text.Substring(0,4));
+						int num1 = Int32.Parse(textBox1.Text.Substring(0,4));
+						int num2 = Int32.Parse(textBox2.Text.Substring(0,4));
 
 						if ((num2 > 15 && num2 < 32) || (num2 > 55 && num2 < 64)
 							|| (num2 > 127 && num2 < 200) || (num2 > 295 && num2 < 560)

@@ -292,10 +292,8 @@ namespace plcprogram
 						textBox2.Text=textBox2.Text.PadLeft(4,'0');
 						if(comboBox1.Text==comboBox1.Items[0].ToString())
 						{
-							a = Convert.ToInt32(textBox1.Text.Substring(0,4));
 							a = int.Parse(textBox1.Text.Substring(0,4));
 
-							b = Convert.ToInt32(textBox2.Text.Substring(0,4));
 							b = int.Parse(textBox2.Text.Substring(0,4));
 
 							// These gaps are the exact complement of the ranges accepted below, so
@@ -371,9 +369,7 @@ namespace plcprogram
 						{
 							// In constant mode only the compared operand is range-checked. The
 							// constant keeps any value from 0 to 9999.
-							a = Convert.ToInt32(textBox1.Text.Substring(0,4));
 							a = int.Parse(textBox1.Text.Substring(0,4));
-							b = Convert.ToInt32(textBox2.Text.Substring(0,4));
 							b = int.Parse(textBox2.Text.Substring(0,4));
 							if((b>15 && b<32)||(b>55 && b<64)||(b>81 && b<96)||(b>127 && b<200)||(b>232 && b<240)||(b>241 && b<596)||(b>639))
 							{
@@ -452,9 +448,7 @@ namespace plcprogram
 						textBox2.Text=textBox2.Text.PadLeft(4,'0');
 						if(comboBox1.Text==comboBox1.Items[0].ToString())
 						{
-							a = Convert.ToInt32(textBox1.Text.Substring(0,4));
 							a = int.Parse(textBox1.Text.Substring(0,4));
-							b = Convert.ToInt32(textBox2.Text.Substring(0,4));
 							b = int.Parse(textBox2.Text.Substring(0,4));
 							// This table has no 82-95 gap because F runs 64-95 straight into G.
 							// For example, 90 is accepted as F here but rejected under model 'A'.
@@ -526,9 +520,7 @@ namespace plcprogram
 						}
 						else
 						{
-							a = Convert.ToInt32(textBox1.Text.Substring(0,4));
 							a = int.Parse(textBox1.Text.Substring(0,4));
-							b = Convert.ToInt32(textBox2.Text.Substring(0,4));
 							b = int.Parse(textBox2.Text.Substring(0,4));
 							if((b>15 && b<32)||(b>55 && b<64)||(b>127 && b<200)||(b>295 && b<560)||(b>735))
 							{

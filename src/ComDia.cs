@@ -580,11 +580,9 @@ namespace plcprogram
 						{
 							this.textBox3.Text=this.textBox3.Text.PadLeft(4,'0');
 
-							int add2=Convert.ToInt32(this.textBox2.Text.Substring(0,4));
-							add2=Int32.Parse(this.textBox2.Text.Substring(0,4));
+							int add2=Int32.Parse(this.textBox2.Text.Substring(0,4));
 
-							int add3=Convert.ToInt32(this.textBox3.Text.Substring(0,4));
-							add3=Int32.Parse(this.textBox3.Text.Substring(0,4));
+							int add3=Int32.Parse(this.textBox3.Text.Substring(0,4));
 							
 							// These are the gaps between the valid type 'A' ranges 0-15, 32-55,
 							// 64-81, 96-127, 200-232, 240-241 and 596-639. They must stay in step
@@ -730,11 +728,9 @@ namespace plcprogram
 						{
 							this.textBox3.Text=this.textBox3.Text.PadLeft(4,'0');
 
-							int add2=Convert.ToInt32(this.textBox2.Text.Substring(0,4));
-							add2=Int32.Parse(this.textBox2.Text.Substring(0,4));
+							int add2=Int32.Parse(this.textBox2.Text.Substring(0,4));
 
-							int add3=Convert.ToInt32(this.textBox3.Text.Substring(0,4));
-							add3=Int32.Parse(this.textBox3.Text.Substring(0,4));
+							int add3=Int32.Parse(this.textBox3.Text.Substring(0,4));
 							
 							// Other types accept 0-15, 32-55, 64-95, 96-127, 200-295 and 560-735.
 							// Keep these in step with the branches below and with the non-'A' half

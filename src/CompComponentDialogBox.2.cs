@@ -245,10 +245,8 @@ namespace plcprogram
 				textBox2.Text=textBox2.Text.PadLeft(4,'0');
 				if(comboBox1.Text==comboBox1.Items[0].ToString())
 				{
-					int a=Convert.ToInt32(textBox1.Text.Substring(0,4));
-					a=int.Parse(textBox1.Text.Substring(0,4));
-					int b=Convert.ToInt32(textBox2.Text.Substring(0,4));
-					b=int.Parse(textBox2.Text.Substring(0,4));		
+					int a=int.Parse(textBox1.Text.Substring(0,4));
+					int b=int.Parse(textBox2.Text.Substring(0,4));		
 					
 					// These gaps are exactly the complement of the ranges tested below. Every
 					// value that passes therefore gets a prefix and closes the dialog with OK.
@@ -303,10 +301,8 @@ namespace plcprogram
 				}	
 				else
 				{
-					int a=Convert.ToInt32(textBox1.Text.Substring(0,4));
-					a=int.Parse(textBox1.Text.Substring(0,4));
-					int b=Convert.ToInt32(textBox2.Text.Substring(0,4));
-					b=int.Parse(textBox2.Text.Substring(0,4));
+					int a=int.Parse(textBox1.Text.Substring(0,4));
+					int b=int.Parse(textBox2.Text.Substring(0,4));
 								
 					if ((b >15 && b<32)|| 
 						(b >55 && b<64) || 
@@ -389,10 +385,8 @@ namespace plcprogram
 					textBox2.Text=textBox2.Text.PadLeft(4,'0');
 					if(comboBox1.Text==comboBox1.Items[0].ToString())
 					{
-						int a=Convert.ToInt32(textBox1.Text.Substring(0,4));
-						a=int.Parse(textBox1.Text.Substring(0,4));
-						int b=Convert.ToInt32(textBox2.Text.Substring(0,4));
-						b=int.Parse(textBox2.Text.Substring(0,4));	
+						int a=int.Parse(textBox1.Text.Substring(0,4));
+						int b=int.Parse(textBox2.Text.Substring(0,4));	
 			
 						// This table has no gap between 81 and 96, because F runs 64-95 here.
 						if ((a >15 && a<32)|| 
@@ -442,10 +436,8 @@ namespace plcprogram
 					}	
 					else
 					{
-						int a=Convert.ToInt32(textBox1.Text.Substring(0,4));
-						a=int.Parse(textBox1.Text.Substring(0,4));
-						int b=Convert.ToInt32(textBox2.Text.Substring(0,4));
-						b=int.Parse(textBox2.Text.Substring(0,4));
+						int a=int.Parse(textBox1.Text.Substring(0,4));
+						int b=int.Parse(textBox2.Text.Substring(0,4));
 
 						if (
 							(b >15 && b<32)|| 

@@ -321,10 +321,8 @@ namespace plcprogram
 						{
 							// Substring(0,4) is safe here because both boxes now hold exactly four
 							// digits.
-							int refAddr = System.Convert.ToInt32(textBox1.Text.Substring(0,4));
-							refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
-							int cmpAddr = System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-							cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
+							int refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
+							int cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
 
 							// These are the gaps between the 'A' ranges 0-15, 32-55, 64-81,
 							// 96-127, 200-232, 240-241 and 596-639. Because every gap is rejected,
@@ -393,10 +391,8 @@ namespace plcprogram
 						}
 						else//常数 
 						{
-							int refAddr = System.Convert.ToInt32(textBox1.Text.Substring(0,4));
-							refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
-							int cmpAddr = System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-							cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
+							int refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
+							int cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
 
 							// In constant mode only the second operand is range-checked; the first
 							// is only format-checked.
@@ -461,10 +457,8 @@ namespace plcprogram
 						textBox2.Text = textBox2.Text.PadLeft(4 , '0') ;
 						if (comboBox1.Text == comboBox1.Items[0].ToString())//参考数
 						{	
-							int refAddr = System.Convert.ToInt32(textBox1.Text.Substring(0,4));
-							refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
-							int cmpAddr = System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-							cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
+							int refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
+							int cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
 
 							// These are the gaps for the second map: 0-15, 32-55, 64-95, 96-127,
 							// 200-295 and 560-735. 64-95 and 96-127 touch, so there is no gap
@@ -532,10 +526,8 @@ namespace plcprogram
 						}
 						else//常数 
 						{
-							int refAddr = System.Convert.ToInt32(textBox1.Text.Substring(0,4));
-							refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
-							int cmpAddr = System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-							cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
+							int refAddr = Int32.Parse(textBox1.Text.Substring(0,4));
+							int cmpAddr = Int32.Parse(textBox2.Text.Substring(0,4));
 						
 							if ((cmpAddr>15 && cmpAddr<32) || (cmpAddr>55 && cmpAddr<64) || (cmpAddr>127 && cmpAddr<200) || (cmpAddr>295 && cmpAddr<560) || (cmpAddr>735))
 							{

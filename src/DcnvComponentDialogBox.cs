@@ -309,10 +309,8 @@ namespace plcprogram
 						// Both texts are now exactly four digits, so Substring(0,4) cannot throw
 						// and the value is at most 9999. Example: "7" becomes "0007", giving 7.
 						textBox2.Text=textBox2.Text.PadLeft(4,'0');
-						int temp = Convert.ToInt32(textBox1.Text.Substring(0,4));
-						temp = int.Parse(textBox1.Text.Substring(0,4));
-						int test = Convert.ToInt32(textBox2.Text.Substring(0,4));
-						test = int.Parse(textBox2.Text.Substring(0,4));
+						int temp = int.Parse(textBox1.Text.Substring(0,4));
+						int test = int.Parse(textBox2.Text.Substring(0,4));
 						// Rejects exactly the gaps between the accepted ranges. So once both
 						// checks pass, one branch of the prefix chain below always matches.
 						// Example: 16 to 31 fail and 32 gets X.
@@ -422,10 +420,8 @@ namespace plcprogram
 					else 
 					{
 						textBox2.Text=textBox2.Text.PadLeft(4,'0');
-						int temp = Convert.ToInt32(textBox1.Text.Substring(0,4));
-						temp = int.Parse(textBox1.Text.Substring(0,4));
-						int test = Convert.ToInt32(textBox2.Text.Substring(0,4));
-						test = int.Parse(textBox2.Text.Substring(0,4));
+						int temp = int.Parse(textBox1.Text.Substring(0,4));
+						int test = int.Parse(textBox2.Text.Substring(0,4));
 						// && binds tighter than ||, so 296 to 559 is one gap. For this type F ends
 						// at 95 and G starts at 96, so no gap lies between them.
 						if((temp>15 &&temp<32)|| (temp>55 && temp<64)||

@@ -225,8 +225,7 @@ namespace plcprogram
                             // After padding, textBox1 is exactly four digits, so Substring(0, 4)
                             // cannot throw and both conversions yield the same value. For example,
                             // "0100" becomes 100, which lands in the G range as "G0100".
-                            int nAddressY = Convert.ToInt32(textBox1.Text.Substring(0, 4));
-                            nAddressY = Int32.Parse(textBox1.Text.Substring(0, 4));
+                            int nAddressY = Int32.Parse(textBox1.Text.Substring(0, 4));
                             // All bounds are inclusive. Values in the gaps (16-31, 56-63, 82-95,
                             // 128-199, 233-239, 242-595, above 639) fall through to the range
                             // message. Keep these conditions and both message strings in step.
@@ -341,8 +340,7 @@ namespace plcprogram
                     {
                         if (textBox2.Text.Length < 5)
                         {
-                            int nAddressN = Convert.ToInt32(textBox1.Text.Substring(0, 4));
-                            nAddressN = Int32.Parse(textBox1.Text.Substring(0, 4));
+                            int nAddressN = Int32.Parse(textBox1.Text.Substring(0, 4));
                             // Gaps here are 16-31, 56-63, 128-199, 296-559 and above 735. The
                             // message below must list the same ranges.
                             if ((nAddressN) <= 15) //译码X0~X15是输出地址（对应Y）           

@@ -321,11 +321,9 @@ namespace plcprogram
 					{
 						textBox2.Text=textBox2.Text.Substring(textBox2.Text.Length-4,4);
 					}
-					int step_num = System.Convert.ToInt32(textBox2.Text);
-					step_num = int.Parse(textBox2.Text);
+					int step_num = int.Parse(textBox2.Text);
 					
-					int total = System.Convert.ToInt32(textBox1.Text);
-					total = int.Parse(textBox1.Text);
+					int total = int.Parse(textBox1.Text);
 					
 					// The steps per segment may not exceed the total message count.
 					if (step_num > total)
@@ -346,8 +344,7 @@ namespace plcprogram
 							// The pattern allows at most four digits, so after padding
 							// Substring(0,4) always takes the whole value.
 							textBox3.Text=textBox3.Text.PadLeft(4,'0');
-							int a=System.Convert.ToInt32(textBox3.Text.Substring(0,4));
-							a = int.Parse(textBox3.Text.Substring(0,4));
+							int a = int.Parse(textBox3.Text.Substring(0,4));
 							// These are the gaps between the allowed ranges 0-15, 32-55, 64-95,
 							// 96-127, 200-295 and 560-735, plus everything above 735.
 							if((15 < a && 32 > a) || (55 < a && 64 > a) || (127 < a && 200 > a) || (295 < a && 560 > a) || (735 < a))

@@ -284,10 +284,8 @@ namespace plcprogram
                     {
                         this.textBox2.Text = this.textBox2.Text.Substring(this.textBox2.Text.Length - 4, 4);
                     }
-                    int num = Convert.ToInt32(this.textBox2.Text);
-                    num = int.Parse(this.textBox2.Text);
-                    int num2 = Convert.ToInt32(this.textBox1.Text);
-                    num2 = int.Parse(this.textBox1.Text);
+                    int num = int.Parse(this.textBox2.Text);
+                    int num2 = int.Parse(this.textBox1.Text);
                     // Steps per segment may not exceed the message count; equal values pass.
                     if (num > num2)
                     {
@@ -305,8 +303,7 @@ namespace plcprogram
                         this.textBox3.Text = this.textBox3.Text.PadLeft(4, '0');
                         // IsValidOutAdress allows at most four digits, so after padding the
                         // substring is the whole value, e.g. "37" → "0037" → 37.
-                        int num3 = Convert.ToInt32(this.textBox3.Text.Substring(0, 4));
-                        num3 = int.Parse(this.textBox3.Text.Substring(0, 4));
+                        int num3 = int.Parse(this.textBox3.Text.Substring(0, 4));
                         // Rejects the gaps 16–31, 56–63, 128–199, 296–559 and anything above 735.
                         // The hex limits are 0x37 = 55, 0x127 = 295 and 0x2df = 735. The ranges in
                         // the message below and in outtext must stay in step with this test.

@@ -386,12 +386,9 @@ namespace plcprogram
 							// letter.
 							if (comboBox1.Text == comboBox1.Items[0].ToString())
 							{
-								int x1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								x1 = int.Parse(textBox1.Text.Substring(0,4));
-								int x2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								x2 = int.Parse(textBox2.Text.Substring(0,4));
-								int x3 = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								x3 = int.Parse(textBox3.Text.Substring(0,4));
+								int x1 = int.Parse(textBox1.Text.Substring(0,4));
+								int x2 = int.Parse(textBox2.Text.Substring(0,4));
+								int x3 = int.Parse(textBox3.Text.Substring(0,4));
 								// Rejects the gaps between the model A areas, leaving 0-15, 32-55,
 								// 64-81, 96-127, 200-232, 240-241 and 596-639. The same bounds
 								// appear in the message text, in outtext, in intext and in the
@@ -507,12 +504,9 @@ namespace plcprogram
 							}
 							else
 							{
-								int x1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								x1 = int.Parse(textBox1.Text.Substring(0,4));
-								int x2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								x2 = int.Parse(textBox2.Text.Substring(0,4));
-								int x3 = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								x3 = int.Parse(textBox3.Text.Substring(0,4));
+								int x1 = int.Parse(textBox1.Text.Substring(0,4));
+								int x2 = int.Parse(textBox2.Text.Substring(0,4));
+								int x3 = int.Parse(textBox3.Text.Substring(0,4));
 								if((x1 > 15 && x1 < 32) || (x1 > 55 && x1 < 64)
 									|| (x1 > 81 && x1 < 96) || (x1 > 127 && x1 < 200)
 									|| (x1 > 232 && x1 < 240) || (x1 > 241 && x1 < 596)
@@ -663,12 +657,9 @@ namespace plcprogram
 							textBox3.Text = textBox3.Text.PadLeft(4,'0');
 							if (comboBox1.Text == comboBox1.Items[0].ToString())
 							{
-								int x1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								x1 = int.Parse(textBox1.Text.Substring(0,4));
-								int x2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								x2 = int.Parse(textBox2.Text.Substring(0,4));
-								int x3 = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								x3 = int.Parse(textBox3.Text.Substring(0,4));
+								int x1 = int.Parse(textBox1.Text.Substring(0,4));
+								int x2 = int.Parse(textBox2.Text.Substring(0,4));
+								int x3 = int.Parse(textBox3.Text.Substring(0,4));
 								// This check applies to every model other than A. Here 64-95 and
 								// 96-127 touch with no gap between them, so the valid set is 0-15,
 								// 32-55, 64-127, 200-295 and 560-735.
@@ -771,12 +762,9 @@ namespace plcprogram
 							}
 							else
 							{
-								int x1 = Convert.ToInt32(textBox1.Text.Substring(0,4));
-								x1 = int.Parse(textBox1.Text.Substring(0,4));
-								int x2 = Convert.ToInt32(textBox2.Text.Substring(0,4));
-								x2 = int.Parse(textBox2.Text.Substring(0,4));
-								int x3 = Convert.ToInt32(textBox3.Text.Substring(0,4));
-								x3 = int.Parse(textBox3.Text.Substring(0,4));
+								int x1 = int.Parse(textBox1.Text.Substring(0,4));
+								int x2 = int.Parse(textBox2.Text.Substring(0,4));
+								int x3 = int.Parse(textBox3.Text.Substring(0,4));
 								if((x1 > 15 && x1 < 32) || (x1 > 55 && x1 < 64)
 									|| (x1 > 127 && x1 < 200) || (x1 > 295 && x1 < 560)
 									|| (x1 > 735))

@@ -386,13 +386,10 @@ namespace plcprogram
                         // After padding and the 1-4 digit check, the text is exactly four ASCII
                         // digits, so Substring(0, 4) is the whole value, 0 to 9999. Parsing has to
                         // happen before any letter is prefixed, or the parse would fail.
-                        addr1 =  Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
                         addr1 = int.Parse(this.textBox1.Text.Substring(0, 4));
                         
-                        addr2 =  Convert.ToInt32(this.textBox2.Text.Substring(0, 4));
                         addr2 = int.Parse(this.textBox2.Text.Substring(0, 4));
                         
-                        addr3 = Convert.ToInt32(this.textBox3.Text.Substring(0, 4));
                         addr3 = int.Parse(this.textBox3.Text.Substring(0, 4));
                         // These gaps are the complement of the 'A' ranges, so a value that passes
                         // always lands in exactly one of the prefix branches below. Change the
@@ -485,13 +482,10 @@ namespace plcprogram
                      {
                         // Constant mode: the divisor is only checked as 1-4 digits, so any value
                         // from 0000 to 9999 passes and no area range applies to it.
-                        addr1 = Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
                         addr1 = int.Parse(this.textBox1.Text.Substring(0, 4));
                         
-                        addr2 = Convert.ToInt32(this.textBox2.Text.Substring(0, 4));
                         addr2 = int.Parse(this.textBox2.Text.Substring(0, 4));
                         
-                        addr3 =  Convert.ToInt32(this.textBox3.Text.Substring(0, 4));
                         addr3 = int.Parse(this.textBox3.Text.Substring(0, 4));
                         
                         if (((addr1 > 15) && (addr1 < 32)) || ((addr1 > 55) && (addr1 < 64)) || ((addr1 > 81) && (addr1 < 96)) || ((addr1 > 127) && (addr1 < 200)) || ((addr1 > 232) && (addr1 < 240)) || ((addr1 > 241) && (addr1 < 596)) || ((addr1 > 639)))
@@ -610,13 +604,10 @@ namespace plcprogram
                      this.textBox3.Text = textBox3.Text.PadLeft(4, '0');
                      if (comboBox1.Text == comboBox1.Items[0].ToString())
                      {
-                        addr1 = Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
                         addr1 = int.Parse(this.textBox1.Text.Substring(0, 4));
 
-                        addr2 = Convert.ToInt32(this.textBox2.Text.Substring(0, 4));
                         addr2= int.Parse(this.textBox2.Text.Substring(0, 4));
 
-                        addr3 = Convert.ToInt32(this.textBox3.Text.Substring(0, 4));
                         addr3 = int.Parse(this.textBox3.Text.Substring(0, 4));
                         // For other models 64-127 is all valid (F 64-95, G 96-127), so there is no
                         // 82-95 gap here. Every value that passes matches one branch below.
@@ -707,13 +698,10 @@ namespace plcprogram
                      }
                      else
                      {
-                        addr1 = Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
                         addr1 = int.Parse(this.textBox1.Text.Substring(0, 4));
 
-                        addr2 = Convert.ToInt32(this.textBox2.Text.Substring(0, 4));
                         addr2 = int.Parse(this.textBox2.Text.Substring(0, 4));
 
-                        addr3 = Convert.ToInt32(this.textBox3.Text.Substring(0, 4));
                         addr3 = int.Parse(this.textBox3.Text.Substring(0, 4));
 
                         if (((addr1 > 15) && (addr1 < 32)) || ((addr1 > 55) && (addr1 < 64))  || ((addr1 > 127) && (addr1 < 200)) || ((addr1 > 295) && (addr1 < 560)) || ((addr1 > 735)))

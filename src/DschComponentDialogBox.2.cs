@@ -408,12 +408,9 @@ namespace plcprogram
 									textBox4.Text=textBox4.Text.PadLeft(4,'0');
 									// Parse before any letter is prefixed, since Substring(0,4)
 									// would otherwise include the letter.
-									int x=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-									x=int.Parse(textBox2.Text.Substring(0,4));
-									int y=System.Convert.ToInt32(textBox3.Text.Substring(0,4));
-									y=int.Parse(textBox3.Text.Substring(0,4));
-									int z=System.Convert.ToInt32(textBox4.Text.Substring(0,4));
-									z=int.Parse(textBox4.Text.Substring(0,4));
+									int x=int.Parse(textBox2.Text.Substring(0,4));
+									int y=int.Parse(textBox3.Text.Substring(0,4));
+									int z=int.Parse(textBox4.Text.Substring(0,4));
 									// These gaps are the exact complement of the prefix ranges
 									// below. Every x that gets past them therefore reaches a
 									// branch that sets OK. The same holds for y and z through
@@ -589,12 +586,9 @@ namespace plcprogram
 								if (IsValidOutAdress(textBox4.Text))
 								{
 									textBox4.Text=textBox4.Text.PadLeft(4,'0');
-									int x=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
-									x=int.Parse(textBox2.Text.Substring(0,4));
-									int y=System.Convert.ToInt32(textBox3.Text.Substring(0,4));
-									y=int.Parse(textBox3.Text.Substring(0,4));
-									int z=System.Convert.ToInt32(textBox4.Text.Substring(0,4));
-									z=int.Parse(textBox4.Text.Substring(0,4));
+									int x=int.Parse(textBox2.Text.Substring(0,4));
+									int y=int.Parse(textBox3.Text.Substring(0,4));
+									int z=int.Parse(textBox4.Text.Substring(0,4));
 									// There is no gap between 95 and 96 here because F (64-95) and
 									// G (96-127) are contiguous for this model.
 									if((x>15 && x<32) || (x>55 && x<64) || (x>127 && x<200) || (x>295 && x<560) || x>735 )

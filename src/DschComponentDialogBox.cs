@@ -353,11 +353,8 @@ namespace plcprogram
 									textBox4.Text = textBox4.Text.PadLeft(4,'0');
 									// After padding the text is exactly four digits, so
 									// Substring(0,4) takes all of it: "0012" gives 12.
-									a = Convert.ToInt32(textBox2.Text.Substring(0,4));
 									a = int.Parse(textBox2.Text.Substring(0,4));
-									b = Convert.ToInt32(textBox3.Text.Substring(0,4));
 									b = int.Parse(textBox3.Text.Substring(0,4));
-									c = Convert.ToInt32(textBox4.Text.Substring(0,4));
 									c = int.Parse(textBox4.Text.Substring(0,4));
 									// Rejects the gaps between the 'A' areas Y 0-15, X 32-55, F
 									// 64-81, G 96-127, R 200-232 and K 240-241 or 596-639, and
@@ -534,11 +531,8 @@ namespace plcprogram
 								if(IsValidOutAdress(textBox4.Text) == true)
 								{
 									textBox4.Text = textBox4.Text.PadLeft(4,'0');
-									a = Convert.ToInt32(textBox2.Text.Substring(0,4));
 									a = int.Parse(textBox2.Text.Substring(0,4));
-									b = Convert.ToInt32(textBox3.Text.Substring(0,4));
 									b = int.Parse(textBox3.Text.Substring(0,4));
-									c = Convert.ToInt32(textBox4.Text.Substring(0,4));
 									c = int.Parse(textBox4.Text.Substring(0,4));
 									// Gap check for the other types: F widens to 64-95, R to
 									// 200-295, and K becomes 560-735. 56-63 and 128-199 stay

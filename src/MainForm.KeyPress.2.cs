@@ -167,7 +167,6 @@ namespace plcprogram
 												ax.textBox3.Text=functionarr[4].addr.Substring(10,4);
 
 												int numb=0;
-												numb=System.Convert.ToInt32(ax.textBox1.Text);
 												numb=int.Parse(ax.textBox1.Text);
 												ax.multiLineListBox1.Items.Clear();
 												for(int w=0;w<numb;w++)
@@ -186,7 +185,6 @@ namespace plcprogram
 												// the user may have changed it. A count larger than
 												// the list makes SelectedIndex throw
 												// ArgumentOutOfRangeException.
-												numb=System.Convert.ToInt32(ax.textBox1.Text);
 												numb=int.Parse(ax.textBox1.Text);
 												for(int z=0;z<numb;z++)
 												{
@@ -371,7 +369,6 @@ namespace plcprogram
 												bk.textBox2.Text=functionarr[4].addr.Substring(4,4);
 												bk.textBox3.Text=functionarr[4].addr.Substring(9,4);
 												int numb1=0;
-												numb1=System.Convert.ToInt32(bk.textBox1.Text);
 												numb1=int.Parse(bk.textBox1.Text);
 												bk.multiLineListBox1.Items.Clear();
 												for(int d=0;d<numb1;d++)
@@ -385,7 +382,6 @@ namespace plcprogram
 												if(bk.DialogResult!=DialogResult.OK)
 													continue;
 												string SendData="";
-												numb=System.Convert.ToInt32(bk.textBox1.Text);
 												numb=int.Parse(bk.textBox1.Text);
 												for(int z=0;z<numb;z++)
 												{

@@ -170,8 +170,7 @@ namespace plcprogram
 													codcdb.textBox3.Text = md4[4].addr.Substring(10,4);
 													// textBox1 carries the entry count. Non-numeric text
 													// throws FormatException before the dialog opens.
-													int inum1 = Convert.ToInt32(codcdb.textBox1.Text);
-													inum1 = int.Parse(codcdb.textBox1.Text);
+													int inum1 = int.Parse(codcdb.textBox1.Text);
 													codcdb.multiLineListBox1.Items.Clear();
 													for(int i1 = 0; i1 < inum1; i1++)
 													{
@@ -185,8 +184,7 @@ namespace plcprogram
 													if(codcdb.DialogResult == DialogResult.OK)
 													{
 														string codnum = "";
-														int inumcod = Convert.ToInt32(codcdb.textBox1.Text);
-														inumcod = int.Parse(codcdb.textBox1.Text);
+														int inumcod = int.Parse(codcdb.textBox1.Text);
 														for(int i1 = 0; i1 < inumcod; i1++)
 														{
 															// Items are read by moving the selection. The list
@@ -392,8 +390,7 @@ namespace plcprogram
 													dspcdb.textBox1.Text = md4[4].addr.Substring(0, 4);
 													dspcdb.textBox2.Text = md4[4].addr.Substring(4, 4);
 													dspcdb.textBox3.Text = md4[4].addr.Substring(9, 4);
-													int inum = Convert.ToInt32(dspcdb.textBox1.Text);
-													inum = int.Parse(dspcdb.textBox1.Text);
+													int inum = int.Parse(dspcdb.textBox1.Text);
 													dspcdb.multiLineListBox1.Items.Clear();
 													for(int i1 = 0; i1 < inum; i1++)
 													{
@@ -407,8 +404,7 @@ namespace plcprogram
 													if(dspcdb.DialogResult == DialogResult.OK)
 													{
 														string dspnum = "";
-														int inumdsp = Convert.ToInt32(dspcdb.textBox1.Text);
-														inumdsp = int.Parse(dspcdb.textBox1.Text);
+														int inumdsp = int.Parse(dspcdb.textBox1.Text);
 														for(int i1 = 0; i1 < inumdsp; i1++)
 														{
 															dspcdb.multiLineListBox1.SelectedIndex = i1;

@@ -264,7 +264,6 @@ namespace plcprogram
                                                     // The count must be a plain decimal number, or
                                                     // FormatException is thrown before the dialog opens.
                                                     // A count of zero gives an empty list.
-                                                    m = Convert.ToInt32(cDlg.textBox1.Text);
                                                     m = int.Parse(cDlg.textBox1.Text);
                                                     cDlg.multiLineListBox1.Items.Clear();
                                                     for (n = 0; n < m; n++)
@@ -275,7 +274,6 @@ namespace plcprogram
                                                     if (cDlg.DialogResult == DialogResult.OK)
                                                     {
                                                         string strdata = "";
-                                                        m = Convert.ToInt32(cDlg.textBox1.Text);
                                                         m = int.Parse(cDlg.textBox1.Text);
                                                         // The list is read back by selecting each item in
                                                         // turn. The count in textBox1 must therefore not
@@ -510,7 +508,6 @@ namespace plcprogram
                                                     dispDlg.textBox3.Text = regionData[4].addr.Substring(9, 4);
                                                     int numdisp;
                                                     int nD;
-                                                    numdisp = Convert.ToInt32(dispDlg.textBox1.Text);
                                                     numdisp = int.Parse(dispDlg.textBox1.Text);
                                                     dispDlg.multiLineListBox1.Items.Clear();
                                                     for (nD = 0; nD < numdisp; nD++)
@@ -521,7 +518,6 @@ namespace plcprogram
                                                     if (dispDlg.DialogResult == DialogResult.OK)
                                                     {
                                                         string strdata = "";
-                                                        numdisp = Convert.ToInt32(dispDlg.textBox1.Text);
                                                         numdisp = int.Parse(dispDlg.textBox1.Text);
                                                         // The same rule as the code table applies: after
                                                         // editing, the count must not exceed the list

@@ -345,14 +345,13 @@ namespace plcprogram
 													// entries start at offset 14. A count of 3 reads
 													// 14-21, 22-29 and 30-37, so the address needs 38
 													// characters. A non-numeric count makes
-													// Convert.ToInt32 throw FormatException.
+													// int.Parse throw FormatException.
 													cod.textBox1.Text=temp1[4].addr.Substring(0,4);
 													cod.textBox2.Text=temp1[4].addr.Substring(5,4);
 													cod.textBox3.Text=temp1[4].addr.Substring(10,4);
 													//定义临时变量上限实例化为整数类型用来接收cod.textBox1转换后的值
-													int shangxian=Convert.ToInt32(cod.textBox1.Text);
 													//定义临时变量上限实例化为整数类型用来接收cod.textBox1解析为int类型后的值
-													shangxian=int.Parse(cod.textBox1.Text);
+													int shangxian=int.Parse(cod.textBox1.Text);
 													//清除listbox的项
 													cod.multiLineListBox1.Items.Clear();
 													//循环0~上限的值
@@ -369,9 +368,8 @@ namespace plcprogram
 														//定义字符串aa为空
 														string aa="";
 														//临时变量shangxian1实例化为整数类型接收cod.textBox1的值
-														int shangxian1=Convert.ToInt32(cod.textBox1.Text);
 														//临时变量shangxian1实例化为整数类型接收cod.textBox1解析为int类型后的值
-														shangxian1=int.Parse(cod.textBox1.Text);
+														int shangxian1=int.Parse(cod.textBox1.Text);
 														//循环0~上限的值
 														for(int i=0;i<shangxian1;i++)
 														{
@@ -612,8 +610,7 @@ namespace plcprogram
 													disp.textBox1.Text=temp1[4].addr.Substring(0,4);
 													disp.textBox2.Text=temp1[4].addr.Substring(4,4);
 													disp.textBox3.Text=temp1[4].addr.Substring(9,4);
-													int shangxian=Convert.ToInt32(disp.textBox1.Text);
-													shangxian=int.Parse(disp.textBox1.Text);
+													int shangxian=int.Parse(disp.textBox1.Text);
 													disp.multiLineListBox1.Items.Clear();
 													for(int i=0;i<shangxian;i++)
 													{
@@ -623,8 +620,7 @@ namespace plcprogram
 													if (disp.DialogResult==DialogResult.OK) 
 													{
 														string aa="";
-														int shangxian1=Convert.ToInt32(disp.textBox1.Text);
-														shangxian1=int.Parse(disp.textBox1.Text);
+														int shangxian1=int.Parse(disp.textBox1.Text);
 														for(int i=0;i<shangxian1;i++)
 														{
 															disp.multiLineListBox1.SelectedIndex=i;

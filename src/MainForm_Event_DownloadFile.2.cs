@@ -226,10 +226,9 @@ namespace plcprogram
 							int l;
 							string o1 = "";
 
-							// textBox1 holds the line count, and both Convert and Parse throw on
+							// textBox1 holds the line count, and Parse throws on
 							// non-numeric text. The count must not exceed the list's items, since
 							// setting SelectedIndex past the end throws.
-							l = System.Convert.ToInt32(m.textBox1.Text);
 							l = Int32.Parse(m.textBox1.Text);
 							int k1;
 							for (k1 = 0; k1 < l; k1 = k1 + 1)
@@ -501,7 +500,6 @@ namespace plcprogram
 							int l;
 							string o1 = "";
 
-							l = System.Convert.ToInt32(m.textBox1.Text);
 							l = Int32.Parse(m.textBox1.Text);
 							int k1;
 							for (k1 = 0; k1 < l; k1 = k1 + 1)

@@ -142,7 +142,6 @@ namespace plcprogram
 							// Int32.Parse throws FormatException on text that is not a number. The
 							// count also sets how many list items are read, so it must not exceed
 							// the item count, or SelectedIndex throws.
-							xcount=Convert.ToInt32(dialog.textBox1.Text);
 							xcount=Int32.Parse(dialog.textBox1.Text);
 							for(int i=0;i<xcount;i++)
 							{
@@ -318,7 +317,6 @@ namespace plcprogram
 							myData[] data3_2=(myData[])myList[p+4];
 							int xcount,xcount1;
 							string xdata="";
-							xcount=Convert.ToInt32(dialog.textBox1.Text);
 							xcount=Int32.Parse(dialog.textBox1.Text);
 							for(int i=0;i<xcount;i++)
 							{

@@ -394,11 +394,8 @@ namespace plcprogram
 
 							// Substring(0,4) cannot throw here because every box now holds exactly
 							// four digits.
-							m=Convert.ToInt32(textBox1.Text.Substring(0,4));
 							m=int.Parse(textBox1.Text.Substring(0,4));
-							n=Convert.ToInt32(textBox2.Text.Substring(0,4));
 							n=int.Parse(textBox2.Text.Substring(0,4));
-							k=Convert.ToInt32(textBox3.Text.Substring(0,4));
 							k=int.Parse(textBox3.Text.Substring(0,4));
 							// Rejects values in the gaps between the model A areas: 16-31, 56-63,
 							// 82-95, 128-199, 233-239, 242-595, and anything above 639.
@@ -502,11 +499,8 @@ namespace plcprogram
 							// Second item: the multiplier is a constant. It is not range-checked
 							// and gets a leading space instead of a letter, so "25" becomes "
 							// 0025". The 1-4 digit check still caps it at 9999.
-							m=Convert.ToInt32(textBox1.Text.Substring(0,4));
 							m=int.Parse(textBox1.Text.Substring(0,4));
-							n=Convert.ToInt32(textBox2.Text.Substring(0,4));
 							n=int.Parse(textBox2.Text.Substring(0,4));
-							k=Convert.ToInt32(textBox3.Text.Substring(0,4));
 							k=int.Parse(textBox3.Text.Substring(0,4));
 							if((m>15 && m<32)||(m>55 && m<64)||(m>81 && m<96)||(m>127 && m<200)||(m>232 && m<240)||(m>241 && m<596)||(m>639))
 							{
@@ -647,11 +641,8 @@ namespace plcprogram
 							{
 
 
-								m=Convert.ToInt32(textBox1.Text.Substring(0,4));
 								m=int.Parse(textBox1.Text.Substring(0,4));
-								n=Convert.ToInt32(textBox2.Text.Substring(0,4));
 								n=int.Parse(textBox2.Text.Substring(0,4));
-								k=Convert.ToInt32(textBox3.Text.Substring(0,4));
 								k=int.Parse(textBox3.Text.Substring(0,4));
 								// Model B gaps are 16-31, 56-63, 128-199, 296-559, and above 735.
 								// The span 64-127 is accepted as a whole and split into F and G
@@ -746,11 +737,8 @@ namespace plcprogram
 							}
 							else
 							{
-								m=Convert.ToInt32(textBox1.Text.Substring(0,4));
 								m=int.Parse(textBox1.Text.Substring(0,4));
-								n=Convert.ToInt32(textBox2.Text.Substring(0,4));
 								n=int.Parse(textBox2.Text.Substring(0,4));
-								k=Convert.ToInt32(textBox3.Text.Substring(0,4));
 								k=int.Parse(textBox3.Text.Substring(0,4));
 								if((m>15 && m<32)||(m>55 && m<64)||(m>127 && m<200)||(m>295 && m<560)||(m>735))
 								{

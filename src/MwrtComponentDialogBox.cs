@@ -171,7 +171,6 @@ namespace plcprogram
 					// The padding is written back to textBox1 even when the range check below then
 					// rejects the number.
 					textBox1.Text=textBox1.Text.PadLeft(4,'0');
-					i=System.Convert.ToInt32(textBox1.Text.Substring(0,4));
 					i=int.Parse(textBox1.Text.Substring(0,4));
 					// Same table as the constant dialog for type 'A'. Gaps such as 16-31 are
 					// rejected, and 240-241 and 596-639 both map to K.
@@ -239,7 +238,6 @@ namespace plcprogram
 				if(IsValidOnAdress(textBox1.Text))
 				{
 					textBox1.Text=textBox1.Text.PadLeft(4,'0');
-					i=System.Convert.ToInt32(textBox1.Text.Substring(0,4));
 					i=int.Parse(textBox1.Text.Substring(0,4));
 					// Second table: 240 falls in 200-295 and becomes R0240, and K covers only
 					// 560-735.

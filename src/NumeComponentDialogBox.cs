@@ -201,7 +201,6 @@ namespace plcprogram
 							// becomes "0007", then "Y0007". The regex allows at most four digits,
 							// so Substring(0,4) is always in bounds.
 							textBox2.Text=textBox2.Text.PadLeft(4,'0');
-							i=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
 							i=int.Parse(textBox2.Text.Substring(0,4));
 							// Numbers in the gaps between areas are rejected, e.g. 20 or 300.
 							// Every number that passes lands in exactly one branch below, so a
@@ -302,7 +301,6 @@ namespace plcprogram
 						if (IsValidOutAdress(textBox2.Text))
 						{
 							textBox2.Text=textBox2.Text.PadLeft(4,'0');
-							i=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
 							i=int.Parse(textBox2.Text.Substring(0,4));
 							// Second table: F widens to 64-95, R to 200-295, and K is the single
 							// block 560-735. So 240 becomes R0240 here but K0240 under type 'A'.

@@ -220,8 +220,7 @@ namespace plcprogram
                     textBox1.Text = textBox1.Text.PadLeft(6, '0');//补6位
                     // The first four characters are the integer part before the dot, e.g. "0012"
                     // gives 12. It is never negative because the pattern allows only digits there.
-                    int add = System.Convert.ToInt32(textBox1.Text.Substring(0, 4));
-                    add = Int32.Parse(textBox1.Text.Substring(0, 4));
+                    int add = Int32.Parse(textBox1.Text.Substring(0, 4));
 
                     if (add <= 15) //范围0-15
                     {
@@ -374,8 +373,7 @@ namespace plcprogram
                 if (IsValidAdress(this.textBox1.Text))
                 {
                     textBox1.Text = textBox1.Text.PadLeft(6, '0');//补6位
-                    int add = System.Convert.ToInt32(textBox1.Text.Substring(0, 4));
-                    add = Int32.Parse(textBox1.Text.Substring(0, 4));
+                    int add = Int32.Parse(textBox1.Text.Substring(0, 4));
 
                     if (add <= 15) //范围0-15
                     {

@@ -163,7 +163,6 @@ namespace plcprogram
                     // Padding to six characters puts the byte number in the first four. For
                     // example, "12.3" → "0012.3" → 12, and ".5" → "0000.5" → 0.
                     this.textBox1.Text = this.textBox1.Text.PadLeft(6, '0');
-                    num = Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
                     num = int.Parse(this.textBox1.Text.Substring(0, 4));
                     if (num <= 15)
                     {
@@ -348,7 +347,6 @@ namespace plcprogram
             {
                 int num;
                 this.textBox1.Text = this.textBox1.Text.PadLeft(6, '0');
-                num = Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
                 num = int.Parse(this.textBox1.Text.Substring(0, 4));
                 if (num <= 15)
                 {

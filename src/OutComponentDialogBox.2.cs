@@ -204,8 +204,7 @@ namespace plcprogram
 					// and parses to 0.
 					textBox1.Text = textBox1.Text.PadLeft(6, '0');
 
-					Int32 addrValue = Convert.ToInt32(textBox1.Text.Substring(0, 4));
-					addrValue = int.Parse(textBox1.Text.Substring(0, 4));
+					Int32 addrValue = int.Parse(textBox1.Text.Substring(0, 4));
 
 					// The 'A' table is Y 0-15, G 96-127, R 200-232, and K 240-241 or 596-639. Keep
 					// these bounds in step with the ranges listed in the error message below.
@@ -393,8 +392,7 @@ namespace plcprogram
 				{
 					textBox1.Text = textBox1.Text.PadLeft(6, '0');
 
-					Int32 addrValue = Convert.ToInt32(textBox1.Text.Substring(0, 4));
-					addrValue = int.Parse(textBox1.Text.Substring(0, 4));
+					Int32 addrValue = int.Parse(textBox1.Text.Substring(0, 4));
 
 					// Same flow as above with the other table: Y 0-15, G 96-127, R 200-295, K
 					// 560-735.

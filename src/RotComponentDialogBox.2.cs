@@ -408,12 +408,9 @@ namespace plcprogram
 								if(IsValidOutAdress(textBox4.Text))
 								{
 									textBox4.Text=textBox4.Text.PadLeft(4,'0');
-									int	firstnum=Convert.ToInt32(textBox2.Text.Substring(0,4));
-									firstnum=int.Parse(textBox2.Text.Substring(0,4));
-									int	pozitionnum1=Convert.ToInt32(textBox3.Text.Substring(0,4));
-									pozitionnum1=int.Parse(textBox3.Text.Substring(0,4));
-									int	runnum=Convert.ToInt32(textBox4.Text.Substring(0,4));
-									runnum=int.Parse(textBox4.Text.Substring(0,4));									
+									int	firstnum=int.Parse(textBox2.Text.Substring(0,4));
+									int	pozitionnum1=int.Parse(textBox3.Text.Substring(0,4));
+									int	runnum=int.Parse(textBox4.Text.Substring(0,4));									
 										
 									// Rejects the gaps between the bands allowed for type 'A',
 									// such as 16–31 or 82–95, and anything above 639. A value that
@@ -622,12 +619,9 @@ namespace plcprogram
 								if(IsValidOutAdress(textBox4.Text))
 								{
 									textBox4.Text=textBox4.Text.PadLeft(4,'0');
-									int	firstnum=Convert.ToInt32(textBox2.Text.Substring(0,4));
-									firstnum=int.Parse(textBox2.Text.Substring(0,4));
-									int	pozitionnum1=Convert.ToInt32(textBox3.Text.Substring(0,4));
-									pozitionnum1=int.Parse(textBox3.Text.Substring(0,4));
-									int	runnum=Convert.ToInt32(textBox4.Text.Substring(0,4));
-									runnum=int.Parse(textBox4.Text.Substring(0,4));
+									int	firstnum=int.Parse(textBox2.Text.Substring(0,4));
+									int	pozitionnum1=int.Parse(textBox3.Text.Substring(0,4));
+									int	runnum=int.Parse(textBox4.Text.Substring(0,4));
 									
 										
 									// Other types have wider F, R and K bands. F (64–95) and G

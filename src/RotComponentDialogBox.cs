@@ -334,11 +334,8 @@ namespace plcprogram
 									textBox4.Text = textBox4.Text.PadLeft(4,'0');
 									// Example: "57" is padded to "0057", parsed as 57, and after
 									// the checks below becomes "X0057".
-									fa = Convert.ToInt32(textBox2.Text.Substring(0,4));
 									fa = int.Parse(textBox2.Text.Substring(0,4));
-									fd = Convert.ToInt32(textBox3.Text.Substring(0,4));
 									fd = int.Parse(textBox3.Text.Substring(0,4));
-									fk = Convert.ToInt32(textBox4.Text.Substring(0,4));
 									fk = int.Parse(textBox4.Text.Substring(0,4));
 									// This condition is the complement of the ranges in outtext
 									// and intext. Editing one means editing the other, and the
@@ -484,11 +481,8 @@ namespace plcprogram
 								if(IsValidOutAdress(textBox4.Text))
 								{
 									textBox4.Text = textBox4.Text.PadLeft(4,'0');
-									fa = Convert.ToInt32(textBox2.Text.Substring(0,4));
 									fa = int.Parse(textBox2.Text.Substring(0,4));
-									fd = Convert.ToInt32(textBox3.Text.Substring(0,4));
 									fd = int.Parse(textBox3.Text.Substring(0,4));
-									fk = Convert.ToInt32(textBox4.Text.Substring(0,4));
 									fk = int.Parse(textBox4.Text.Substring(0,4));
 									// Here F 64-95 and G 96-127 are contiguous, so there is no gap
 									// clause between them.

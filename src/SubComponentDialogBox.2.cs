@@ -385,14 +385,11 @@ namespace plcprogram
 								int xbaa;
 								// After padding the text is exactly four digits, so Substring(0,4)
 								// is the whole text and parsing cannot fail; "0035" gives 35.
-								xbaa=Convert.ToInt32(textBox1.Text.Substring(0,4));
-								xbaa=(int.Parse(textBox1.Text.Substring(0,4)));
+								xbaa = int.Parse(textBox1.Text.Substring(0,4));
 								int xbbb;
-                                xbbb = Convert.ToInt32(textBox2.Text.Substring(0, 4));
-                                xbbb = (int.Parse(textBox2.Text.Substring(0, 4)));
+                                xbbb = int.Parse(textBox2.Text.Substring(0, 4));
 								int xbcc;
-                                xbcc = Convert.ToInt32(textBox3.Text.Substring(0, 4));
-                                xbcc = (int.Parse(textBox3.Text.Substring(0, 4))); 
+                                xbcc = int.Parse(textBox3.Text.Substring(0, 4)); 
 								
 								// Rejects exactly the gaps between the 'A' ranges, so any value
 								// that passes all three tests falls into one of the letter
@@ -489,14 +486,11 @@ namespace plcprogram
 								// Constant mode: the second operand is parsed but never
 								// range-checked, so any 1-4 digit constant is accepted.
 								int xbaa;
-                                xbaa = Convert.ToInt32(textBox1.Text.Substring(0, 4));
-                                xbaa = (int.Parse(textBox1.Text.Substring(0, 4)));
+                                xbaa = int.Parse(textBox1.Text.Substring(0, 4));
 								int xbbb;
-                                xbbb = Convert.ToInt32(textBox2.Text.Substring(0, 4));
-                                xbbb = (int.Parse(textBox2.Text.Substring(0, 4)));
+                                xbbb = int.Parse(textBox2.Text.Substring(0, 4));
 								int xbcc;
-                                xbcc = Convert.ToInt32(textBox3.Text.Substring(0, 4));
-                                xbcc = (int.Parse(textBox3.Text.Substring(0, 4))); 
+                                xbcc = int.Parse(textBox3.Text.Substring(0, 4)); 
 
 								if ((xbaa > 15 && xbaa < 32) || (xbaa > 55 && xbaa < 64) || (xbaa > 81 && xbaa < 96) || (xbaa > 127 && xbaa < 200) || (xbaa > 232 && xbaa < 240) || (xbaa > 241 && xbaa < 596) || xbaa > 639)
 								{
@@ -628,14 +622,11 @@ namespace plcprogram
 							if (comboBox1.Text == comboBox1.Items[0].ToString())
 							{
 								int xdaa;
-                                xdaa = Convert.ToInt32(textBox1.Text.Substring(0, 4));
-                                xdaa = (int.Parse(textBox1.Text.Substring(0, 4)));
+                                xdaa = int.Parse(textBox1.Text.Substring(0, 4));
 								int xdbb;
-                                xdbb = Convert.ToInt32(textBox2.Text.Substring(0, 4));
-                                xdbb = (int.Parse(textBox2.Text.Substring(0, 4)));
+                                xdbb = int.Parse(textBox2.Text.Substring(0, 4));
 								int xdcc;
-                                xdcc = Convert.ToInt32(textBox3.Text.Substring(0, 4));
-                                xdcc = (int.Parse(textBox3.Text.Substring(0, 4))); 
+                                xdcc = int.Parse(textBox3.Text.Substring(0, 4)); 
 								// Rejects the gaps of this map. 64-127 has no gap because F and G
 								// are adjacent here.
 								if ((xdaa > 15 && xdaa < 32) || (xdaa > 55 && xdaa < 64) || (xdaa > 127 && xdaa < 200) || (xdaa > 295 && xdaa < 560) || xdaa> 735)
@@ -723,14 +714,11 @@ namespace plcprogram
 							else 
 							{
 								int xdaa;
-                                xdaa = Convert.ToInt32(textBox1.Text.Substring(0, 4));
-                                xdaa = (int.Parse(textBox1.Text.Substring(0, 4)));
+                                xdaa = int.Parse(textBox1.Text.Substring(0, 4));
 								int xdbb;
-                                xdbb = Convert.ToInt32(textBox2.Text.Substring(0, 4));
-                                xdbb = (int.Parse(textBox2.Text.Substring(0, 4)));
+                                xdbb = int.Parse(textBox2.Text.Substring(0, 4));
 								int xdcc;
-                                xdcc = Convert.ToInt32(textBox3.Text.Substring(0, 4));
-                                xdcc = (int.Parse(textBox3.Text.Substring(0, 4))); 
+                                xdcc = int.Parse(textBox3.Text.Substring(0, 4)); 
 								if ((xdaa > 15 && xdaa < 32) || (xdaa > 55 && xdaa < 64) || (xdaa > 127 && xdaa < 200) || (xdaa > 295 && xdaa < 560) || xdaa> 735)
 								{
 									if (ci.ToString() != "zh-CN") {

@@ -324,11 +324,8 @@ namespace plcprogram
 						{
 							// Four digits at most means 9999, so parsing cannot overflow and is
 							// never negative.
-							x1=Convert.ToInt32(textBox1.Text.Substring(0,4));
 							x1=int.Parse(textBox1.Text.Substring(0,4));
-							x2=Convert.ToInt32(textBox2.Text.Substring(0,4));
 							x2=int.Parse(textBox2.Text.Substring(0,4));
-							x3=Convert.ToInt32(textBox3.Text.Substring(0,4));
 							x3=int.Parse(textBox3.Text.Substring(0,4));
 							
 							// This is true outside the type 'A' ranges 0-15, 32-55, 64-81, 96-127,
@@ -394,11 +391,8 @@ namespace plcprogram
 						{
 							// With the second combo item, the subtrahend x2 is parsed but not
 							// range-checked, and it gets no area letter.
-							x1=Convert.ToInt32(textBox1.Text.Substring(0,4));
 							x1=int.Parse(textBox1.Text.Substring(0,4));
-							x2=Convert.ToInt32(textBox2.Text.Substring(0,4));
 							x2=int.Parse(textBox2.Text.Substring(0,4));
-							x3=Convert.ToInt32(textBox3.Text.Substring(0,4));
 							x3=int.Parse(textBox3.Text.Substring(0,4));
 							if((x1>15&&x1<32)||(x1>55&&x1<64)||(x1>81&&x1<96)||(x1>127&&x1<200)||(x1>232&&x1<240)||(x1>241&&x1<596)||(x1>639))
 							{
@@ -495,11 +489,8 @@ namespace plcprogram
 							textBox3.Text=textBox3.Text.PadLeft(4,'0');
 							if(comboBox1.Text==comboBox1.Items[0].ToString())
 							{
-								x1=Convert.ToInt32(textBox1.Text.Substring(0,4));
 								x1=int.Parse(textBox1.Text.Substring(0,4));
-								x2=Convert.ToInt32(textBox2.Text.Substring(0,4));
 								x2=int.Parse(textBox2.Text.Substring(0,4));
-								x3=Convert.ToInt32(textBox3.Text.Substring(0,4));
 								x3=int.Parse(textBox3.Text.Substring(0,4));
 							
 								// For types other than 'A', 64-95 and 96-127 join up, so the whole
@@ -555,11 +546,8 @@ namespace plcprogram
 					
 							}else
 							{
-								x1=Convert.ToInt32(textBox1.Text.Substring(0,4));
 								x1=int.Parse(textBox1.Text.Substring(0,4));
-								x2=Convert.ToInt32(textBox2.Text.Substring(0,4));
 								x2=int.Parse(textBox2.Text.Substring(0,4));
-								x3=Convert.ToInt32(textBox3.Text.Substring(0,4));
 								x3=int.Parse(textBox3.Text.Substring(0,4));
 								if((x1>15&&x1<32)||(x1>55&&x1<64)||(x1>127&&x1<200)||(x1>295&&x1<560)||(x1>735))
 								{

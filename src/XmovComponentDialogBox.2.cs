@@ -402,12 +402,9 @@ namespace plcprogram
                   // After PadLeft the text is exactly four digits, so Substring(0, 4) is the whole
                   // value. For example, "45" becomes "0045" and parses to 45. Four digits cap the
                   // value at 9999, so parsing cannot overflow.
-                  int nOnAddress = Convert.ToInt32(this.textBox2.Text.Substring(0, 4));
-                  nOnAddress = int.Parse(this.textBox2.Text.Substring(0, 4));
-                  int nInAddress = Convert.ToInt32(this.textBox3.Text.Substring(0, 4));
-                  nInAddress = int.Parse(this.textBox3.Text.Substring(0, 4));
-                  int nOutAddress = Convert.ToInt32(this.textBox4.Text.Substring(0, 4));
-                  nOutAddress = int.Parse(this.textBox4.Text.Substring(0, 4));
+                  int nOnAddress = int.Parse(this.textBox2.Text.Substring(0, 4));
+                  int nInAddress = int.Parse(this.textBox3.Text.Substring(0, 4));
+                  int nOutAddress = int.Parse(this.textBox4.Text.Substring(0, 4));
 
                   // These gaps are the exact complement of the accepted ranges below, so any value
                   // 0–9999 that gets past here lands in exactly one prefix branch. If a range is
@@ -599,12 +596,9 @@ namespace plcprogram
                 if (IsValidOutAdress(this.textBox4.Text))
                 {
                   this.textBox4.Text = this.textBox4.Text.PadLeft(4, '0');
-                  int nOnAddress = Convert.ToInt32(this.textBox2.Text.Substring(0, 4));
-                  nOnAddress = int.Parse(this.textBox2.Text.Substring(0, 4));
-                  int nInAddress = Convert.ToInt32(this.textBox3.Text.Substring(0, 4));
-                  nInAddress = int.Parse(this.textBox3.Text.Substring(0, 4));
-                  int nOutAddress = Convert.ToInt32(this.textBox4.Text.Substring(0, 4));
-                  nOutAddress = int.Parse(this.textBox4.Text.Substring(0, 4));
+                  int nOnAddress = int.Parse(this.textBox2.Text.Substring(0, 4));
+                  int nInAddress = int.Parse(this.textBox3.Text.Substring(0, 4));
+                  int nOutAddress = int.Parse(this.textBox4.Text.Substring(0, 4));
                   // The non-'A' model has no gap between F and G (64–95 and 96–127), so there is
                   // one gap fewer here than in the 'A' checks.
                   if (((nOnAddress > 15 && nOnAddress < 32)

@@ -401,11 +401,8 @@ namespace plcprogram
 						 textBox3.Text=textBox3.Text.PadLeft(4,'0');
 						 if(IsValidOutAdress(textBox4.Text))
 						 {textBox4.Text=textBox4.Text.PadLeft(4,'0');
-							 a=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
 							 a=int.Parse(textBox2.Text.Substring(0,4));
-							 d=System.Convert.ToInt32(textBox3.Text.Substring(0,4));
 							 d=int.Parse(textBox3.Text.Substring(0,4));
-							 k=System.Convert.ToInt32(textBox4.Text.Substring(0,4));
 							 k=int.Parse(textBox4.Text.Substring(0,4));
 							 // Model 'A' accepts 0-15, 32-55, 64-81, 96-127, 200-232, 240-241 and
 							 // 596-639. Everything in the gaps, and anything above 639, is refused
@@ -528,11 +525,8 @@ namespace plcprogram
 						 textBox3.Text=textBox3.Text.PadLeft(4,'0');
 						 if(IsValidOutAdress(textBox4.Text))
 						 {textBox4.Text=textBox4.Text.PadLeft(4,'0');
-							 a=System.Convert.ToInt32(textBox2.Text.Substring(0,4));
 							 a=int.Parse(textBox2.Text.Substring(0,4));
-							 d=System.Convert.ToInt32(textBox3.Text.Substring(0,4));
 							 d=int.Parse(textBox3.Text.Substring(0,4));
-							 k=System.Convert.ToInt32(textBox4.Text.Substring(0,4));
 							 k=int.Parse(textBox4.Text.Substring(0,4));
 							 // The other models accept 0-15, 32-55, 64-127, 200-295 and 560-735.
 							 // Here 64-95 maps to F and 96-127 maps to G.

@@ -194,8 +194,7 @@ namespace plcprogram{
 							// fixed-width result. For example, "5" becomes "0005", which is then
 							// stored as "Y0005".
 							this.textBox2.Text=this.textBox2.Text.PadLeft(4,'0');
-							int temp1 = Convert.ToInt32(this.textBox2.Text.Substring(0,4));
-							temp1 = int.Parse(this.textBox2.Text.Substring(0,4));
+							int temp1 = int.Parse(this.textBox2.Text.Substring(0,4));
 							// Model 'A' table: these are the gaps between the allowed ranges 0-15,
 							// 32-55, 64-81, 96-127, 200-232, 240-241 and 596-639. Every value left
 							// over falls into exactly one branch below, so one of them always sets
@@ -293,8 +292,7 @@ namespace plcprogram{
 						if(IsValidOutAdress(this.textBox2.Text))						{
 							this.textBox2.Text=this.textBox2.Text.PadLeft(4,'0');
 
-							int temp2 = Convert.ToInt32(this.textBox2.Text.Substring(0,4));
-							temp2 = int.Parse(this.textBox2.Text.Substring(0,4));
+							int temp2 = int.Parse(this.textBox2.Text.Substring(0,4));
 							// Table for every model other than 'A': F runs to 95, R to 295 and K
 							// is 560-735, with no 240-241 block. Keep this condition, the branches
 							// below and the message text in step.
@@ -525,8 +523,7 @@ namespace plcprogram{
                     // For example, "600" becomes "0600" and, on model 'A', falls in 596-639, so it
                     // is stored as "K0600".
                     this.textBox1.Text = this.textBox1.Text.PadLeft(4, '0');
-                    int temp1 = Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
-                    temp1 = int.Parse(this.textBox1.Text.Substring(0, 4));
+                    int temp1 = int.Parse(this.textBox1.Text.Substring(0, 4));
                     // Same model 'A' gap list as in NumeComponentDialogBox. The remaining values
                     // are covered by exactly one branch below.
                     if (temp1 > 15 && temp1 < 32 || temp1 > 55 && temp1 < 64 || temp1 > 81 && temp1 < 96 || temp1 > 127 && temp1 < 200 || temp1 > 232 && temp1 < 240 || temp1 > 241 && temp1 < 596 || temp1 > 639)
@@ -599,8 +596,7 @@ namespace plcprogram{
                 if (IsValidOnAdress(this.textBox1.Text))
                 {
                     this.textBox1.Text = this.textBox1.Text.PadLeft(4, '0');
-                    int temp2 = Convert.ToInt32(this.textBox1.Text.Substring(0, 4));
-                    temp2 = int.Parse(this.textBox1.Text.Substring(0, 4));
+                    int temp2 = int.Parse(this.textBox1.Text.Substring(0, 4));
                     // Second range table. Here 600 falls in 560-735 and becomes "K0600", while on
                     // model 'A' 600 is also K but 560-595 is rejected.
                     if (temp2 > 15 && temp2 < 32 || temp2 > 55 && temp2 < 64 || temp2 > 127 && temp2 < 200 || temp2 > 295 && temp2 < 560 || temp2 > 735)

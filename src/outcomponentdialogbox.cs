@@ -223,7 +223,6 @@ namespace plcprogram
 					// integer digits. "12.5" becomes "0012.5" and ".3" becomes "0000.3".
 					textBox1.Text=textBox1.Text.PadLeft(6,'0');
 					// The first four characters are the integer part: "0012.5" gives 12.
-					iValue = System.Convert.ToInt32(textBox1.Text.Substring(0,4));
 					iValue=int.Parse(textBox1.Text.Substring(0,4));
 					// Type 'A' ranges: Y 0–15, G 96–127, R 200–232, K 240–241 or 596–639.
 					if(iValue <=15)
@@ -371,7 +370,6 @@ namespace plcprogram
                              
                            
 					textBox1.Text=textBox1.Text.PadLeft(6,'0');
-					iValue = System.Convert.ToInt32(textBox1.Text.Substring(0,4));
 					iValue=int.Parse(textBox1.Text.Substring(0,4));
 					// For other controller types: Y 0–15, G 96–127, R 200–295, K 560–735.
 					if(iValue <=15)

@@ -467,9 +467,8 @@ namespace plcprogram
 						}
 
 
-						int temp = Convert.ToInt32(textBox2.Text.Substring(0,4));
 
-						temp = Int32.Parse(textBox2.Text.Substring(0,4));
+						int temp = Int32.Parse(textBox2.Text.Substring(0,4));
 
 						// Uses the same 'A' table as button3_Click, so a replacement address is
 						// prefixed exactly like a searched one.
@@ -661,9 +660,8 @@ namespace plcprogram
 						}
 
 
-						int temp = Convert.ToInt32(textBox2.Text.Substring(0,4));
 
-						temp = Int32.Parse(textBox2.Text.Substring(0,4));
+						int temp = Int32.Parse(textBox2.Text.Substring(0,4));
 
 						// Uses the same non-'A' table as button3_Click.
 						if (temp <= 15)
@@ -815,9 +813,8 @@ namespace plcprogram
 
 						// The first four characters of the padded text are the whole number part.
 						// For example, "12.3" pads to "0012.3", which gives 12.
-						int temp = Convert.ToInt32(textBox1.Text.Substring(0,4));
 
-						temp = Int32.Parse(textBox1.Text.Substring(0,4));
+						int temp = Int32.Parse(textBox1.Text.Substring(0,4));
 
 						// Range table for pctype 'A': Y 0-15, X 32-55, F 64-81, G 96-127, R
 						// 200-232, K 240-241 or 596-639. Values in the gaps, such as 20 or 90, get
@@ -1091,9 +1088,8 @@ namespace plcprogram
 						}
 
 
-						int temp = Convert.ToInt32(textBox1.Text.Substring(0,4));
 
-						temp = Int32.Parse(textBox1.Text.Substring(0,4));
+						int temp = Int32.Parse(textBox1.Text.Substring(0,4));
 
 						// Range table for other pctype values: F runs to 95, R to 295 and K covers
 						// 560-735. For example, 90 becomes F here but falls in a gap under 'A'.

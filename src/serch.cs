@@ -446,7 +446,6 @@ namespace plcprogram
 							// "Y0005.0".
 							textBox2.Text=textBox2.Text.Substring(1,textBox2.Text.Length-1).PadLeft(6,'0');
 						}
-						int bitnuma=Convert.ToInt32(textBox2.Text.Substring(0,4));
 						// The regex already limited these four characters to digits, so parsing
 						// cannot fail here.
 						int bitnum=int.Parse(textBox2.Text.Substring(0,4));
@@ -618,7 +617,6 @@ namespace plcprogram
 							{
 								textBox2.Text=textBox2.Text.Substring(1,textBox2.Text.Length-1).PadLeft(6,'0');
 							}
-							int bitnuma=Convert.ToInt32(textBox2.Text.Substring(0,4));
 							int bitnum=int.Parse(textBox2.Text.Substring(0,4));
 							// Range table for any pctype other than 'A': 0-15 Y, 32-55 X, 64-95 F,
 							// 96-127 G, 200-295 R, 560-735 K.
@@ -758,7 +756,6 @@ namespace plcprogram
 						{
 							textBox1.Text=textBox1.Text.Substring(1,textBox1.Text.Length-1).PadLeft(6,'0');
 						}
-						int bitnuma=Convert.ToInt32(textBox1.Text.Substring(0,4));
 						int bitnum=int.Parse(textBox1.Text.Substring(0,4));
 						if(bitnum>15)
 						{
@@ -994,7 +991,6 @@ namespace plcprogram
 						{
 							textBox1.Text=textBox1.Text.Substring(1,textBox1.Text.Length-1).PadLeft(6,'0');
 						}
-						int bitnuma=Convert.ToInt32(textBox1.Text.Substring(0,4));
 						int bitnum=int.Parse(textBox1.Text.Substring(0,4));
 						if(bitnum>15)
 						{
