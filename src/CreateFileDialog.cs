@@ -179,7 +179,7 @@ namespace plcprogram
 		{
 			// IndexFromPoint gives -1 when the click lands below the last item. The index is
 			// stored anyway, so lbox_cncTypeIndex can be -1 afterwards.
-			lbox_cncTypeIndex = lbox_cncType.IndexFromPoint(e.X,e.Y); ;
+			lbox_cncTypeIndex = lbox_cncType.IndexFromPoint(e.X,e.Y);
 			if(lbox_cncTypeIndex != -1)
 			{
 				tbox_cncName.Text = lbox_cncType.Items[lbox_cncTypeIndex].ToString();

@@ -201,7 +201,6 @@ namespace plcprogram
                     switch (AddTextLen)
                     {
                         case 4:
-                            textBox1.Text = textBox1.Text;
                             break;
                         case 3:
                             textBox1.Text = textBox1.Text.PadLeft(4, '0');
@@ -324,7 +323,6 @@ namespace plcprogram
                     switch (textBox1.Text.Length)
                     {
                         case 4:
-                            textBox1.Text = textBox1.Text;
                             break;
                         case 3:
                             textBox1.Text = textBox1.Text.PadLeft(4, '0');

@@ -263,10 +263,10 @@ namespace plcprogram
 					// Each item reads "<byte>.<bit> <message>", e.g. "280.0 text", so removing six
 					// characters leaves the message. This only holds while the group number has
 					// three digits.
-					string Dispbstring = multiLineListBox1.Items[i+1].ToString().Remove(0,6).ToString();
+					string Dispbstring = multiLineListBox1.Items[i+1].ToString().Remove(0,6);
 
-					if(multiLineListBox1.Items[i].ToString().Remove(0,6).ToString() == ""
-						&& multiLineListBox1.Items[i+1].ToString().Remove(0,6).ToString() != "")
+					if(multiLineListBox1.Items[i].ToString().Remove(0,6) == ""
+						&& multiLineListBox1.Items[i+1].ToString().Remove(0,6) != "")
 					{
 						DispbBlanktatus = true;
 						Dispbblank = i;
@@ -277,7 +277,7 @@ namespace plcprogram
 				{
 					// The first five characters are the "<byte>.<bit>" label of the blank item,
 					// e.g. "281.3".
-					System.Windows.Forms.MessageBox.Show(multiLineListBox1.Items[Dispbblank].ToString().Substring(0,5).ToString()+"不能为空!","提示");
+					System.Windows.Forms.MessageBox.Show(multiLineListBox1.Items[Dispbblank].ToString().Substring(0,5)+"不能为空!","提示");
 				}
 				else
 				{
@@ -315,7 +315,7 @@ namespace plcprogram
 			{
 				for(int j=0;j<=7;j++)
 				{
-					this.multiLineListBox1.Items.Add(int.Parse(this.comboBox1.Text.ToString()) + i+"."+j + " ");
+					this.multiLineListBox1.Items.Add(int.Parse(this.comboBox1.Text) + i+"."+j + " ");
 				}
 			}
 		}
@@ -325,7 +325,7 @@ namespace plcprogram
 			int a = 0;
 			int b=0;
 
-			switch(this.comboBox1.Text.ToString())
+			switch(this.comboBox1.Text)
 			{
 				case "280":
 					b = 0;
@@ -346,7 +346,7 @@ namespace plcprogram
 				for(int j=0;j<=7;j++)
 				{
 					// Each entry of s must have at least six characters, or Remove(0,6) throws.
-					this.multiLineListBox1.Items.Add(int.Parse(this.comboBox1.Text.ToString()) + i+"."+j + " "+this.s[a].ToString().Remove(0,6).ToString());
+					this.multiLineListBox1.Items.Add(int.Parse(this.comboBox1.Text) + i+"."+j + " "+this.s[a].ToString().Remove(0,6));
 					// The list was cleared beforehand, so Items[a] is the item just added. A group
 					// text outside the four cases leaves b at 0.
 					this.s1[b,a] = this.multiLineListBox1.Items[a].ToString();

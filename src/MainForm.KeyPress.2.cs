@@ -612,7 +612,7 @@ namespace plcprogram
 
 														int displength=16;
 													
-														switch (bl.comboBox1.Text.ToString())
+														switch (bl.comboBox1.Text)
 														{
 															case "280":
 																comboindex=0;
@@ -653,7 +653,7 @@ namespace plcprogram
 															// A line holding only its 6-character label is
 															// skipped and not counted, so later lines move up in
 															// the stored data.
-															if(bl.multiLineListBox1.Items[m].ToString().Remove(0,6).ToString()!="")
+															if(bl.multiLineListBox1.Items[m].ToString().Remove(0,6)!="")
 															{
 																bl.multiLineListBox1.SelectedIndex=m;
 															

@@ -648,7 +648,7 @@ namespace plcprogram
 															int[] numachi = new int[2];
 															int num3 = 16;
 															string cn;
-															cn = dspbcdb.comboBox1.Text.ToString();
+															cn = dspbcdb.comboBox1.Text;
 															{
 																switch (cn)
 																{
@@ -689,7 +689,7 @@ namespace plcprogram
 																		// Characters 6-9 are copied as a 4-character code,
 																		// and the text from 10 onward is upper-cased and
 																		// encoded.
-																		if (dspbcdb.multiLineListBox1.Items[j].ToString().Remove(0, 6).ToString() != "")
+																		if (dspbcdb.multiLineListBox1.Items[j].ToString().Remove(0, 6) != "")
 																		{
 																			dspbcdb.multiLineListBox1.SelectedIndex = j;
 																			itemlen = dspbcdb.multiLineListBox1.SelectedItem.ToString().Length - 6;

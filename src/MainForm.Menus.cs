@@ -162,7 +162,7 @@ namespace plcprogram
             {
                 this.Multiline = false;
                 this.ScrollBars = ScrollBars.Vertical;
-                this.TextChanged += new System.EventHandler(this.textBox1_TextChanged); ;
+                this.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
             }
 
             /// <summary>

@@ -759,7 +759,7 @@ namespace plcprogram
                                                             // comm selects the row of dismess that keeps the raw
                                                             // edited lines for this selector. An unknown
                                                             // selector falls back to row 0.
-                                                            switch (dispbDlg.comboBox1.Text.ToString())
+                                                            switch (dispbDlg.comboBox1.Text)
                                                             {
                                                                 case "280":
                                                                     comm = 0;
@@ -793,7 +793,7 @@ namespace plcprogram
                                                                 {
                                                                     numdisp = 27;//MDisNum earlier version must modify into 27
                                                                 }
-                                                                if (dispbDlg.multiLineListBox1.Items[vm].ToString().Remove(0, 6).ToString() != "")
+                                                                if (dispbDlg.multiLineListBox1.Items[vm].ToString().Remove(0, 6) != "")
                                                                 {
                                                                     // As follows is calculate 输入字符的个数 文本框中字符7~16 表示返回加空的个数 
                                                                     dispbDlg.multiLineListBox1.SelectedIndex = vm;

@@ -252,7 +252,7 @@ namespace plcprogram
 													if (apu.DialogResult==DialogResult.OK)
 													{
 														//temp1[4]的地址属性为apu.textBox1.Text以‘0’补齐头部至长度为4
-														temp1[4].addr=apu.textBox1.Text.PadLeft(4,'0');;
+														temp1[4].addr=apu.textBox1.Text.PadLeft(4,'0');
 													}
 													break;
 												}
@@ -866,7 +866,7 @@ namespace plcprogram
 															// The table number picks which row of dismess
 															// receives the 16 edited lines: 280, 284, 288 and
 															// 292 map to 0-3.
-															switch (disp.comboBox1.Text.ToString())
+															switch (disp.comboBox1.Text)
 															{
 																case "280":
 																	{
@@ -911,7 +911,7 @@ namespace plcprogram
 																// needs at least ten characters, the label plus a
 																// four-character prefix, or Substring throws
 																// ArgumentOutOfRangeException.
-																if (disp.multiLineListBox1.Items[h].ToString().Remove(0, 6).ToString() != "")
+																if (disp.multiLineListBox1.Items[h].ToString().Remove(0, 6) != "")
 																{
 																	disp.multiLineListBox1.SelectedIndex = h;
 																	DisCh = disp.multiLineListBox1.SelectedItem.ToString().Length - 6;

@@ -994,7 +994,7 @@ namespace plcprogram
 								int[] e1 = new int[2];
 								int l = 16;
 
-								switch ("R0" + m.comboBox1.Text.ToString())
+								switch ("R0" + m.comboBox1.Text)
 								{
 									case "R0280":
 										u1 = 0;
@@ -1030,7 +1030,7 @@ namespace plcprogram
 									// The first 6 characters of an item are a prefix. An item with
 									// nothing after them is skipped and adds no groups, so k1
 									// counts only non-empty messages.
-									if (m.multiLineListBox1.Items[m1].ToString().Remove(0, 6).ToString() != "")
+									if (m.multiLineListBox1.Items[m1].ToString().Remove(0, 6) != "")
 									{
 										//激活指定列表框数据				
 										m.multiLineListBox1.SelectedIndex = m1;

@@ -645,7 +645,7 @@ namespace plcprogram
                                 int DispNo = 16;
                                 // Maps the register name to a row of dismess; any other text
                                 // leaves row 0.
-                                switch ("R0" + dialog.comboBox1.Text.ToString())
+                                switch ("R0" + dialog.comboBox1.Text)
                                 {
                                     case "R0280":
                                         Dispfalg = 0;
@@ -682,7 +682,7 @@ namespace plcprogram
 
                                     // Items shorter than 6 characters throw here. An item with
                                     // nothing after index 6 is skipped and adds no fields.
-                                    if (dialog.multiLineListBox1.Items[i].ToString().Substring(6).ToString() != "")
+                                    if (dialog.multiLineListBox1.Items[i].ToString().Substring(6) != "")
                                     {
                                         dialog.multiLineListBox1.SelectedIndex = i;
                                         cml = dialog.multiLineListBox1.SelectedItem.ToString().Length - 6;

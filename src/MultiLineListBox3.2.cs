@@ -233,7 +233,7 @@ namespace plcprogram
 						{
 							// A four-digit pattern can never match fewer than four characters, so
 							// any entry this short is always flagged as invalid.
-							if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text.ToString(),"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))
+							if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text,"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))
 							{
 								message_Show=true;
 							}
@@ -247,7 +247,7 @@ namespace plcprogram
 						{
 							// Only the first four characters are checked, so "1500abc" passes. The
 							// pattern allows 1000 to 2999.
-							if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text.Substring(0,4).ToString(),"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))//判断输入是否有效
+							if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text.Substring(0,4),"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))//判断输入是否有效
 							{
 								message_Show=true;
 							}

@@ -201,7 +201,7 @@ namespace plcprogram
 						// Input shorter than four characters can never match the four-character
 						// pattern, so it is always flagged.
 						if(this.Text.Length<4)//输入不满4位
-						{  if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text.ToString(),@"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))
+						{  if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text,@"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))
 							{   
 							// The flag is reported on the next mouse press in the list.
 							this.message_Show=true;
@@ -211,7 +211,7 @@ namespace plcprogram
 						// Only the first four characters are checked, and the leading digit must
 						// be 1 or 2, giving 1000 to 2999. "2500 pump" passes and "3000" fails.
 						if(this.Text.Length>=4)//输入大于或等于4位
-						{ if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text.Substring(0,4).ToString(),@"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))
+						{ if(!System.Text.RegularExpressions.Regex.IsMatch(this.Text.Substring(0,4),@"^[1-2]{1}[0-9]{1}[0-9]{1}[0-9]{1}$"))
 							{
 							message_Show=true;
 							}
@@ -220,9 +220,9 @@ namespace plcprogram
 						// The entry is stored even when it is flagged, cut to 30 characters. A
 						// flagged editor stays visible.
 						if(this.Text.Length>30) 
-							mllb.Items[index]=mllb.Items[index].ToString().Substring(0,5)+" "+this.Text.Substring(0,30).ToString();
+							mllb.Items[index]=mllb.Items[index].ToString().Substring(0,5)+" "+this.Text.Substring(0,30);
 							else
-							mllb.Items[index]=mllb.Items[index].ToString().Substring(0,5)+" "+this.Text.ToString();
+							mllb.Items[index]=mllb.Items[index].ToString().Substring(0,5)+" "+this.Text;
 					
 					}   
 				}   

@@ -1002,7 +1002,7 @@ namespace plcprogram
                                                 // rd_count now indexes the next group of six in
                                                 // p_array, seeded from the parent's group.
                                                 rd_count++;
-                                                p_array[(rd_count * 6) + 4] = p_array[(rd_count - 1) * 6]; ;
+                                                p_array[(rd_count * 6) + 4] = p_array[(rd_count - 1) * 6];
                                                 p_array[(rd_count * 6) + 1] = p_array[(rd_count - 1) * 6];
                                                 p_array[(rd_count * 6) + 0] = p_array[(rd_count - 1) * 6];
                                                 p_array[(rd_count * 6) + 5] = p_array[(rd_count - 1) * 6 + 3] + 1;
@@ -1017,7 +1017,7 @@ namespace plcprogram
                                                 else
                                                     Trans(3, i, p_array[(rd_count * 6) + 1] + 1, p_array[(rd_count * 6) + 2]);
                                                 rd_count++;
-                                                p_array[(rd_count * 6) + 4] = p_array[(rd_count - 1) * 6 + 1] + 1; ;
+                                                p_array[(rd_count * 6) + 4] = p_array[(rd_count - 1) * 6 + 1] + 1;
                                                 p_array[(rd_count * 6) + 1] = p_array[(rd_count - 1) * 6 + 1] + 1;
                                                 p_array[(rd_count * 6) + 0] = p_array[(rd_count - 1) * 6 + 1] + 1;
                                                 p_array[(rd_count * 6) + 5] = p_array[(rd_count - 1) * 6 + 2];

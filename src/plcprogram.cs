@@ -188,7 +188,6 @@ namespace plcprogram
 			{
 				if(IsValidNumAdress(textBox1.Text))
 				{
-					textBox1.Text = textBox1.Text;
 					int m;
 					if(!System.Int32.TryParse(textBox1.Text, out m)) m=0;
                			
@@ -229,7 +228,6 @@ namespace plcprogram
 			{
 				if(IsValidNumAdress(textBox1.Text))
 				{
-					textBox1.Text = textBox1.Text;
 					int m;
 					if(!System.Int32.TryParse(textBox1.Text, out m)) m=0;
                			
