@@ -382,19 +382,19 @@ namespace plcprogram
 							// letter.
 							if (comboBox1.Text == comboBox1.Items[0].ToString())
 							{
-								int xbaa;
+								int x1;
 								// After padding the text is exactly four digits, so Substring(0,4)
 								// is the whole text and parsing cannot fail; "0035" gives 35.
-								xbaa = int.Parse(textBox1.Text.Substring(0,4));
-								int xbbb;
-                                xbbb = int.Parse(textBox2.Text.Substring(0, 4));
-								int xbcc;
-                                xbcc = int.Parse(textBox3.Text.Substring(0, 4)); 
+								x1 = int.Parse(textBox1.Text.Substring(0,4));
+								int x2;
+                                x2 = int.Parse(textBox2.Text.Substring(0, 4));
+								int x3;
+                                x3 = int.Parse(textBox3.Text.Substring(0, 4)); 
 								
 								// Rejects exactly the gaps between the 'A' ranges, so any value
 								// that passes all three tests falls into one of the letter
 								// branches below.
-								if ((xbaa > 15 && xbaa < 32) || (xbaa > 55 && xbaa < 64) || (xbaa > 81 && xbaa < 96) || (xbaa > 127 && xbaa < 200) || (xbaa > 232 && xbaa < 240) || (xbaa > 241 && xbaa < 596) || xbaa > 639) 
+								if ((x1 > 15 && x1 < 32) || (x1 > 55 && x1 < 64) || (x1 > 81 && x1 < 96) || (x1 > 127 && x1 < 200) || (x1 > 232 && x1 < 240) || (x1 > 241 && x1 < 596) || x1 > 639) 
 								{
 									if (ci.ToString() != "zh-CN") {
 										// The appended range list is shown as is; keep it in step
@@ -407,7 +407,7 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if ((xbbb > 15 && xbbb < 32) || (xbbb > 55 && xbbb < 64) || (xbbb > 81 && xbbb < 96) || (xbbb > 127 && xbbb < 200) || (xbbb > 232 && xbbb < 240) || (xbbb > 241 && xbbb < 596) || xbbb > 639)
+								else if ((x2 > 15 && x2 < 32) || (x2 > 55 && x2 < 64) || (x2 > 81 && x2 < 96) || (x2 > 127 && x2 < 200) || (x2 > 232 && x2 < 240) || (x2 > 241 && x2 < 596) || x2 > 639)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("158") + "\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
@@ -418,7 +418,7 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if ((xbcc > 15 && xbcc < 32) || (xbcc > 55 && xbcc < 64) || (xbcc > 81 && xbcc < 96) || (xbcc > 127 && xbcc < 200) || (xbcc > 232 && xbcc < 240) || (xbcc > 241 && xbcc < 596) || xbcc > 639)
+								else if ((x3 > 15 && x3 < 32) || (x3 > 55 && x3 < 64) || (x3 > 81 && x3 < 96) || (x3 > 127 && x3 < 200) || (x3 > 232 && x3 < 240) || (x3 > 241 && x3 < 596) || x3 > 639)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("159") + "\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
@@ -429,52 +429,52 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if (xbaa <= 15)
+								else if (x1 <= 15)
 								{
 									// Example on model 'A': 35, 210 and 600 become X0035, R0210
 									// and K0600.
-									outtext(xbcc);
-									intext(xbbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "Y" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 32 && xbaa <= 55)
+								else if (x1 >= 32 && x1 <= 55)
 								{
-									outtext(xbcc);
-									intext(xbbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "X" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 64 && xbaa <= 81)
+								else if (x1 >= 64 && x1 <= 81)
 								{
-									outtext(xbcc);
-									intext(xbbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "F" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 96 && xbaa <= 127)
+								else if (x1 >= 96 && x1 <= 127)
 								{
-									outtext(xbcc);
-									intext(xbbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "G" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 200 && xbaa <= 232)
+								else if (x1 >= 200 && x1 <= 232)
 								{
-									outtext(xbcc);
-									intext(xbbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "R" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if ((xbaa >= 240 && xbaa <= 241) || (xbaa >= 596 && xbaa <= 639))
+								else if ((x1 >= 240 && x1 <= 241) || (x1 >= 596 && x1 <= 639))
 								{
-									outtext(xbcc);
-									intext(xbbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "K" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
@@ -485,14 +485,14 @@ namespace plcprogram
 							{
 								// Constant mode: the second operand is parsed but never
 								// range-checked, so any 1-4 digit constant is accepted.
-								int xbaa;
-                                xbaa = int.Parse(textBox1.Text.Substring(0, 4));
-								int xbbb;
-                                xbbb = int.Parse(textBox2.Text.Substring(0, 4));
-								int xbcc;
-                                xbcc = int.Parse(textBox3.Text.Substring(0, 4)); 
+								int x1;
+                                x1 = int.Parse(textBox1.Text.Substring(0, 4));
+								int x2;
+                                x2 = int.Parse(textBox2.Text.Substring(0, 4));
+								int x3;
+                                x3 = int.Parse(textBox3.Text.Substring(0, 4)); 
 
-								if ((xbaa > 15 && xbaa < 32) || (xbaa > 55 && xbaa < 64) || (xbaa > 81 && xbaa < 96) || (xbaa > 127 && xbaa < 200) || (xbaa > 232 && xbaa < 240) || (xbaa > 241 && xbaa < 596) || xbaa > 639)
+								if ((x1 > 15 && x1 < 32) || (x1 > 55 && x1 < 64) || (x1 > 81 && x1 < 96) || (x1 > 127 && x1 < 200) || (x1 > 232 && x1 < 240) || (x1 > 241 && x1 < 596) || x1 > 639)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("157") + "\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
@@ -503,7 +503,7 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if ((xbcc > 15 && xbcc < 32) || (xbcc > 55 && xbcc < 64) || (xbcc > 81 && xbcc < 96) || (xbcc > 127 && xbcc < 200) || (xbcc > 232 && xbcc < 240) || (xbcc > 241 && xbcc < 596) || xbcc > 639) 
+								else if ((x3 > 15 && x3 < 32) || (x3 > 55 && x3 < 64) || (x3 > 81 && x3 < 96) || (x3 > 127 && x3 < 200) || (x3 > 232 && x3 < 240) || (x3 > 241 && x3 < 596) || x3 > 639) 
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("159") + "\r\n\r\n0-15, 32-55, 64-81, 96-127,\r\n\r\n200-232, 240-241, 596-639!");
@@ -514,9 +514,9 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if (xbaa <= 15)
+								else if (x1 <= 15)
 								{
-									outtext(xbcc);
+									outtext(x3);
 									// A leading space instead of a letter marks the constant and
 									// keeps the text at five characters, the same as "Y0012".
 									textBox2.Text = " " + textBox2.Text;
@@ -524,41 +524,41 @@ namespace plcprogram
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 32 && xbaa <= 55)
+								else if (x1 >= 32 && x1 <= 55)
 								{
-									outtext(xbcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "X" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 64 && xbaa <= 81)
+								else if (x1 >= 64 && x1 <= 81)
 								{
-									outtext(xbcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "F" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 96 && xbaa <= 127)
+								else if (x1 >= 96 && x1 <= 127)
 								{
-									outtext(xbcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "G" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xbaa >= 200 && xbaa <= 232)
+								else if (x1 >= 200 && x1 <= 232)
 								{
-									outtext(xbcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "R" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if ((xbaa >= 240 && xbaa <= 241) || (xbaa >= 596 && xbaa <= 639))
+								else if ((x1 >= 240 && x1 <= 241) || (x1 >= 596 && x1 <= 639))
 								{
-									outtext(xbcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "K" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
@@ -621,15 +621,15 @@ namespace plcprogram
 							textBox3.Text = textBox3.Text.PadLeft(4,'0');
 							if (comboBox1.Text == comboBox1.Items[0].ToString())
 							{
-								int xdaa;
-                                xdaa = int.Parse(textBox1.Text.Substring(0, 4));
-								int xdbb;
-                                xdbb = int.Parse(textBox2.Text.Substring(0, 4));
-								int xdcc;
-                                xdcc = int.Parse(textBox3.Text.Substring(0, 4)); 
+								int x1;
+                                x1 = int.Parse(textBox1.Text.Substring(0, 4));
+								int x2;
+                                x2 = int.Parse(textBox2.Text.Substring(0, 4));
+								int x3;
+                                x3 = int.Parse(textBox3.Text.Substring(0, 4)); 
 								// Rejects the gaps of this map. 64-127 has no gap because F and G
 								// are adjacent here.
-								if ((xdaa > 15 && xdaa < 32) || (xdaa > 55 && xdaa < 64) || (xdaa > 127 && xdaa < 200) || (xdaa > 295 && xdaa < 560) || xdaa> 735)
+								if ((x1 > 15 && x1 < 32) || (x1 > 55 && x1 < 64) || (x1 > 127 && x1 < 200) || (x1 > 295 && x1 < 560) || x1> 735)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("157") + "\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
@@ -640,7 +640,7 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if ((xdbb > 15 && xdbb < 32) || (xdbb > 55 && xdbb < 64) || (xdbb > 127 && xdbb < 200) || (xdbb > 295 && xdbb < 560) || xdbb> 735)
+								else if ((x2 > 15 && x2 < 32) || (x2 > 55 && x2 < 64) || (x2 > 127 && x2 < 200) || (x2 > 295 && x2 < 560) || x2> 735)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("158") + "\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
@@ -651,7 +651,7 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if ((xdcc > 15 && xdcc < 32) || (xdcc > 55 && xdcc < 64) || (xdcc > 127 && xdcc < 200) || (xdcc > 295 && xdcc < 560) || xdcc> 735)
+								else if ((x3 > 15 && x3 < 32) || (x3 > 55 && x3 < 64) || (x3 > 127 && x3 < 200) || (x3 > 295 && x3 < 560) || x3> 735)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("159") + "\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
@@ -662,50 +662,50 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if (xdaa <= 15)
+								else if (x1 <= 15)
 								{
-									outtext(xdcc);
-									intext(xdbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "Y" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 32 && xdaa <= 55)
+								else if (x1 >= 32 && x1 <= 55)
 								{
-									outtext(xdcc);
-									intext(xdbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "X" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 64 && xdaa <= 95)
+								else if (x1 >= 64 && x1 <= 95)
 								{
-									outtext(xdcc);
-									intext(xdbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "F" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 96 && xdaa <= 127)
+								else if (x1 >= 96 && x1 <= 127)
 								{
-									outtext(xdcc);
-									intext(xdbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "G" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 200 && xdaa <= 295)
+								else if (x1 >= 200 && x1 <= 295)
 								{
-									outtext(xdcc);
-									intext(xdbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "R" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 560 && xdaa <= 735)
+								else if (x1 >= 560 && x1 <= 735)
 								{
-									outtext(xdcc);
-									intext(xdbb);
+									outtext(x3);
+									intext(x2);
 									textBox1.Text = "K" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
@@ -713,13 +713,13 @@ namespace plcprogram
 							}
 							else 
 							{
-								int xdaa;
-                                xdaa = int.Parse(textBox1.Text.Substring(0, 4));
-								int xdbb;
-                                xdbb = int.Parse(textBox2.Text.Substring(0, 4));
-								int xdcc;
-                                xdcc = int.Parse(textBox3.Text.Substring(0, 4)); 
-								if ((xdaa > 15 && xdaa < 32) || (xdaa > 55 && xdaa < 64) || (xdaa > 127 && xdaa < 200) || (xdaa > 295 && xdaa < 560) || xdaa> 735)
+								int x1;
+                                x1 = int.Parse(textBox1.Text.Substring(0, 4));
+								int x2;
+                                x2 = int.Parse(textBox2.Text.Substring(0, 4));
+								int x3;
+                                x3 = int.Parse(textBox3.Text.Substring(0, 4)); 
+								if ((x1 > 15 && x1 < 32) || (x1 > 55 && x1 < 64) || (x1 > 127 && x1 < 200) || (x1 > 295 && x1 < 560) || x1> 735)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("157") + "\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
@@ -730,7 +730,7 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if ((xdcc > 15 && xdcc < 32) || (xdcc > 55 && xdcc < 64) || (xdcc > 127 && xdcc < 200) || (xdcc > 295 && xdcc < 560) || xdcc> 735)
+								else if ((x3 > 15 && x3 < 32) || (x3 > 55 && x3 < 64) || (x3 > 127 && x3 < 200) || (x3 > 295 && x3 < 560) || x3> 735)
 								{
 									if (ci.ToString() != "zh-CN") {
 										MessageBox.Show(manager.GetString("159") + "\r\n\r\n0-15, 32-55, 64-95, 96-127,\r\n\r\n200-295,560-735!");
@@ -741,49 +741,49 @@ namespace plcprogram
 									this.DialogResult = DialogResult.None;
 									return;
 								}
-								else if (xdaa <= 15)
+								else if (x1 <= 15)
 								{
-									outtext(xdcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "Y" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 32 && xdaa <= 55)
+								else if (x1 >= 32 && x1 <= 55)
 								{
-									outtext(xdcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "X" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 64 && xdaa <= 95)
+								else if (x1 >= 64 && x1 <= 95)
 								{
-									outtext(xdcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "F" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 96 && xdaa <= 127)
+								else if (x1 >= 96 && x1 <= 127)
 								{
-									outtext(xdcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "G" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 200 && xdaa <= 295)
+								else if (x1 >= 200 && x1 <= 295)
 								{
-									outtext(xdcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "R" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;
 									return;
 								}
-								else if (xdaa >= 560 && xdaa <= 735)
+								else if (x1 >= 560 && x1 <= 735)
 								{
-									outtext(xdcc);
+									outtext(x3);
 									textBox2.Text = " " + textBox2.Text;
 									textBox1.Text = "K" + textBox1.Text;
 									this.DialogResult = DialogResult.OK;

@@ -94,7 +94,7 @@ namespace plcprogram
 		public int plctest(ArrayList ladder, int row_num)
 		{
 			int out_num;
-            myData[] Test1;
+            myData[] lineData;
 			int in_num = 0;			//入力数
 			int out_col = 6;
             int inum, i, j, row_count, ii, jj, endrow;
@@ -111,12 +111,12 @@ namespace plcprogram
             //入力ラダーを配列に代入
             for (i = 0; i <= row_num; i++)
 			{
-				Test1 = (myData [])ladder[i];
+				lineData = (myData [])ladder[i];
 				for (j = 0; j < LAD_COL_MAX; j++)
 				{
-					lad[i, j].type = Test1[j].type;
-					lad[i, j].link = Test1[j].node;
-					lad[i, j].str = Test1[j].addr;
+					lad[i, j].type = lineData[j].type;
+					lad[i, j].link = lineData[j].node;
+					lad[i, j].str = lineData[j].addr;
 				}
 			}
 
@@ -557,9 +557,9 @@ namespace plcprogram
 					// Any non-empty cell anywhere below an END2 row sets the error flag.
 					for(j = (i+1) ; j <= end_line ; j++)
 					{
-                        for (int indij2 = 0; indij2 <= 7; indij2++)
+                        for (int k = 0; k <= 7; k++)
                         {
-                            if (lad[j, indij2].type != 0)
+                            if (lad[j, k].type != 0)
                             {
                                  end2_check = 1;
                             }
@@ -2206,7 +2206,7 @@ namespace plcprogram
 		}
 		
 		//ブロックが横型の時の処理
-		private int Easy_Row(int left , int right , int top , int ueder)
+		private int Easy_Row(int left , int right , int top , int under)
 		{
 			int i , num_A=0;	
 

@@ -1338,21 +1338,21 @@ namespace plcprogram
             // been written.
             int i, j;
 
-            UInt16 twostr, jj, prm;
+            UInt16 param, jj, prm;
             UInt32 head;
 
             byte first = 0;
             byte second;
-            byte later = 0;
+            byte bit_addr = 0;
             byte functype;
 
-            UInt16 di = 0;
+            UInt16 valueflag = 0;
 
             string PMCCode;
             // A file name shorter than four characters makes Remove throw.
             PMCCode = TfileName.Remove(TfileName.Length - 4, 4) + ".PMC";
-            FileStream PMCFile = new FileStream(PMCCode, FileMode.Create, FileAccess.ReadWrite);
-            BinaryWriter BtnWri = new BinaryWriter(PMCFile);
+            FileStream fsPMC = new FileStream(PMCCode, FileMode.Create, FileAccess.ReadWrite);
+            BinaryWriter bwPMC = new BinaryWriter(fsPMC);
 
             //PMC代码
             for (i = 0; i <= code_num; ++i)
@@ -1363,366 +1363,366 @@ namespace plcprogram
                 if (wcommand.type <= 10)
                 {
                     // Characters 1 to 4 of str give a number n, and character 6 gives a digit d;
-                    // characters 0 and 5 are not read. first is the low byte of n, and later is d
+                    // characters 0 and 5 are not read. first is the low byte of n, and bit_addr is d
                     // shifted left 4 and ORed with the high byte of n. Example: n = 300 and d = 5
-                    // give first = 0x2C and later = 0x51.
-                    twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                    // di becomes 1 only once END1 has been written, so this remapping touches only
+                    // give first = 0x2C and bit_addr = 0x51.
+                    param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                    // valueflag becomes 1 only once END1 has been written, so this remapping touches only
                     // operands after END1. Numbers 32 to 55 are raised by 114, to 146 to 169.
                     // Numbers 64 to 79 are raised by 66, to 130 to 145. The first result lies
                     // outside the second test, so no number is moved twice. Example: 40 becomes
                     // 154.
-                    if (di == 1)
+                    if (valueflag == 1)
                     {
-                        if (twostr >= 0x20 && twostr <= 0x37)
-                            twostr += 0x72;
-                        if (twostr >= 0x40 && twostr <= 0x4F)
-                            twostr += 0x42;
+                        if (param >= 0x20 && param <= 0x37)
+                            param += 0x72;
+                        if (param >= 0x40 && param <= 0x4F)
+                            param += 0x42;
                     }
-                    jj = twostr;
+                    jj = param;
 
                     first = (byte)(jj & 0x00ff);
-                    second = (byte)(twostr >> 8);
-                    later = byte.Parse(wcommand.str.Substring(6, 1));
-                    later = (byte)(later << 4 | second);
+                    second = (byte)(param >> 8);
+                    bit_addr = byte.Parse(wcommand.str.Substring(6, 1));
+                    bit_addr = (byte)(bit_addr << 4 | second);
                 }
                 switch (wcommand.type)
                 {
                     // In each plain/NOT pair, only the plain form sets bit 7 of the last byte; the
-                    // rest of the entry is the same. Example: later = 0x51 is written as 0xD1 for
+                    // rest of the entry is the same. Example: bit_addr = 0x51 is written as 0xD1 for
                     // RD and stays 0x51 for RD.NOT.
                     case 1:
-                        later |= 128;
+                        bit_addr |= 128;
                         functype = 160;
-                        BtnWri.Write(functype);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(functype);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 2:
                         functype = 160;
-                        BtnWri.Write(functype);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(functype);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 3:
-                        later |= 128;
+                        bit_addr |= 128;
                         functype = 162;
-                        BtnWri.Write(functype);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(functype);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 4:
                         functype = 162;
-                        BtnWri.Write(functype);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(functype);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     // A stack read writes a two-byte word, then the same three bytes that a plain
                     // read writes.
                     case 9:
-                        later |= 128;
+                        bit_addr |= 128;
                         jj = 57553;
                         functype = 160;
-                        BtnWri.Write(jj);
-                        BtnWri.Write(functype);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(jj);
+                        bwPMC.Write(functype);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 5:
-                        later |= 128;
+                        bit_addr |= 128;
                         jj = 1570;
-                        BtnWri.Write(jj);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(jj);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 6:
                         jj = 1570;
-                        BtnWri.Write(jj);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(jj);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 7:
-                        later |= 128;
+                        bit_addr |= 128;
                         jj = 1546;
-                        BtnWri.Write(jj);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(jj);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 8:
                         jj = 1546;
-                        BtnWri.Write(jj);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(jj);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     case 10:
                         jj = 57553;
                         functype = 160;
-                        BtnWri.Write(jj);
-                        BtnWri.Write(functype);
-                        BtnWri.Write(first);
-                        BtnWri.Write(later);
+                        bwPMC.Write(jj);
+                        bwPMC.Write(functype);
+                        bwPMC.Write(first);
+                        bwPMC.Write(bit_addr);
                         break;
                     // Stack combines have no operand and write two fixed words.
                     case 11:
                         jj = 52432;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         jj = 50210;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         break;
                     case 12:
                         jj = 52432;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         jj = 50186;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         break;
                     case 13:
                         jj = 12028;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         jj = 9983;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         jj = 4;
-                        BtnWri.Write(jj);
-                        // Every bit operand after END1 goes through the di remapping above.
-                        di = 1;
+                        bwPMC.Write(jj);
+                        // Every bit operand after END1 goes through the valueflag remapping above.
+                        valueflag = 1;
                         break;
                     case 14:
                         jj = 4330;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         jj = 0;
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         functype = 24;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         break;
                     case 15:
                         // A function entry is a four-byte head, a zero byte, then its operands as
                         // UInt16 values. BinaryWriter writes each of these low byte first.
                         head = 102170406u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         break;
                     case 16:
                         head = 135724838u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
                         jj = UInt16.Parse(wcommand.str.Substring(5, 4));
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         break;
                     case 17:
                         head = 169279270u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         break;
                     case 18:
                         head = 202833702u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
-                        twostr = UInt16.Parse(wcommand.str.Substring(5, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(10, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(15, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(jj);
+                        param = UInt16.Parse(wcommand.str.Substring(5, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(10, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(15, 4));
+                        bwPMC.Write(param);
                         break;
                     case 19:
                         head = 236388134u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
-                        twostr = UInt16.Parse(wcommand.str.Substring(5, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(10, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(jj);
+                        param = UInt16.Parse(wcommand.str.Substring(5, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(10, 4));
+                        bwPMC.Write(param);
                         // jj, taken from characters 0 to 3, is the number of table entries that
                         // follow. Entry j starts at character 18 + 8j, so the third entry is at
                         // 34.
                         for (j = 0; j < jj; j++)
                         {
                             prm = UInt16.Parse(wcommand.str.Substring(j * 8 + 18, 4));
-                            BtnWri.Write(prm);
+                            bwPMC.Write(prm);
                         }
                         break;
                     case 20:
                         head = 269942566u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         jj = UInt16.Parse(wcommand.str.Substring(4, 4));
-                        BtnWri.Write(jj);
-                        twostr = UInt16.Parse(wcommand.str.Substring(9, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(14, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(jj);
+                        param = UInt16.Parse(wcommand.str.Substring(9, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(14, 4));
+                        bwPMC.Write(param);
                         break;
                     case 21:
                         head = 303496998u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         break;
                     case 22:
                         head = 337051430u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
+                        bwPMC.Write(jj);
                         break;
                     case 23:
                         head = 370605862u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
                         break;
                     case 24:
                         head = 404160294u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
                         break;
                     case 25:
                         head = 471269158u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(6, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(6, 4));
+                        bwPMC.Write(param);
                         break;
                     case 26:
                         head = 504823590u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(6, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(6, 4));
+                        bwPMC.Write(param);
                         break;
                     case 27:
                         head = 538378022u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(6, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(6, 4));
+                        bwPMC.Write(param);
                         break;
                     case 28:
                         head = 571932454u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
-                        twostr = UInt16.Parse(wcommand.str.Substring(5, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(10, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(15, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(jj);
+                        param = UInt16.Parse(wcommand.str.Substring(5, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(10, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(15, 4));
+                        bwPMC.Write(param);
                         break;
                     case 29:
                         head = 605486886u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
-                        twostr = UInt16.Parse(wcommand.str.Substring(5, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(10, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(15, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(jj);
+                        param = UInt16.Parse(wcommand.str.Substring(5, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(10, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(15, 4));
+                        bwPMC.Write(param);
                         break;
                     case 30:
                         head = 639041318u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(6, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(11, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(6, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(11, 4));
+                        bwPMC.Write(param);
                         break;
                     case 31:
                         head = 672595750u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(6, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(11, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(6, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(11, 4));
+                        bwPMC.Write(param);
                         break;
                     case 32:
                         head = 706150182u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(6, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(11, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(6, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(11, 4));
+                        bwPMC.Write(param);
                         break;
                     case 33:
                         head = 739704614u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
-                        twostr = UInt16.Parse(wcommand.str.Substring(1, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(6, 4));
-                        BtnWri.Write(twostr);
-                        twostr = UInt16.Parse(wcommand.str.Substring(11, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(functype);
+                        param = UInt16.Parse(wcommand.str.Substring(1, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(6, 4));
+                        bwPMC.Write(param);
+                        param = UInt16.Parse(wcommand.str.Substring(11, 4));
+                        bwPMC.Write(param);
                         break;
                     case 34:
                         head = 773259046u;
-                        BtnWri.Write(head);
+                        bwPMC.Write(head);
                         functype = 0;
-                        BtnWri.Write(functype);
+                        bwPMC.Write(functype);
                         jj = UInt16.Parse(wcommand.str.Substring(0, 4));
-                        BtnWri.Write(jj);
-                        twostr = UInt16.Parse(wcommand.str.Substring(5, 4));
-                        BtnWri.Write(twostr);
+                        bwPMC.Write(jj);
+                        param = UInt16.Parse(wcommand.str.Substring(5, 4));
+                        bwPMC.Write(param);
                         break;
                 } //switch
 
             }//for (i = 0; i <= code_num; ++i)
 
-            BtnWri.Close();
-            PMCFile.Close();   //文件流处理
+            bwPMC.Close();
+            fsPMC.Close();   //文件流处理
         }//Build_Pmc
 
         //************************************************
@@ -2362,7 +2362,7 @@ namespace plcprogram
         //************************************************
         // 进入条件条件为只有一行的情况
         //************************************************
-        private int Easy_Row(int left, int right, int top, int ueder)
+        private int Easy_Row(int left, int right, int top, int under)
         {
             // Converts a single row. Leading wires are skipped, the first contact opens with a
             // stack read, and the rest join with AND; coils give WRITEs.

@@ -539,23 +539,23 @@ namespace plcprogram
 		private int Check_End(int end_line)
 		{
 			int i, j, k;
-			int i0 = 0;
-			int i1 = 0;
-			int i2 = 0;
-			int i3 = 0;
+			int end1_row_count = 0;
+			int end2_row_count = 0;
+			int end2_out_check = 0;
+			int end2_check = 0;
 
 			for (i = 0; i <= end_line; i++)
 			{
 				if (lad[i, 0].type == 13)
 				{
-					i0++;
+					end1_row_count++;
 				}
 				else if (lad[i, 0].type == 14)
 				{
-					i1 = 1;
-					if (i0 == 0)
+					end2_row_count = 1;
+					if (end1_row_count == 0)
 					{
-						i2 = 1;
+						end2_out_check = 1;
 					}
 					for (j = i + 1; j <= end_line; j++)
 					{
@@ -563,38 +563,38 @@ namespace plcprogram
 						{
 							if (lad[j, k].type != 0)
 							{
-								i3 = 1;
+								end2_check = 1;
 							}
 						}
 					}
 				}
 			}
-			if (i0 == 0)
+			if (end1_row_count == 0)
 			{
 				err_data[0] = -10;
 				err_data[3] = -1050;
 				return err_data[0];
 			}
-			if (i0 > 1)
+			if (end1_row_count > 1)
 			{
 				err_data[0] = -14;
 				err_data[1] = i + 1;
 				err_data[3] = -1054;
 				return err_data[0];
 			}
-			if (i1 == 0)
+			if (end2_row_count == 0)
 			{
 				err_data[0] = -11;
 				err_data[3] = -1051;
 				return err_data[0];
 			}
-			if (i2 == 1)
+			if (end2_out_check == 1)
 			{
 				err_data[0] = -12;
 				err_data[3] = -1052;
 				return err_data[0];
 			}
-			if (i3 == 1)
+			if (end2_check == 1)
 			{
 				err_data[0] = -13;
 				err_data[3] = -1053;
@@ -2363,7 +2363,7 @@ namespace plcprogram
 		/// Emits one row. Leading wires are skipped, the first contact becomes a stack read, and
 		/// every later cell becomes AND or WRITE. A row made only of wire is an error.
 		/// </summary>
-		private int Easy_Row(int left, int right, int top, int ueder)
+		private int Easy_Row(int left, int right, int top, int under)
 		{
 			int i;
 			int j;
@@ -3147,7 +3147,7 @@ namespace plcprogram
 		private int Func_Lad(int func_top)
 		{
 			int col;
-			int bland;
+			int i;
 			int num_temp;
 			int num_xz;
 			int num_cz;
@@ -3211,20 +3211,20 @@ namespace plcprogram
 					break;
 			}
 			num_xz = func_top + num_hang - 1;
-			for (bland = 0; bland < num_judge - 1; bland++)
+			for (i = 0; i < num_judge - 1; i++)
 			{
 				for (col = 0; col < func_left; col++)
 				{
-					if (lad[func_top + bland, col].link == 1)
+					if (lad[func_top + i, col].link == 1)
 					{
 						err_data[0] = -8;
-						err_data[1] = (func_top + bland) + 1;
+						err_data[1] = (func_top + i) + 1;
 						err_data[2] = col + 1;
 						err_data[3] = -1136;
 						return err_data[0];
 					}
 				}
-				if (Easy_Row(0, func_left - 1, func_top + bland, func_top + bland) < 0)
+				if (Easy_Row(0, func_left - 1, func_top + i, func_top + i) < 0)
 				{
 					return err_data[0];
 				}
@@ -3235,16 +3235,16 @@ namespace plcprogram
 				return err_data[0];
 			}
 			// Follows the column-6 links to find the lowest coil row tied to this box.
-			for (bland = func_top; bland <= LAD_ROW_MAX; bland++)
+			for (i = func_top; i <= LAD_ROW_MAX; i++)
 			{
-				if (lad[bland, LAD_COL_MAX - 2].link == 0)
+				if (lad[i, LAD_COL_MAX - 2].link == 0)
 				{
 					break;
 				}
 			}
-			if (num_cz < bland)
+			if (num_cz < i)
 			{
-				num_cz = bland;
+				num_cz = i;
 			}
 			if (num_cz < num_xz)
 			{
@@ -3254,24 +3254,24 @@ namespace plcprogram
 			{
 				return err_data[0];
 			}
-			for (bland = num_xz + 1; bland <= num_cz; bland++)
+			for (i = num_xz + 1; i <= num_cz; i++)
 			{
 				for (col = func_left; col <= LAD_COL_MAX - 2; col++)
 				{
-					if (lad[bland, col].type != 0)
+					if (lad[i, col].type != 0)
 					{
 						err_data[0] = -9;
-						err_data[1] = bland + 1;
+						err_data[1] = i + 1;
 						err_data[2] = col + 1;
 						err_data[3] = -1037;
 						return err_data[0];
 					}
 					if (col != 6)
 					{
-						if (lad[bland, col].link != 0)
+						if (lad[i, col].link != 0)
 						{
 							err_data[0] = -9;
-							err_data[1] = bland + 1;
+							err_data[1] = i + 1;
 							err_data[2] = col + 1;
 							err_data[3] = -1038;
 							return err_data[0];
@@ -3314,22 +3314,22 @@ namespace plcprogram
 			}
 			// Below the top row, each coil must hang from a column-6 link. Once the link chain
 			// stops, nothing may follow in columns 6 or 7.
-			for (bland = func_top + 1; bland <= num_cz; bland++)
+			for (i = func_top + 1; i <= num_cz; i++)
 			{
-				if (lad[bland - 1, LAD_COL_MAX - 2].link == 1)
+				if (lad[i - 1, LAD_COL_MAX - 2].link == 1)
 				{
-					if (lad[bland, LAD_COL_MAX - 1].type == 0 && lad[bland, LAD_COL_MAX - 2].link == 0)
+					if (lad[i, LAD_COL_MAX - 1].type == 0 && lad[i, LAD_COL_MAX - 2].link == 0)
 					{
 						err_data[0] = -1;
-						err_data[1] = bland + 1;
+						err_data[1] = i + 1;
 						err_data[2] = LAD_COL_MAX;
 						err_data[3] = -1040;
 						return err_data[0];
 					}
 				}
-				else if (lad[bland - 1, LAD_COL_MAX - 2].link == 0)
+				else if (lad[i - 1, LAD_COL_MAX - 2].link == 0)
 				{
-					for (col = bland; col <= num_cz; col++)
+					for (col = i; col <= num_cz; col++)
 					{
 						if (lad[col, LAD_COL_MAX - 2].link != 0 || lad[col, LAD_COL_MAX - 1].type != 0)
 						{

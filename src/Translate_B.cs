@@ -599,23 +599,23 @@ namespace plcprogram
             // in this order: no END1 (-10), no END2 (-11), END2 before the first END1 (-12),
             // anything in any cell after the END2 row (-13).
             int i, j, k;
-            int zenko = 0;
-            int suzwnk = 0;
-            int NxtStart_Row = 0;
-            int YugKurd_Row = 0;
+            int end1_row_count = 0;
+            int end2_row_count = 0;
+            int end2_out_check = 0;
+            int end2_check = 0;
             for (i = 0; i <= end_line; i++)
             {
                 if (lad[i, 0].type == 13)
                 {
-                    zenko++;
+                    end1_row_count++;
                 }
                 else if (lad[i, 0].type == 14)
                 {
-                    suzwnk = 1;
-                    if (zenko == 0)
+                    end2_row_count = 1;
+                    if (end1_row_count == 0)
                     {
                         // Set when END2 appears before any END1 has been seen.
-                        NxtStart_Row = 1;
+                        end2_out_check = 1;
                     }
                     // Every later row is scanned, including the one just below END2.
                     for (j = i + 1; j <= end_line; j++)
@@ -624,13 +624,13 @@ namespace plcprogram
                         {
                             if (lad[j, k].type != 0)
                             {
-                                YugKurd_Row = 1;
+                                end2_check = 1;
                             }
                         }
                     }
                 }
             }
-            if (zenko == 0)
+            if (end1_row_count == 0)
             {
                 err_data[0] = -10;
                 err_data[3] = -1050;
@@ -638,26 +638,26 @@ namespace plcprogram
             }
             else
             {
-                if (zenko > 1)
+                if (end1_row_count > 1)
                 {
                     err_data[0] = -14;
                     err_data[1] = i + 1;
                     err_data[3] = -1054;
                     return err_data[0];
                 }
-                if (suzwnk == 0)
+                if (end2_row_count == 0)
                 {
                     err_data[0] = -11;
                     err_data[3] = -1051;
                     return err_data[0];
                 }
-                else if (NxtStart_Row == 1)
+                else if (end2_out_check == 1)
                 {
                     err_data[0] = -12;
                     err_data[3] = -1052;
                     return err_data[0];
                 }
-                else if (YugKurd_Row == 1)
+                else if (end2_check == 1)
                 {
                     err_data[0] = -13;
                     err_data[3] = -1053;
@@ -2382,7 +2382,7 @@ namespace plcprogram
             }
         }
 
-        private int Easy_Row(int left, int right, int top, int ueder)
+        private int Easy_Row(int left, int right, int top, int under)
         {
             // Compiles one horizontal run. Leading lines are skipped, the first contact opens a
             // stack entry with RD.STK/RD.NOT.STK, and the remaining cells become AND and WRITE

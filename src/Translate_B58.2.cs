@@ -2701,7 +2701,7 @@ namespace plcprogram
 		//================================================================
 		#region Easy_Row
 		
-		private int Easy_Row( int left, int right, int top, int ueder )
+		private int Easy_Row( int left, int right, int top, int under )
       {
 			int i, j, flag, num2 = 0 ;
 

@@ -99,7 +99,7 @@ namespace plcprogram
             // layout redrawn from the final command list, plus one blank row.
             int type;
             int c, star = 0, end = 6;
-            int i, j, r, h, ct, col2at, r1;
+            int i, j, r, h, ct, code_num, r1;
             int temp_num3 = 0;
             int temp_num4 = 0;
             int temp_num5 = 0;
@@ -298,7 +298,7 @@ namespace plcprogram
             // Check has run on the complete list, since it removes commands and shifts later
             // indices. h is the index of the last command; Build_Code and Build_Pmc write 0..h
             // inclusive.
-            h = ct = col2at = comm1.Count - 1;
+            h = ct = code_num = comm1.Count - 1;
             // The whole array is cleared because Code_To_Ladder writes only the cells it draws.
             // Cells of the user's diagram would otherwise remain.
             for (c = 0; c < LAD_ROW_MAX; c++)
@@ -311,7 +311,7 @@ namespace plcprogram
                 }
             }
             // ---------------------------
-            if (Code_To_Ladder(col2at) < 0)
+            if (Code_To_Ladder(code_num) < 0)
             {
                 return (err_data[0]);
             }
@@ -2636,7 +2636,7 @@ namespace plcprogram
         }
 
         //--------------最简化的指令线形条件过程
-        private int Easy_Row(int left, int right, int top, int ueder)
+        private int Easy_Row(int left, int right, int top, int under)
         {
             // Translates a single row. Leading lines are skipped, the first contact opens a stack
             // read (RD.STK/RD.NOT.STK), and the rest follow as AND/AND.NOT or WRITE/WRITE.NOT. A
