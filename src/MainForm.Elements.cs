@@ -604,9 +604,9 @@ namespace plcprogram
 		/// </summary>
 		public void OffComponentData(object sender, System.EventArgs e)
 		{
-			OffComponentDialogBox onDialogBox = new OffComponentDialogBox(pctype);
-			onDialogBox.ShowDialog();
-			if (onDialogBox.DialogResult == DialogResult.OK)
+			OffComponentDialogBox offDialogBox = new OffComponentDialogBox(pctype);
+			offDialogBox.ShowDialog();
+			if (offDialogBox.DialogResult == DialogResult.OK)
 			{
 				for(int row = 0;row < myList.Count;row++)
 				{
@@ -619,7 +619,7 @@ namespace plcprogram
 							{
 								Invalidate(new Rectangle(Col*60+100 + this.AutoScrollPosition.X,Row*40+30+this.AutoScrollPosition.Y,60,40));
 								array[col].type = 3;
-								array[col].addr = onDialogBox.textBox1.Text;
+								array[col].addr = offDialogBox.textBox1.Text;
 								if(array[col].node != 0)
 								{
 									array[col].node = array[col].node;

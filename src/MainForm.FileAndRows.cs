@@ -80,13 +80,13 @@ namespace plcprogram  {
                         // Each region is five Int32 values: type, start row, start col, end row
                         // and end col. Regions are read until '.'.
                         do{
-                            DetectRegion mtest= new DetectRegion();
-                            mtest.type= sr.ReadInt32();
-                            mtest.Start.RowRegion= sr.ReadInt32();
-                            mtest.Start.ColRegion= sr.ReadInt32();
-                            mtest.End.RowRegion= sr.ReadInt32();
-                            mtest.End.ColRegion= sr.ReadInt32();
-                            funList.Add(mtest);
+                            DetectRegion region= new DetectRegion();
+                            region.type= sr.ReadInt32();
+                            region.Start.RowRegion= sr.ReadInt32();
+                            region.Start.ColRegion= sr.ReadInt32();
+                            region.End.RowRegion= sr.ReadInt32();
+                            region.End.ColRegion= sr.ReadInt32();
+                            funList.Add(region);
                         }while(sr.PeekChar() != '.');
                     }
                 }
@@ -555,10 +555,10 @@ namespace plcprogram  {
 		{
 			if(funList.Count > 0){
 			  for(int i = 0; i < funList.Count; i ++){
-                    DetectRegion mtest= (DetectRegion)funList[i];
+                    DetectRegion region= (DetectRegion)funList[i];
                     // When the cursor is in a region's rows below its start row but outside the
                     // region's columns, the insert is refused.
-                    if(Row > mtest.Start.RowRegion && Row <= mtest.End.RowRegion &&( Col > mtest.End.ColRegion || Col  <mtest.Start.ColRegion))
+                    if(Row > region.Start.RowRegion && Row <= region.End.RowRegion &&( Col > region.End.ColRegion || Col  <region.Start.ColRegion))
                     {
                         if(ci.ToString() != "zh-CN"){
                             MessageBox.Show(manager.GetString("83"));
@@ -570,8 +570,8 @@ namespace plcprogram  {
                     }
                     // When the cursor is inside a region, the new row goes at the region's start
                     // row.
-                    if(Row >= mtest.Start.RowRegion && Row <= mtest.End.RowRegion && Col <= mtest.End.ColRegion && Col >= mtest.Start.ColRegion)
-                        Row = mtest.Start.RowRegion;
+                    if(Row >= region.Start.RowRegion && Row <= region.End.RowRegion && Col <= region.End.ColRegion && Col >= region.Start.ColRegion)
+                        Row = region.Start.RowRegion;
                }
                }
 			
@@ -588,19 +588,19 @@ namespace plcprogram  {
                     funNewRow1(1,Row,0);
                     if(funList.Count > 0){
                         for(int i = 0; i < funList.Count; i ++){
-                            DetectRegion mtest= (DetectRegion)funList[i];
+                            DetectRegion region= (DetectRegion)funList[i];
                             DetectRegion temp= (DetectRegion)funList[i];
-                            if(mtest.Start.RowRegion >= Row)
+                            if(region.Start.RowRegion >= Row)
                             { 
-                               mtest.type = temp.type;
-                               mtest.Start.ColRegion = temp.Start.ColRegion;
-                               mtest.End.ColRegion = temp.End.ColRegion;
-                               mtest.Start.RowRegion = mtest.Start.RowRegion + 1;
-                               mtest.End.RowRegion = mtest.End.RowRegion + 1;
-                               // Replaces entry i with the shifted mtest. The insert at i pushes
+                               region.type = temp.type;
+                               region.Start.ColRegion = temp.Start.ColRegion;
+                               region.End.ColRegion = temp.End.ColRegion;
+                               region.Start.RowRegion = region.Start.RowRegion + 1;
+                               region.End.RowRegion = region.End.RowRegion + 1;
+                               // Replaces entry i with the shifted region. The insert at i pushes
                                // the old entry to i+1, and that entry is then removed, so the
                                // count and order stay the same.
-                               funList.Insert(i,mtest);
+                               funList.Insert(i,region);
                                funList.RemoveAt(i+1);
                             } 
                         }
@@ -627,8 +627,8 @@ namespace plcprogram  {
             Retractcopy();
 			if(funList.Count > 0){
 			  for(int i = 0; i < funList.Count; i ++){
-                    DetectRegion mtest= (DetectRegion)funList[i];
-                    if(Row > mtest.Start.RowRegion && Row <= mtest.End.RowRegion &&( Col > mtest.End.ColRegion || Col  <mtest.Start.ColRegion))
+                    DetectRegion region= (DetectRegion)funList[i];
+                    if(Row > region.Start.RowRegion && Row <= region.End.RowRegion &&( Col > region.End.ColRegion || Col  <region.Start.ColRegion))
                     {
                         if(ci.ToString() != "zh-CN"){
                             MessageBox.Show(manager.GetString("83"));
@@ -638,8 +638,8 @@ namespace plcprogram  {
                         }
                               return;
                     }
-                    if(Row >= mtest.Start.RowRegion && Row <= mtest.End.RowRegion && Col <= mtest.End.ColRegion && Col >= mtest.Start.ColRegion)
-                        Row = mtest.Start.RowRegion;
+                    if(Row >= region.Start.RowRegion && Row <= region.End.RowRegion && Col <= region.End.ColRegion && Col >= region.Start.ColRegion)
+                        Row = region.Start.RowRegion;
                }
                }
 			
@@ -653,16 +653,16 @@ namespace plcprogram  {
                     funNewRow1(1,Row,0);
                     if(funList.Count > 0){
                         for(int i = 0; i < funList.Count; i ++){
-                            DetectRegion mtest= (DetectRegion)funList[i];
+                            DetectRegion region= (DetectRegion)funList[i];
                             DetectRegion temp= (DetectRegion)funList[i];
-                            if(mtest.Start.RowRegion >= Row)
+                            if(region.Start.RowRegion >= Row)
                             { 
-                               mtest.type = temp.type;
-                               mtest.Start.ColRegion = temp.Start.ColRegion;
-                               mtest.End.ColRegion = temp.End.ColRegion;
-                               mtest.Start.RowRegion = mtest.Start.RowRegion + 1;
-                               mtest.End.RowRegion = mtest.End.RowRegion + 1;
-                               funList.Insert(i,mtest);
+                               region.type = temp.type;
+                               region.Start.ColRegion = temp.Start.ColRegion;
+                               region.End.ColRegion = temp.End.ColRegion;
+                               region.Start.RowRegion = region.Start.RowRegion + 1;
+                               region.End.RowRegion = region.End.RowRegion + 1;
+                               funList.Insert(i,region);
                                funList.RemoveAt(i+1);
                             } 
                         }
@@ -726,12 +726,12 @@ namespace plcprogram  {
 			retract.Enabled = true;
 			if(funList.Count >0){
 				for(int i = 0;i < funList.Count;i++){
-					DetectRegion mtest = (DetectRegion)funList[i];
-					if(Row >= mtest.Start.RowRegion && Row <=mtest.End.RowRegion && Col >=mtest.Start.ColRegion && Col <= mtest.End.ColRegion)
+					DetectRegion region = (DetectRegion)funList[i];
+					if(Row >= region.Start.RowRegion && Row <=region.End.RowRegion && Col >=region.Start.ColRegion && Col <= region.End.ColRegion)
 					{
-						for(int j = mtest.Start.RowRegion; j <= mtest.End.RowRegion;j ++){
+						for(int j = region.Start.RowRegion; j <= region.End.RowRegion;j ++){
 							myData[] mytemp = (myData[])myList[j];
-							for(int k = mtest.Start.ColRegion; k <= mtest.End.ColRegion;k++){
+							for(int k = region.Start.ColRegion; k <= region.End.ColRegion;k++){
 								// mytemp is the array held in myList, so clearing its elements
 								// changes the grid directly.
 								mytemp[k].type = 0;
@@ -741,7 +741,7 @@ namespace plcprogram  {
 							}
 						} 
 						funList.RemoveAt(i);
-						this.Invalidate(new Rectangle(mtest.Start.ColRegion*60+100 + this.AutoScrollPosition.X,mtest.Start.RowRegion*40+30 + this.AutoScrollPosition.Y,mtest.End.ColRegion*60+100 + this.AutoScrollPosition.X,(mtest.End.RowRegion+1)*40+30 + this.AutoScrollPosition.Y));
+						this.Invalidate(new Rectangle(region.Start.ColRegion*60+100 + this.AutoScrollPosition.X,region.Start.RowRegion*40+30 + this.AutoScrollPosition.Y,region.End.ColRegion*60+100 + this.AutoScrollPosition.X,(region.End.RowRegion+1)*40+30 + this.AutoScrollPosition.Y));
 					}
 				}
 			}
@@ -832,18 +832,18 @@ namespace plcprogram  {
 				}
 				
 				for(int i = 0; i < funList.Count; i ++){
-					DetectRegion mtest= (DetectRegion)funList[i];
+					DetectRegion region= (DetectRegion)funList[i];
 					DetectRegion temp= (DetectRegion)funList[i];
 					// Regions below the removed block move up by the same block height as the rows
 					// did.
-					if(mtest.Start.RowRegion > endRow)
+					if(region.Start.RowRegion > endRow)
 					{ 
-						mtest.type = temp.type;
-						mtest.Start.ColRegion = temp.Start.ColRegion;
-						mtest.End.ColRegion = temp.End.ColRegion;
-						mtest.Start.RowRegion = mtest.Start.RowRegion - (endRow - begRow +1);
-						mtest.End.RowRegion = mtest.End.RowRegion - (endRow - begRow +1);
-						funList.Insert(i,mtest);
+						region.type = temp.type;
+						region.Start.ColRegion = temp.Start.ColRegion;
+						region.End.ColRegion = temp.End.ColRegion;
+						region.Start.RowRegion = region.Start.RowRegion - (endRow - begRow +1);
+						region.End.RowRegion = region.End.RowRegion - (endRow - begRow +1);
+						funList.Insert(i,region);
 						funList.RemoveAt(i+1);
 					} 
 				}
@@ -858,10 +858,10 @@ namespace plcprogram  {
 				}
 			}
                      for(int i = 0; i <funList.Count; i ++){
-                     DetectRegion mtest= (DetectRegion)funList[i];
+                     DetectRegion region= (DetectRegion)funList[i];
                      // A type 13 or 14 region starting on the cursor row is highlighted over two
                      // rows, so Row+1 must exist.
-                     if(mtest.Start.RowRegion == Row && (mtest.type == 13 || mtest.type == 14))
+                     if(region.Start.RowRegion == Row && (region.type == 13 || region.type == 14))
                      {
                             myData[] mytemp = (myData[])myList[Row];
 				            myData[] mytemp1 = (myData[])myList[Row + 1];

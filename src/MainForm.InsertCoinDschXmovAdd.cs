@@ -51,9 +51,9 @@ namespace plcprogram
 				if (Col < 4)
 				{
 
-					CoinComponentDialogBox menucoin = new CoinComponentDialogBox(pctype);
-					menucoin.ShowDialog();
-					if (menucoin.DialogResult == DialogResult.OK)
+					CoinComponentDialogBox dlg = new CoinComponentDialogBox(pctype);
+					dlg.ShowDialog();
+					if (dlg.DialogResult == DialogResult.OK)
 					{
 						int startRow;
 						int tempRow;
@@ -172,7 +172,7 @@ namespace plcprogram
 									cur_r0[4].type = 27;
 									// The two dialog fields are joined with no separator or
 									// padding.
-									cur_r0[4].addr = menucoin.textBox1.Text + menucoin.textBox2.Text;
+									cur_r0[4].addr = dlg.textBox1.Text + dlg.textBox2.Text;
 									// Cells are 60 px wide from x 100 and 40 px tall from y 30,
 									// shifted by the scroll offset. Example: Col 2, Row 3, no
 									// scroll gives (220, 150, 60, 40).
@@ -261,9 +261,9 @@ namespace plcprogram
 				if (Col < 4)
 				{
 
-					DschComponentDialogBox menudsch = new DschComponentDialogBox(pctype);
-					menudsch.ShowDialog();
-					if (menudsch.DialogResult == DialogResult.OK)
+					DschComponentDialogBox dlg = new DschComponentDialogBox(pctype);
+					dlg.ShowDialog();
+					if (dlg.DialogResult == DialogResult.OK)
 					{
 						int startRow;
 						int tempRow;
@@ -387,7 +387,7 @@ namespace plcprogram
 									cur_r0[4].type = 28;
 									// Only the first field is left-padded to four digits: "12"
 									// becomes "0012", followed by the other three fields as typed.
-									cur_r0[4].addr = menudsch.textBox1.Text.PadLeft(4, '0') + menudsch.textBox2.Text + menudsch.textBox3.Text + menudsch.textBox4.Text;
+									cur_r0[4].addr = dlg.textBox1.Text.PadLeft(4, '0') + dlg.textBox2.Text + dlg.textBox3.Text + dlg.textBox4.Text;
 									this.Invalidate(new Rectangle(Col * 60 + 100 + this.AutoScrollPosition.X, Row * 40 + 30 + this.AutoScrollPosition.Y, 60, 40)); //置空元件框
 									cur_r0[Col].color = 0;
 								}
@@ -465,9 +465,9 @@ namespace plcprogram
 				if (Col < 4)
 				{
 
-					XmovComponentDialogBox menuxmov = new XmovComponentDialogBox(pctype);
-					menuxmov.ShowDialog();
-					if (menuxmov.DialogResult == DialogResult.OK)
+					XmovComponentDialogBox dlg = new XmovComponentDialogBox(pctype);
+					dlg.ShowDialog();
+					if (dlg.DialogResult == DialogResult.OK)
 					{
 						int startRow;
 						int tempRow;
@@ -589,7 +589,7 @@ namespace plcprogram
 									cur_r0[4].type = 29;
 									// The first field is padded to four digits with '0', and the
 									// other three are joined as typed.
-									cur_r0[4].addr = menuxmov.textBox1.Text.PadLeft(4, '0') + menuxmov.textBox2.Text + menuxmov.textBox3.Text + menuxmov.textBox4.Text;
+									cur_r0[4].addr = dlg.textBox1.Text.PadLeft(4, '0') + dlg.textBox2.Text + dlg.textBox3.Text + dlg.textBox4.Text;
 									this.Invalidate(new Rectangle(Col * 60 + 100 + this.AutoScrollPosition.X, Row * 40 + 30 + this.AutoScrollPosition.Y, 60, 40)); //置空元件框
 									cur_r0[Col].color = 0;
 								}
@@ -664,9 +664,9 @@ namespace plcprogram
 				if (Col < 4)
 				{
 
-					AddComponentDialogBox menuadd = new AddComponentDialogBox(pctype);
-					menuadd.ShowDialog();
-					if (menuadd.DialogResult == DialogResult.OK)
+					AddComponentDialogBox dlg = new AddComponentDialogBox(pctype);
+					dlg.ShowDialog();
+					if (dlg.DialogResult == DialogResult.OK)
 					{
 						int startRow;
 						int tempRow;
@@ -785,7 +785,7 @@ namespace plcprogram
 									cur_r0[4].type = 30;
 									// The three dialog fields are joined with no padding or
 									// separator.
-									cur_r0[4].addr = menuadd.textBox1.Text + menuadd.textBox2.Text + menuadd.textBox3.Text;
+									cur_r0[4].addr = dlg.textBox1.Text + dlg.textBox2.Text + dlg.textBox3.Text;
 									this.Invalidate(new Rectangle(Col * 60 + 100 + this.AutoScrollPosition.X, Row * 40 + 30 + this.AutoScrollPosition.Y, 60, 40)); //置空元件框
 									cur_r0[Col].color = 0;
 								}

@@ -49,9 +49,9 @@ namespace plcprogram
 			// Column 4 receives the instruction, so the cursor must be left of it.
 			if(Col < 4)
 			{
-				JmpComponentDialogBox parDialogBox = new JmpComponentDialogBox();
-				parDialogBox.ShowDialog();
-				if(parDialogBox.DialogResult == DialogResult.OK)
+				JmpComponentDialogBox jmpDialogBox = new JmpComponentDialogBox();
+				jmpDialogBox.ShowDialog();
+				if(jmpDialogBox.DialogResult == DialogResult.OK)
 				{
 
 					int i;
@@ -155,7 +155,7 @@ namespace plcprogram
 								// The jump address is zero-padded to four characters, so "12"
 								// becomes "0012". Text of four or more characters is left as it
 								// is.
-								d3[4].addr = parDialogBox.textBox1.Text.PadLeft (4,'0');
+								d3[4].addr = jmpDialogBox.textBox1.Text.PadLeft (4,'0');
 								// Cells are 60 by 40 pixels, offset by (100, 30) plus the scroll
 								// position. For example, Col 2 and Row 3 unscrolled give (220,
 								// 150).
@@ -497,10 +497,10 @@ namespace plcprogram
 			if(Col < 4)
 			{
 
-				MwrtComponentDialogBox parDialogBox = new MwrtComponentDialogBox(this.pctype);
+				MwrtComponentDialogBox mwrtDialogBox = new MwrtComponentDialogBox(this.pctype);
 
-				parDialogBox.ShowDialog();
-				if(parDialogBox.DialogResult == DialogResult.OK)
+				mwrtDialogBox.ShowDialog();
+				if(mwrtDialogBox.DialogResult == DialogResult.OK)
 				{
 
 					int i;
@@ -608,7 +608,7 @@ namespace plcprogram
 							{
 								d3[4].type = 24;
 								// The address is stored as typed, with no padding.
-								d3[4].addr = parDialogBox.textBox1.Text ;
+								d3[4].addr = mwrtDialogBox.textBox1.Text ;
 								this.Invalidate (new System.Drawing.Rectangle (Col*60+100+this.AutoScrollPosition.X,
 									Row*40+30+this.AutoScrollPosition.Y,60,40));
 								d3[Col].color = 0;

@@ -271,16 +271,16 @@ namespace plcprogram
 													}
 													break;
 												case 28://离散
-													DschComponentDialogBox cdschb = new DschComponentDialogBox(pctype);
-													cdschb.textBox1.Text = md4[4].addr.Substring(0,4);
-													cdschb.textBox2.Text = md4[4].addr.Substring(5,4);
-													cdschb.textBox3.Text = md4[4].addr.Substring(10,4);
-													cdschb.textBox4.Text = md4[4].addr.Substring(15,4);
-													cdschb.ShowDialog();
-													if(cdschb.DialogResult == DialogResult.OK)
+													DschComponentDialogBox dschcdb = new DschComponentDialogBox(pctype);
+													dschcdb.textBox1.Text = md4[4].addr.Substring(0,4);
+													dschcdb.textBox2.Text = md4[4].addr.Substring(5,4);
+													dschcdb.textBox3.Text = md4[4].addr.Substring(10,4);
+													dschcdb.textBox4.Text = md4[4].addr.Substring(15,4);
+													dschcdb.ShowDialog();
+													if(dschcdb.DialogResult == DialogResult.OK)
 													{
-														md4[4].addr = cdschb.textBox1.Text.PadLeft(4, '0') + cdschb.textBox2.Text 
-															+ cdschb.textBox3.Text + cdschb.textBox4.Text;
+														md4[4].addr = dschcdb.textBox1.Text.PadLeft(4, '0') + dschcdb.textBox2.Text 
+															+ dschcdb.textBox3.Text + dschcdb.textBox4.Text;
 													}
 													break;
 												case 29://XY轴运动指令
@@ -503,7 +503,7 @@ namespace plcprogram
 														Retractcopy();
 														// Characters 9-12 hold the register, e.g. "0280".
 														string ss = md4[4].addr.Substring(9, 4);
-														string drsrsc = "";
+														string dispname = "";
 														byte[] showByte = new byte[md4[4].addr.Length];
 														int numclass = 0;
 														int num1class = 0;
@@ -531,14 +531,14 @@ namespace plcprogram
 																		// three digits and slots 8-15 with that number plus
 																		// one. For "0280" this gives "280.0".."280.7", then
 																		// "281.0".."281.7".
-																		drsrsc = ss.Substring(1,3)+"." + 
+																		dispname = ss.Substring(1,3)+"." + 
 																					i3 + " " +
 																					md4[4].addr.Substring(i3 * numclass + 13, 4);
 
 																	}
 																	else
 																	{
-																		drsrsc = (int.Parse(ss.Substring(1,3))+1) +"." + 
+																		dispname = (int.Parse(ss.Substring(1,3))+1) +"." + 
 																			(i3-8) +" "+
 																			md4[4].addr.Substring(i3 * numclass + 13, 4);
 																	}
@@ -597,9 +597,9 @@ namespace plcprogram
 																	}//最里层
 																	// Decoded bytes are read as GB2312 text. showByte
 																	// holds one byte per addr character, and each entry yields at most two.
-																	sm[i3] = drsrsc + Encoding.GetEncoding("GB2312").GetString(showByte, 0, showindex);
+																	sm[i3] = dispname + Encoding.GetEncoding("GB2312").GetString(showByte, 0, showindex);
 																	showindex = 0;
-																	drsrsc = "";
+																	dispname = "";
 																	// i3 is never reset, so rows are decoded only on the
 																	// first outer pass. Setting i1 past the last decoded
 																	// row lets the remaining slots up to 15 get a bare
@@ -644,8 +644,8 @@ namespace plcprogram
 															int count2 = 0;
 															int itemlen = 0;
 															int reg1 = 0;
-															string dsprsc = "";
-															int[] numachi = new int[2];
+															string dispdata = "";
+															int[] chnum = new int[2];
 															int num3 = 16;
 															string cn;
 															cn = dspbcdb.comboBox1.Text;
@@ -693,7 +693,7 @@ namespace plcprogram
 																		{
 																			dspbcdb.multiLineListBox1.SelectedIndex = j;
 																			itemlen = dspbcdb.multiLineListBox1.SelectedItem.ToString().Length - 6;
-																			dsprsc = dsprsc + dspbcdb.multiLineListBox1.SelectedItem.ToString().Substring(6, 4);
+																			dispdata = dispdata + dspbcdb.multiLineListBox1.SelectedItem.ToString().Substring(6, 4);
 																			byte[] array1 = Encoding.GetEncoding("gb2312").
 																				GetBytes(dspbcdb.multiLineListBox1.SelectedItem.
 				                                                    			ToString()
@@ -707,8 +707,8 @@ namespace plcprogram
 																			{
 																				if (array1[b] > 128)
 																				{
-																					dsprsc = dsprsc + " 0" + array1[b];
-																					numachi[0]++;
+																					dispdata = dispdata + " 0" + array1[b];
+																					chnum[0]++;
 																				}
 																				else
 																				{
@@ -716,29 +716,29 @@ namespace plcprogram
 																					{
 																						if (array1[b + 1] < 128)
 																						{
-																							dsprsc = dsprsc + " " + array1[b].ToString() + array1[b + 1].ToString();
+																							dispdata = dispdata + " " + array1[b].ToString() + array1[b + 1].ToString();
 																							b++;
-																							numachi[1]++;
-																							numachi[1] += 1;
+																							chnum[1]++;
+																							chnum[1] += 1;
 																						}
 																						else
 																						{
-																							dsprsc = dsprsc + " " + array1[b].ToString() + "00";
-																							numachi[1] += 1;
+																							dispdata = dispdata + " " + array1[b].ToString() + "00";
+																							chnum[1] += 1;
 																						}
 																					}
 																					else if (array1[b] < 128)
 																					{
-																						dsprsc = dsprsc + " " + array1[b].ToString() + "00";
-																						numachi[1] += 1;
+																						dispdata = dispdata + " " + array1[b].ToString() + "00";
+																						chnum[1] += 1;
 																					}
 																				}
 																				if (b + 1 == array1.Length)
 																				{
-																					dsprsc = dsprsc + " ";
+																					dispdata = dispdata + " ";
 																				}
 																			}
-																			int len = dsprsc.Length;
+																			int len = dispdata.Length;
 																			count1++;
 																			// Each non-empty line is padded with "0000 " up to
 																			// count2 entries and then cut to count1 * count2 * 5
@@ -746,10 +746,10 @@ namespace plcprogram
 																			// characters.
 																			for (int i1 = 0; i1 < ((count1 * count2) - (len / 5)); i1++)
 																			{
-																				dsprsc = dsprsc + "0000 ";
+																				dispdata = dispdata + "0000 ";
 																			}
 
-																			dsprsc = dsprsc.Substring(0, count1 * (count2 * 5));//截取相应字符串个数
+																			dispdata = dispdata.Substring(0, count1 * (count2 * 5));//截取相应字符串个数
 																		}
 																	}
 																}
@@ -770,19 +770,19 @@ namespace plcprogram
 																		{
 																			md4[4].addr = "000" + num1 + "000" +
 																				  count2 + "R0" +
-																				  dspbcdb.comboBox1.Text + dsprsc;
+																				  dspbcdb.comboBox1.Text + dispdata;
 																		}
 																		if (num1 >= 10 && num1 < 100)
 																		{
 																			md4[4].addr = "00" + num1 + "000" +
 																				  count2 + "R0" +
-																				  dspbcdb.comboBox1.Text + dsprsc;
+																				  dspbcdb.comboBox1.Text + dispdata;
 																		}
 																		if (num1 >= 100 && num1 <= 160)
 																		{
 																			md4[4].addr = "0" + num1 + "000" +
 																				  count2 + "R0" +
-																				  dspbcdb.comboBox1.Text + dsprsc;
+																				  dspbcdb.comboBox1.Text + dispdata;
 																		}
 																	}
 																	else//处理64k\128k
@@ -791,19 +791,19 @@ namespace plcprogram
 																		{
 																			md4[4].addr = "000" + num1 + "00" +
 																				  count2 + "R0" +
-																				  dspbcdb.comboBox1.Text + dsprsc;
+																				  dspbcdb.comboBox1.Text + dispdata;
 																		}
 																		if (num1 >= 10 && num1 < 100)
 																		{
 																			md4[4].addr = "00" + num1 + "00" +
 																				  count2 + "R0" +
-																				  dspbcdb.comboBox1.Text + dsprsc;
+																				  dspbcdb.comboBox1.Text + dispdata;
 																		}
 																		if (num1 >= 100)
 																		{
 																			md4[4].addr = "0" + num1 + "00" +
 																				  count2 + "R0" +
-																				  dspbcdb.comboBox1.Text + dsprsc;
+																				  dspbcdb.comboBox1.Text + dispdata;
 																		}
 																	}
 																}

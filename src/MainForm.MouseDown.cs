@@ -239,20 +239,20 @@ namespace plcprogram
 												{
 													//定义临时变量apu实例化为TmrComponentDialogBox类型
 													//执行TmrComponentDialogBox类的构造方法，参数为pctype
-													TmrComponentDialogBox apu = new TmrComponentDialogBox(pctype);//定时器实例化
+													TmrComponentDialogBox tmr = new TmrComponentDialogBox(pctype);//定时器实例化
 													//apu的textBox1的文本为临时变量temp1[4]的地址值截取从0到4位的字符串
-													apu.textBox1.Text=temp1[4].addr.Substring(0,4);//控制A1
+													tmr.textBox1.Text=temp1[4].addr.Substring(0,4);//控制A1
 													//全局变量changeaddr的内容为临时变量temp1[4]的地址值
 													changeaddr=temp1[4].addr;
 													//调用外部方法Retractcopy()
 													Retractcopy();
 													//apu弹出模式对话框
-													apu.ShowDialog();
+													tmr.ShowDialog();
 													//如果apu.DialogResult的结果是确定
-													if (apu.DialogResult==DialogResult.OK)
+													if (tmr.DialogResult==DialogResult.OK)
 													{
 														//temp1[4]的地址属性为apu.textBox1.Text以‘0’补齐头部至长度为4
-														temp1[4].addr=apu.textBox1.Text.PadLeft(4,'0');
+														temp1[4].addr=tmr.textBox1.Text.PadLeft(4,'0');
 													}
 													break;
 												}
@@ -261,22 +261,22 @@ namespace plcprogram
 												{
 													//定义临时变量counter实例化为DecComponentDialogBox类型
 													//执行DecComponentDialogBox类的构造方法，参数为pctype
-													DecComponentDialogBox counter=new DecComponentDialogBox(pctype);//计数器实例化
-													//counter.textBox1的文本为temp1[4]的地址属性截取第1至第5位字符串
-													counter.textBox1.Text=temp1[4].addr.Substring(1,4);//限定地址
-													//counter.textBox2的文本为temp1[4]的地址属性截取第5至第9位字符串
-													counter.textBox2.Text=temp1[4].addr.Substring(5,4);//预置值
+													DecComponentDialogBox dec=new DecComponentDialogBox(pctype);//计数器实例化
+													//dec.textBox1的文本为temp1[4]的地址属性截取第1至第5位字符串
+													dec.textBox1.Text=temp1[4].addr.Substring(1,4);//限定地址
+													//dec.textBox2的文本为temp1[4]的地址属性截取第5至第9位字符串
+													dec.textBox2.Text=temp1[4].addr.Substring(5,4);//预置值
 													//全局变量changeaddr的内容为临时变量temp1[4]的地址值
 													changeaddr=temp1[4].addr;
 													//调用外部方法Retractcopy()
 													Retractcopy();
 													//counter弹出模式对话框
-													counter.ShowDialog();
+													dec.ShowDialog();
 													//如果counter.DialogResult的结果是确定
-													if (counter.DialogResult==DialogResult.OK)
+													if (dec.DialogResult==DialogResult.OK)
 													{
-														//temp1[4]的地址属性为counter.textBox1.Text+counter.textBox2.Text以‘0’补齐头部至长度为4
-														temp1[4].addr=counter.textBox1.Text+counter.textBox2.Text.PadLeft(4,'0');//改变temp1[4]的地址
+														//temp1[4]的地址属性为counter.textBox1.Text+dec.textBox2.Text以‘0’补齐头部至长度为4
+														temp1[4].addr=dec.textBox1.Text+dec.textBox2.Text.PadLeft(4,'0');//改变temp1[4]的地址
 													}
 													break;
 												}
@@ -1035,11 +1035,11 @@ namespace plcprogram
 
 						// This pass handles only types 20, 21, 22 and 34. Unlike the first pass,
 						// it excludes the region's last column as well as its first.
-						int Telm = 0;
-						while (Telm < funList.Count)
+						int p = 0;
+						while (p < funList.Count)
 						{
 							//temp为对功能命令链表funList的第Telm项转换为DetectRegion后的数据
-							DetectRegion temp = (DetectRegion)funList[Telm];
+							DetectRegion temp = (DetectRegion)funList[p];
 							//如果鼠标点击行大于等于功能命令链表的开始行，鼠标点击行小于等于功能命令链表的最后行
 							//并且鼠标点击列大于等于功能命令链表的开始列+1，鼠标点击列小于等于功能命令链表的最后列-1
 							if (Row >= temp.Start.RowRegion 
@@ -1060,26 +1060,26 @@ namespace plcprogram
 									case 20:
 										{
 											//apu为实例化后的MovComponentDialogBox类
-											MovComponentDialogBox apu = new MovComponentDialogBox(pctype);
+											MovComponentDialogBox mov = new MovComponentDialogBox(pctype);
 											//全局变量changeaddr的内容为临时变量temp1[4]的地址值
 											changeaddr = temp1[4].addr;
 											//调用外部方法Retractcopy()
 											Retractcopy();
 											//获取temp1[4]地址值截取成4段，每段4位并分别指定给apu的文本框textBox1-textBox4
-											apu.textBox1.Text = temp1[4].addr.Substring(0, 4);
+											mov.textBox1.Text = temp1[4].addr.Substring(0, 4);
 											// Type 20 reads fields at 0, 4, 9 and 14. Characters
 											// from 18 on are the remark text edited in the box
 											// beside the row.
-											apu.textBox2.Text = temp1[4].addr.Substring(4, 4);
-											apu.textBox3.Text = temp1[4].addr.Substring(9, 4);
-											apu.textBox4.Text = temp1[4].addr.Substring(14, 4);
+											mov.textBox2.Text = temp1[4].addr.Substring(4, 4);
+											mov.textBox3.Text = temp1[4].addr.Substring(9, 4);
+											mov.textBox4.Text = temp1[4].addr.Substring(14, 4);
 											//apu模式对话框弹出
-											apu.ShowDialog();
+											mov.ShowDialog();
 											//如果apu对话框的结果为确定
-											if (apu.DialogResult == DialogResult.OK)
+											if (mov.DialogResult == DialogResult.OK)
 											{
-												//临时变量temp1[4]的地址值等于apu.textBox1.Text+apu.textBox2.Text+apu.textBox3.Text+apu.textBox4.Text
-												temp1[4].addr = apu.textBox1.Text.PadLeft(4, '0') + apu.textBox2.Text.PadLeft(4, '0') + apu.textBox3.Text + apu.textBox4.Text;
+												//临时变量temp1[4]的地址值等于apu.textBox1.Text+mov.textBox2.Text+mov.textBox3.Text+mov.textBox4.Text
+												temp1[4].addr = mov.textBox1.Text.PadLeft(4, '0') + mov.textBox2.Text.PadLeft(4, '0') + mov.textBox3.Text + mov.textBox4.Text;
 											}
 											break;
 										}
@@ -1156,7 +1156,7 @@ namespace plcprogram
 									Change[0] = true;
 								}
 							}
-							Telm++;
+							p++;
 						}
 					}
 				}

@@ -442,7 +442,7 @@ namespace plcprogram
 			// Mode 8 counts the matching contacts or coils instead of moving to one.
 			if (textBox1.Text.Length == 9 && (textBox1.Text.Substring(7, 1) == "2" || textBox1.Text.Substring(7, 1) == "3" || textBox1.Text.Substring(7, 1) == "4" || textBox1.Text.Substring(7, 1) == "5") && (textBox1.Text.Substring(8, 1) == "8"))
 			{
-				int ova_all = 0;
+				int count = 0;
 				if (textBox1.Text.Substring(7, 1) == "4")
 				{
 					adr = 4;
@@ -471,18 +471,18 @@ namespace plcprogram
 						{
 							if(mydata11[j].type == adr && mydata11[j].addr.Substring(0,7) == sch.textBox1.Text.Substring(0,7))
 							{
-								ova_all = ova_all + 1;
+								count = count + 1;
 							}
 						}
 					}
 					if(ci.ToString() != "zh-CN")
 					{
 						// The count is appended to resource string 95.
-						MessageBox.Show(manager.GetString("95") + ova_all);
+						MessageBox.Show(manager.GetString("95") + count);
 					}
 					else
 					{
-						MessageBox.Show("查找完毕，共查到" + ova_all + "个结果");
+						MessageBox.Show("查找完毕，共查到" + count + "个结果");
 					}
 					textBox1.Text = "";
 					textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
@@ -573,17 +573,17 @@ namespace plcprogram
 						{
 							if(mydata1[j].type == adr && mydata1[j].addr.Substring(0,7) == sch.textBox1.Text.Substring(0,7))
 							{
-								ova_all = ova_all + 1;
+								count = count + 1;
 							}
 						}
 					}
 					if(ci.ToString() != "zh-CN")
 					{
-						MessageBox.Show(manager.GetString("95") + ova_all);
+						MessageBox.Show(manager.GetString("95") + count);
 					}
 					else
 					{
-						MessageBox.Show("查找完毕，共查到" + ova_all + "个结果");
+						MessageBox.Show("查找完毕，共查到" + count + "个结果");
 					}
 					textBox1.Text = "";
 				}
@@ -607,7 +607,7 @@ namespace plcprogram
 					textBox1.Text == "DISP8" || textBox1.Text == "DISPB8")
 			{
 				
-				int ova_all = 0;
+				int count = 0;
 				// Dropping the last character leaves the name, which maps to a type code from 13
 				// to 36. For example, "MOVE8" gives "MOVE" and adr 20. The comparisons are exact,
 				// so "MOVE" and "XMOV", or "DISP" and "DISPB", never collide.
@@ -719,17 +719,17 @@ namespace plcprogram
 							// Blocks are counted by type alone; no address is compared.
 							if (mydata11[j].type == adr)
 							{
-								ova_all = ova_all + 1;
+								count = count + 1;
 							}
 						}
 					}
 					if (ci.ToString() != "zh-CN")
 					{
-						MessageBox.Show(manager.GetString("95") + ova_all);
+						MessageBox.Show(manager.GetString("95") + count);
 					}
 					else
 					{
-						MessageBox.Show("查找完毕，共查到" + ova_all + "个结果");
+						MessageBox.Show("查找完毕，共查到" + count + "个结果");
 					}
 					textBox1.Text = "";
 					textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
@@ -806,17 +806,17 @@ namespace plcprogram
 						{
 							if (mydata1[j].type == adr)
 							{
-								ova_all = ova_all + 1;
+								count = count + 1;
 							}
 						}
 					}
 					if (ci.ToString() != "zh-CN")
 					{
-						MessageBox.Show(manager.GetString("95") + ova_all);
+						MessageBox.Show(manager.GetString("95") + count);
 					}
 					else
 					{
-						MessageBox.Show("查找完毕，共查到" + ova_all + "个结果");
+						MessageBox.Show("查找完毕，共查到" + count + "个结果");
 					}
 					textBox1.Text = "";
 					textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
@@ -2009,7 +2009,7 @@ namespace plcprogram
 				// the two paths.
 				if (textBox1.Text.Substring(16, 1) == "8")
 				{
-					int ova_all = 0;
+					int count = 0;
 					if (block && block1)
 					{
 						//搜索快中的替换
@@ -2020,25 +2020,25 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(15, 1) == "2" && textBox1.Text.Substring(16, 1) == "8" && mydata11[j].type == 2 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(15, 1) == "3" && textBox1.Text.Substring(16, 1) == "8" && mydata11[j].type == 3 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
 								// The count sits between resource strings 98 and 99.
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							// The replace runs only when the dialog closes with OK. The second
@@ -2070,7 +2070,7 @@ namespace plcprogram
 							{
 								// On cancel no cell is changed, and the method returns before the
 								// text is cleared.
-								ova_all = 0;
+								count = 0;
 								textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
 								return;
 							}
@@ -2100,24 +2100,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(15, 1) == "2" && textBox1.Text.Substring(16, 1) == "8" && mydata11[j].type == 2 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(15, 1) == "3" && textBox1.Text.Substring(16, 1) == "8" && mydata11[j].type == 3 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2147,7 +2147,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
 								return;
 							}
@@ -2240,7 +2240,7 @@ namespace plcprogram
 				#region 替换全部搜索到的元件
 				if (textBox1.Text.Substring(17, 1) == "8")
 				{
-					int ova_all = 0;
+					int count = 0;
 					if (block && block1)
 					{
 						//搜索快中的替换
@@ -2251,24 +2251,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(16, 1) == "2" && textBox1.Text.Substring(17, 1) == "8" && mydata11[j].type == 2 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(16, 1) == "3" && textBox1.Text.Substring(17, 1) == "8" && mydata11[j].type == 3 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2295,7 +2295,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
 								return;
 							}
@@ -2324,24 +2324,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(16, 1) == "2" && textBox1.Text.Substring(17, 1) == "8" && mydata11[j].type == 2 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(16, 1) == "3" && textBox1.Text.Substring(17, 1) == "8" && mydata11[j].type == 3 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2369,7 +2369,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
 								return;
 							}
@@ -2458,7 +2458,7 @@ namespace plcprogram
 				#region 替换全部搜索到的元件
 				if (textBox1.Text.Substring(18, 1) == "8")
 				{
-					int ova_all = 0;
+					int count = 0;
 					if (block && block1)
 					{
 						//搜索快中的替换
@@ -2469,24 +2469,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(17, 1) == "2" && textBox1.Text.Substring(18, 1) == "8" && mydata11[j].type == 2 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(17, 1) == "3" && textBox1.Text.Substring(18, 1) == "8" && mydata11[j].type == 3 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2513,7 +2513,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								textBox1.Location = new Point(0, Row * 40 + 70 + AutoScrollPosition.Y);
 								return;
 							}
@@ -2542,24 +2542,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(17, 1) == "2" && textBox1.Text.Substring(18, 1) == "8" && mydata11[j].type == 2 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(17, 1) == "3" && textBox1.Text.Substring(18, 1) == "8" && mydata11[j].type == 3 && mydata11[j].addr == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2587,7 +2587,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								return;
 							}
 						}
@@ -2679,7 +2679,7 @@ namespace plcprogram
 				#region 替换全部搜索到的元件
 				if (textBox1.Text.Substring(19, 1) == "8")
 				{
-					int ova_all = 0;
+					int count = 0;
 					if (block && block1)
 					{
 						//搜索快中的替换
@@ -2690,24 +2690,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(18, 1) == "4" && textBox1.Text.Substring(19, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(18, 1) == "5" && textBox1.Text.Substring(19, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2734,7 +2734,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								return;
 							}
 						}
@@ -2762,24 +2762,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(18, 1) == "4" && textBox1.Text.Substring(19, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(18, 1) == "5" && textBox1.Text.Substring(19, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2807,7 +2807,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								return;
 							}
 						}
@@ -2894,7 +2894,7 @@ namespace plcprogram
 				#region 替换全部搜索到的元件
 				if (textBox1.Text.Substring(20, 1) == "8")
 				{
-					int ova_all = 0;
+					int count = 0;
 					if (block && block1)
 					{
 						//搜索快中的替换
@@ -2905,24 +2905,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(19, 1) == "4" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(19, 1) == "5" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -2949,7 +2949,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								return;
 							}
 						}
@@ -2977,24 +2977,24 @@ namespace plcprogram
 							{
 								if (textBox1.Text.Substring(19, 1) == "4" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 4 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 								if (textBox1.Text.Substring(19, 1) == "5" && textBox1.Text.Substring(20, 1) == "8" && mydata11[j].type == 5 && mydata11[j].addr.Substring(0, 7) == textBox1.Text.Substring(0, 7))
 								{
-									ova_all = ova_all + 1;
+									count = count + 1;
 								}
 							}
 						}
-						if (ova_all > 0)
+						if (count > 0)
 						{
 							MegBox megbox1 = new MegBox();
 							if (ci.ToString() != "zh-CN")
 							{
-								megbox1.label1.Text = manager.GetString("98") + ova_all + manager.GetString("99");
+								megbox1.label1.Text = manager.GetString("98") + count + manager.GetString("99");
 							}
 							else
 							{
-								megbox1.label1.Text = "查找到" + ova_all + "个适合的器件，是否全部替换？";
+								megbox1.label1.Text = "查找到" + count + "个适合的器件，是否全部替换？";
 							}
 							megbox1.ShowDialog();
 							if (megbox1.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -3022,7 +3022,7 @@ namespace plcprogram
 							}
 							else
 							{
-								ova_all = 0;
+								count = 0;
 								return;
 							}
 						}

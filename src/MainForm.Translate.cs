@@ -323,35 +323,35 @@ namespace plcprogram
                 {
                     // The controller image is 8 * 1024 * 64 = 524288 bytes and is read in full
                     // into nc_rom.
-                    FileStream fw3 = new FileStream(System.AppDomain.CurrentDomain.BaseDirectory + "NC\\" + cver_M + ".bin", FileMode.Open, FileAccess.Read);
-                    BinaryReader bw3 = new BinaryReader(fw3);
+                    FileStream fs3 = new FileStream(System.AppDomain.CurrentDomain.BaseDirectory + "NC\\" + cver_M + ".bin", FileMode.Open, FileAccess.Read);
+                    BinaryReader br3 = new BinaryReader(fs3);
                     try
                     {
                         for (int nc_i = 0; nc_i <= 8 * 1024 * 64 - 1; nc_i++)
                         {
-                            nc_rom[nc_i] = bw3.ReadByte();
+                            nc_rom[nc_i] = br3.ReadByte();
                         }
                     }
                     finally
                     {
-                        bw3.Close();
-                        fw3.Close();
+                        br3.Close();
+                        fs3.Close();
                     }
 
-                    FileStream fw2 = new FileStream(fileName.Remove(fileName.Length - 4, 4) + ".ROM", FileMode.Open, FileAccess.Read);
-                    BinaryReader bw2 = new BinaryReader(fw2);
+                    FileStream fs2 = new FileStream(fileName.Remove(fileName.Length - 4, 4) + ".ROM", FileMode.Open, FileAccess.Read);
+                    BinaryReader br2 = new BinaryReader(fs2);
                     try
                     {
                         // 0 to 0xFFFE reads 65535 bytes of the compiled ladder ROM.
                         for (int i3 = 0; i3 <= 0xFFFE; i3++)
                         {
-                            plc_rom[i3] = bw2.ReadByte();
+                            plc_rom[i3] = br2.ReadByte();
                         }
                     }
                     finally
                     {
-                        bw2.Close();
-                        fw2.Close();
+                        br2.Close();
+                        fs2.Close();
                     }
                     // The compiled .ROM is deleted here and a file with the same name is then
                     // written back holding the merged controller image.
@@ -456,22 +456,22 @@ namespace plcprogram
             {
                 // A missing file is skipped quietly by the outer catch, so the .LDR is simply
                 // built without that part.
-                FileStream fw = new FileStream(fileName.Remove(fileName.Length - 4, 4) + Ext, FileMode.Open, FileAccess.Read);
-                BinaryReader bw = new BinaryReader(fw);
+                FileStream fs = new FileStream(fileName.Remove(fileName.Length - 4, 4) + Ext, FileMode.Open, FileAccess.Read);
+                BinaryReader br = new BinaryReader(fs);
                 try
                 {
                     // Each byte read also updates fileSize, so after the loop it is the index of
                     // the last byte added.
-                    for (int i = 0; i <= fw.Length; i++)
+                    for (int i = 0; i <= fs.Length; i++)
                     {
-                        Combina.Add(bw.ReadByte());
+                        Combina.Add(br.ReadByte());
                         fileSize = i;
                     }
                 }
                 finally
                 {
-                    bw.Close();
-                    fw.Close();
+                    br.Close();
+                    fs.Close();
                 }
             }
             catch

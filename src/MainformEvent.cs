@@ -392,33 +392,33 @@ namespace plcprogram
 			if(File.Exists(fileName))
 			{
 				myList.Clear();
-				FileStream liestream = new FileStream(fileName,FileMode.Open, FileAccess.Read);
-				BinaryReader dlsread = new BinaryReader(liestream);
+				FileStream fs = new FileStream(fileName,FileMode.Open, FileAccess.Read);
+				BinaryReader r = new BinaryReader(fs);
 				try
 				{
 					if(!CheckUpdateLDD)
 					{
-						ctype_M = dlsread.ReadString();
-						cver_M = dlsread.ReadString();
+						ctype_M = r.ReadString();
+						cver_M = r.ReadString();
 					}
-					Row = dlsread.ReadInt32();
-					Col = dlsread.ReadInt32();
-					RowCount = dlsread.ReadInt32();
-					InitialSize = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
+					Row = r.ReadInt32();
+					Col = r.ReadInt32();
+					RowCount = r.ReadInt32();
+					InitialSize = r.ReadInt32();
+					scrollstart = r.ReadInt32();
 					// Each of these reads lands in the same field, so only the last value is kept.
 					// The reads are still needed to move the stream past the header to the row
 					// records.
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
-					scrollstart = dlsread.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
+					scrollstart = r.ReadInt32();
 
 					// The loop reads at least one row of eight cells before it looks for the '#'
 					// marker. A file with no rows therefore fails here.
@@ -427,37 +427,37 @@ namespace plcprogram
 						myData[] mydata = new myData[8];
 						for(int i=0; i<mydata.Length; i++)
 						{
-							mydata[i].type = dlsread.ReadInt32();
-							mydata[i].Row = dlsread.ReadInt32();
-							mydata[i].Col = dlsread.ReadInt32();
-							mydata[i].addr = dlsread.ReadString();
-							mydata[i].node = dlsread.ReadInt32();
+							mydata[i].type = r.ReadInt32();
+							mydata[i].Row = r.ReadInt32();
+							mydata[i].Col = r.ReadInt32();
+							mydata[i].addr = r.ReadString();
+							mydata[i].node = r.ReadInt32();
 						}
 						myList.Add(mydata);
 					}
-					while(dlsread.PeekChar() != '#');
-					dlsread.ReadChar();
+					while(r.PeekChar() != '#');
+					r.ReadChar();
 					// A zero character after '#' means there are no region records. Otherwise,
 					// regions are read until '.'.
-					if(dlsread.PeekChar() != Convert.ToChar(0))
+					if(r.PeekChar() != Convert.ToChar(0))
 					{
 						do
 						{
 							DetectRegion Func = new DetectRegion();
-							Func.type = dlsread.ReadInt32();
-							Func.Start.RowRegion = dlsread.ReadInt32();
-							Func.Start.ColRegion = dlsread.ReadInt32();
-							Func.End.RowRegion = dlsread.ReadInt32();
-							Func.End.ColRegion = dlsread.ReadInt32();
+							Func.type = r.ReadInt32();
+							Func.Start.RowRegion = r.ReadInt32();
+							Func.Start.ColRegion = r.ReadInt32();
+							Func.End.RowRegion = r.ReadInt32();
+							Func.End.ColRegion = r.ReadInt32();
 							funList.Add(Func);
 						}
-						while(dlsread.PeekChar() != '.');
+						while(r.PeekChar() != '.');
 					}
 				}
 				finally
 				{
-					dlsread.Close();
-					liestream.Close();
+					r.Close();
+					fs.Close();
 				}
 				
 				myData[]mydata2 = (myData[])myList[Row];
