@@ -261,7 +261,7 @@ namespace plcprogram
 												{
 													//定义临时变量counter实例化为DecComponentDialogBox类型
 													//执行DecComponentDialogBox类的构造方法，参数为pctype
-													DecComponentDialogBox dec=new DecComponentDialogBox(pctype);//计数器实例化
+													DecComponentDialogBox dec=new DecComponentDialogBox(pctype);//译码器实例化
 													//dec.textBox1的文本为temp1[4]的地址属性截取第1至第5位字符串
 													dec.textBox1.Text=temp1[4].addr.Substring(1,4);//限定地址
 													//dec.textBox2的文本为temp1[4]的地址属性截取第5至第9位字符串
