@@ -173,17 +173,13 @@ namespace plcprogram
 			}
 		}
 		/// <summary>
-		/// 点击机床型号，将其名称显示到文本框
+		/// Remembers the clicked model's index; SelectedIndexChanged shows its name.
 		/// </summary>
 		private void lbox_cncType_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// IndexFromPoint gives -1 when the click lands below the last item. The index is
 			// stored anyway, so lbox_cncTypeIndex can be -1 afterwards.
 			lbox_cncTypeIndex = lbox_cncType.IndexFromPoint(e.X,e.Y);
-			if(lbox_cncTypeIndex != -1)
-			{
-				tbox_cncName.Text = lbox_cncType.Items[lbox_cncTypeIndex].ToString();
-			}
 		}
 
 		/// <summary>
