@@ -651,7 +651,7 @@ private void paste_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e
                                 row5[this.Col].color=0;
                             }
                         }
-                        // The Z class takes 7 rows. Row+6 is checked before Row+2 through Row+5.
+                        // The Z class takes 7 rows, checked from Row+1 down to Row+6.
                         if(zit)
                         {
                             if(row0[4].type!=0 || row0[5].type!=0 || row0[6].type!=0 || row0[1].node!=0 || row0[2].node!=0|| row0[3].node!=0|| row0[4].node!=0|| row0[5].node!=0|| row0[6].node!=0)
@@ -673,17 +673,6 @@ private void paste_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e
                                 this.Row=this.Row-1;
                                 myData[] row3=(myData[])this.myList[Row+1];
                                 row3[this.Col].color=0;
-                            }
-                            else if(row37!=0 || row46!=0 || row47!=0 || Row==RowCount-7 || row07>12 || row80!=0 || row81!=0 || row82!=0 || row83!=0 || row84!=0 || row85!=0)
-                            {
-                                this.Row=this.Row+6;
-                                for(int i=0;i<1;i++)
-                                {
-                                    this.insert_Click1(sender, e);
-                                }
-                                this.Row=this.Row-6;
-                                myData[] row7=(myData[])this.myList[Row+6];
-                                row7[this.Col].color=0;
                             }
                             else if(row23!=0 || row24!=0 || row25!=0 || Row==RowCount-3 || row11>12 || row30!=0 || row31!=0 || row32!=0 || row33!=0 || row34!=0 || row35!=0)
                             {
@@ -728,6 +717,17 @@ private void paste_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e
                                 this.Row=this.Row-5;
                                 myData[] row6=(myData[])this.myList[Row+5];
                                 row6[this.Col].color=0;
+                            }
+                            else if(row37!=0 || row46!=0 || row47!=0 || Row==RowCount-7 || row07>12 || row80!=0 || row81!=0 || row82!=0 || row83!=0 || row84!=0 || row85!=0)
+                            {
+                                this.Row=this.Row+6;
+                                for(int i=0;i<1;i++)
+                                {
+                                    this.insert_Click1(sender, e);
+                                }
+                                this.Row=this.Row-6;
+                                myData[] row7=(myData[])this.myList[Row+6];
+                                row7[this.Col].color=0;
                             }
                         }
                     }

@@ -891,17 +891,6 @@ namespace plcprogram
                                         myData[] copyArray1 = (myData[])myList[Row + 1];
                                         copyArray1[Col].color = 0;
                                     }
-                                    else if (SelectTTTT && (copyTypeCon26 != 0 || copyTypeCon27 != 0 || copyTypeCon28 != 0 || Row == RowCount - 7 || copyTypeCon5 > 12 || copyTypeCon59 != 0 || copyTypeCon60 != 0 || copyTypeCon61 != 0 || copyTypeCon62 != 0 || copyTypeCon63 != 0 || copyTypeCon64 != 0))
-                                    {
-                                        Row += 6;
-                                        for (chnum = 0; chnum < 1; chnum++)
-                                        {
-                                            insert_Click1(sender, e);
-                                        }
-                                        Row -= 6;
-                                        myData[] copyArray1 = (myData[])myList[Row + 6];
-                                        copyArray1[Col].color = 0;
-                                    }
                                     else if (SelectTTTT && (copyTypeCon14 != 0 || copyTypeCon15 != 0 || copyTypeCon16 != 0 || Row == RowCount - 3 || copyTypeCon1 > 12 || copyTypeCon35 != 0 || copyTypeCon36 != 0 || copyTypeCon37 != 0 || copyTypeCon38 != 0 || copyTypeCon39 != 0 || copyTypeCon40 != 0))
                                     {
                                         Row += 2;
@@ -944,6 +933,17 @@ namespace plcprogram
                                         }
                                         Row -= 5;
                                         myData[] copyArray1 = (myData[])myList[Row + 5];
+                                        copyArray1[Col].color = 0;
+                                    }
+                                    else if (SelectTTTT && (copyTypeCon26 != 0 || copyTypeCon27 != 0 || copyTypeCon28 != 0 || Row == RowCount - 7 || copyTypeCon5 > 12 || copyTypeCon59 != 0 || copyTypeCon60 != 0 || copyTypeCon61 != 0 || copyTypeCon62 != 0 || copyTypeCon63 != 0 || copyTypeCon64 != 0))
+                                    {
+                                        Row += 6;
+                                        for (chnum = 0; chnum < 1; chnum++)
+                                        {
+                                            insert_Click1(sender, e);
+                                        }
+                                        Row -= 6;
+                                        myData[] copyArray1 = (myData[])myList[Row + 6];
                                         copyArray1[Col].color = 0;
                                     }
                                 }

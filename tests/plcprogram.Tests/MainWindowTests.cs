@@ -185,5 +185,30 @@ namespace plcprogram.Tests
 				Assert.False(window.tbpaste.Enabled);
 			}
 		}
+
+		// A copied seven-row ROT block pasted where the third and the seventh row below hold
+		// contacts: rows open at the nearer one, so both contacts move down under the block.
+		[Fact]
+		public void PastedRotBlockOpensRowsAtTheNearestContent()
+		{
+			object[] contact = { 0, "", 0, 0, "", 0, 0, "", 0, 0, "", 0, 2, "X0001.0", 0 };
+			var rows = new object[17][];
+			for (int r = 0; r < rows.Length; r++)
+				rows[r] = r == 0 ? new object[] { 1, "", 0, 1, "", 0, 1, "", 0, 1, "", 0, 18, "0004R0000R0001R0002", 0 }
+					: r < 6 ? new object[] { 0, "", 0, 0, "", 0, 0, "", 0, 1, "", 0 }
+					: r == 10 || r == 14 ? contact : new object[0];
+			string source = MainFormTests.WriteLdd("rot.ldd", 0, rows, new[] { new[] { 18, 0, 3, 6, 6 } });
+			using (MainWindow window = User.Start())
+			{
+				MainForm form = window.OpenDiagram(source, "MODEL-B", "V1", false);
+				var cursor = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+				typeof(MainForm).GetField("Col", cursor).SetValue(form, 4);
+				form.ClickBarCopy();
+				typeof(MainForm).GetField("Row", cursor).SetValue(form, 8);
+				typeof(MainForm).GetField("Col", cursor).SetValue(form, 0);
+				User.Click(window, "Paste");
+				Assert.Equal(new[] { 15, 19 }, User.Rows(form).Select((r, i) => r[4].addr == "X0001.0" ? i : -1).Where(i => i >= 0));
+			}
+		}
 	}
 }
