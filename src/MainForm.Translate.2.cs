@@ -336,6 +336,7 @@ namespace plcprogram
         //Read binary file
         private void ReadFileCOM(string Ext)
         {
+            fileSize = -1;
             try
             {
                 FileStream fs = new FileStream(fileName.Remove(fileName.Length-4,4)+Ext,FileMode.Open,FileAccess.Read);
@@ -347,8 +348,8 @@ namespace plcprogram
                         Combina.Add(br.ReadByte());
                         // fileSize keeps the last index read, which is one less than the byte
                         // count. For a 300-byte file it ends as 299, and WriteFileKey adds the 1
-                        // back. If the file cannot be opened, the catch below leaves both Combina
-                        // and fileSize unchanged.
+                        // back. If the file cannot be opened or is empty, Combina is unchanged and
+                        // fileSize stays -1.
                         fileSize = i;
                     }
                 }
@@ -399,7 +400,11 @@ namespace plcprogram
             // Count-(fSize+1) is where that file starts. Each Insert at the same position pushes
             // the previous one right, so the bytes end up high, middle, low. For example, fSize
             // 0x1234 gives 00 12 34 in front of the file. fSize of 0x1000000 or more inserts
-            // nothing.
+            // nothing, and fSize -1 (no file read) adds no header.
+            if(fSize < 0)
+            {
+                return;
+            }
             int iPos=Combina.Count-(fSize+1);
             if(fSize <  0x100)
             {
